@@ -1,0 +1,14 @@
+namespace GenericCoreDLL
+{
+    /// <summary>
+    /// How a search term is matched against text.
+    /// </summary>
+    public enum SearchFilter
+    {
+        Exact,
+        Contains,
+        Prefix,
+        Suffix
+
+    }
+}
