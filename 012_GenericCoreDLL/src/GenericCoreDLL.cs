@@ -6,8 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Collections;
-using Encryptions;
-using UserManagementInterfaces;
 using LogFile;
 
 namespace GenericCoreDLL
