@@ -493,12 +493,13 @@ namespace ConnectionDLL
 
         /// <summary>
         /// Appends one line to logfile\ConenctionError.txt under the "\Bin" folder derived from
-        /// dllPath. The StreamWriter creates the file but not the logfile folder, so that folder
-        /// must already exist. A dllPath shorter than four characters throws.
+        /// dllPath. The logfile folder is created when it is missing. A dllPath shorter than four
+        /// characters throws.
         /// </summary>
         public void write_error_log(string message)
         {
             string path = dllPath.Remove(dllPath.Length - 4, 4) + @"\Bin";
+            System.IO.Directory.CreateDirectory(path + "\\logfile");
             System.IO.StreamWriter objStreamWriter = new System.IO.StreamWriter(path + "\\logfile\\ConenctionError.txt", true);
             objStreamWriter.Write(message);
             objStreamWriter.Write("\r\n");

@@ -10,6 +10,7 @@ namespace LogFile
         public Log(string filePath)
         {
             this.filePath = filePath;
+            Directory.CreateDirectory(filePath);
 
             System.IO.FileInfo file = new System.IO.FileInfo(filePath + "LogFile.bin");
             if (!file.Exists)
