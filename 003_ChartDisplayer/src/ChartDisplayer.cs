@@ -371,7 +371,7 @@ namespace ChartDisplayer
      
     }//endOfClass
 
-    public enum XAxisViewType { Dates, Digits, Time }
+    public enum XAxisViewType { Dates, Digits, Time, Default, Normal }
     /// <summary>
     /// Member names are sent as text to Skin and SeriesPalette.
     /// </summary>
