@@ -99,7 +99,7 @@ namespace GenericCoreDLL
             }
             else if (specialFilter == NewsSpecialFilter.Suspended)
             {
-                stringBuilder.Append(" and ( GetDate() <=  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '1' or News.Expiry_Date = 0");
+                stringBuilder.Append(" and ( GetDate() <=  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '1') or News.Expiry_Date = 0");
             }
             else if (specialFilter == NewsSpecialFilter.None)
             {

@@ -1,0 +1,41 @@
+-- OMS seed for the examples and tests: one market, two currencies, a customer, a broker, news.
+INSERT INTO Application_Settings VALUES ('10:00', '14:00', 1, 100, 'JOD', 0.5, 3, 'False', 30, 5, '127.0.0.1', '127.0.0.1', 1, '09:30:00', 'Sun,Mon,Tue,Wed,Thu', 'False', 'True', 5, 'False', 'True', 'False', 'False', 90, 'True', 0, 'False', 30, NULL, NULL, NULL);
+INSERT INTO Languages VALUES ('1', 'English');
+INSERT INTO Languages VALUES ('2', N'العربية');
+INSERT INTO Themes VALUES ('1', 'Blue', N'أزرق', '2');
+INSERT INTO Themes VALUES ('2', 'Black', N'أسود', '2');
+INSERT INTO Status VALUES ('1', 'Suspended');
+INSERT INTO Status VALUES ('2', 'Active');
+INSERT INTO Info VALUES ('Demo Brokerage', 'Demo Brokerage Online Trading');
+INSERT INTO Countries VALUES ('JO', 'Jordan');
+INSERT INTO Markets VALUES ('ASE', 'Amman Stock Exchange', N'بورصة عمان', 'JO', 'True', 0.5, 0.25, 0.1, 0.16, 5, 5, 0.001, 'JOD');
+INSERT INTO Sectors VALUES ('1', 'Banks', N'البنوك');
+INSERT INTO Currencies VALUES ('JOD', 1, N'دينار', 'Dinar', N'فلس', 'Fils', 3);
+INSERT INTO Currencies VALUES ('USD', 2, N'دولار', 'Dollar', N'سنت', 'Cent', 2);
+INSERT INTO Rates VALUES ('USD', '1/1/2024 10:00:00 AM', 0.70);
+INSERT INTO Rates VALUES ('USD', '6/1/2024 10:00:00 AM', 0.71);
+INSERT INTO shamel_rates VALUES ('USD', '6/1/2024 10:00:00 AM', 0.709);
+INSERT INTO Shares VALUES ('ARBK', 'ARBK', 'Arab Bank', N'البنك العربي', 'JOD', '1', 'ASE', 5, 5, 'True');
+INSERT INTO Shares VALUES ('JOKB', 'JOKB', 'Jordan Kuwait Bank', N'البنك الأردني الكويتي', 'JOD', '1', 'ASE', 5, 5, 'False');
+INSERT INTO Orders_PriceTypes VALUES ('1', 'Limit', N'محدد');
+INSERT INTO Orders_PriceTypes VALUES ('2', 'Market', N'سوق');
+INSERT INTO Orders_Types VALUES ('1', 'Day', N'يومي');
+INSERT INTO Orders_Types VALUES ('2', 'GTC', N'حتى الإلغاء');
+INSERT INTO Orders_Sides VALUES ('1', 'Buy', N'شراء');
+INSERT INTO Orders_Sides VALUES ('2', 'Sell', N'بيع');
+INSERT INTO Orders_Status VALUES ('1', 'New', N'جديد');
+INSERT INTO Orders_Status VALUES ('2', 'Filled', N'منفذ');
+INSERT INTO Branches VALUES (1, 'B1', 'Main Branch', N'الفرع الرئيسي');
+INSERT INTO Customers (Customer_ID_Market, Customer_Login, Password, PassChangeDate, Login_Attempts, login_Status, Language_Preference, Theme_ID, Rotator_ScrollDelay, Web_Or_Windows, BranchID, Name, Ename, isMarginInvestment, Allow_Minus_Balance, CreditLimit, MaxSharesVolume, Sending_Option_ID, Allow_Confirmations, Send_ClosePrice)
+    VALUES ('C100', 'c100', 'secret1', '1/15/2024 09:00:00 AM', 0, 'Offline', '1', '1', 50, 'Win', 1, N'أحمد سمير', 'Ahmad Samir', 'False', 'False', 1000, 50000, '1', 'True', 'False');
+INSERT INTO Broker_Users (Broker_ID, broker_Login_ID, Password, broker_Name, Is_Admin, IsEntrerpriseAdmin, status, BrokerType, Language_Preference, Theme_ID, Rotator_ScrollDelay, Customer_ID_Market, Horizon_User, login_Status, Allow_Confirmations, Allow_Dept_Confirmation)
+    VALUES ('B1', 'broker1', 'secret2', 'Sami Broker', NULL, 'False', '2', 1, '1', '1', 40, NULL, 'False', 'Offline', 'True', 'False');
+INSERT INTO Broker_Branches VALUES ('B1', 1);
+INSERT INTO Broker_Customer VALUES ('B1', 'C100');
+INSERT INTO Broker_Settings VALUES ('B1', 10000, 50000, 35000, 'True');
+INSERT INTO customerInfo VALUES ('C100', 'Phone', '+962 6 555 0100');
+INSERT INTO News VALUES (1, 'The market opens at 10:00 on Sunday.', 'Opening hours', 'False', GetDate(), 0, '2', 'True');
+INSERT INTO News VALUES (2, 'Arab Bank pays a dividend of 0.30 JOD a share.', 'Dividend', 'False', GetDate(), 30, '2', 'False');
+INSERT INTO Shortcut_Keys VALUES (1, 'F1', 'Buy');
+INSERT INTO Shortcut_Keys VALUES (2, 'F2', 'Sell');
+INSERT INTO IPRange VALUES ('127.0.0.1');

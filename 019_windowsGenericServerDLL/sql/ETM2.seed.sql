@@ -1,0 +1,5 @@
+-- ETM2 seed: an index, today's trades and an insider trade.
+INSERT INTO INDECIES_STATISTICS VALUES ('ASE100', 2450.5, '6/2/2024 10:00:00 AM');
+INSERT INTO INDECIES_STATISTICS VALUES ('ASE100', 2461.25, '6/3/2024 10:00:00 AM');
+INSERT INTO TRADE_STATISTICS VALUES ('ARBK', 4.27, 1500, GetDate());
+INSERT INTO InsiderInfo VALUES (1, 'I1', 'Omar Haddad', 'D', 'Director', '6/2/2024', '6/2/2024 11:30:00 AM', 4.2, 'ARBK', 'B', 2000, '');
