@@ -341,7 +341,7 @@ namespace ClientWindowsApplication
 					item.outcomeSequenceNumber = ClientForm.OutGowingSequenceNumber.ToString();
 					item.message = cancelMessage;
 					ClientForm.OutGowingMessages.Add(item);
-					ClientForm.OutGowingSequenceNumber += 1UL;
+					ClientForm.OutGowingSequenceNumber += 1L;
 				}
 				catch (Exception ex)
 				{
@@ -361,7 +361,7 @@ namespace ClientWindowsApplication
 					item2.outcomeSequenceNumber = ClientForm.OutGowingSequenceNumber.ToString();
 					item2.message = cancelMessage;
 					ClientForm.OutGowingMessages.Add(item2);
-					ClientForm.OutGowingSequenceNumber += 1UL;
+					ClientForm.OutGowingSequenceNumber += 1L;
 				}
 				catch (Exception ex2)
 				{

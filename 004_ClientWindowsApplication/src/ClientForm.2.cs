@@ -1,20 +1,12 @@
 namespace ClientWindowsApplication
 {
     using Client;
-    using Client.Components;
-    using ClientWindowsApplication.Components;
     using ConnectionClassDLL;
-    using CrystalDecisions.CrystalReports.Engine;
-    using CrystalDecisions.Shared;
-    using CrystalDecisions.Windows.Forms;
-    using Infragistics.Excel;
     using Infragistics.Win;
     using Infragistics.Win.Misc;
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.UltraWinExplorerBar;
     using Infragistics.Win.UltraWinGrid;
-    using Infragistics.Win.UltraWinToolTip;
-    using IPToolBarControl;
     using Kjs.AppLife.Update.Controller;
     using Microsoft.Win32;
     using Rotator;
@@ -36,7 +28,6 @@ namespace ClientWindowsApplication
     using Telerik.Charting;
     using Telerik.Reporting;
     using Telerik.Reporting.Drawing;
-    using Telerik.ReportViewer.WinForms;
     using Telerik.WinControls.UI;
     using UserInactivityMonitoring;
 
@@ -187,12 +178,12 @@ namespace ClientWindowsApplication
             this.CheckUpdate(true);
             
             this.PanelMain.Visible = true;
-            this.client = new Client.Client();
+            this.client = new global::Client.Client();
             this.generic = new windowsGenericDLL.WindowsGenericDLL();
             // Both sequence numbers start at 1 for every new form.
             this.IncomingSequenceNumber = 1L;
-            this.OutGowingSequenceNumber = 1L;
-            this.OutGowingMessages = new ArrayList();
+            OutGowingSequenceNumber = 1L;
+            OutGowingMessages = new ArrayList();
             this.MarketDepthHash = new Hashtable();
             this.BuildDataTable();
             isSecondClose = false;
@@ -550,7 +541,7 @@ namespace ClientWindowsApplication
                     // Receive returns is ignored. Only the Trim('\0') in ReceivedFromServer
                     // removes the unused zero tail.
                     byte[] buffer1 = new byte[0x10000];
-                    this.serverSocket.Receive(buffer1);
+                    serverSocket.Receive(buffer1);
                     string message = Encoding.UTF8.GetString(buffer1);
                     // The frame handlers change form state, so they are marshalled to the UI
                     // thread with Invoke. The call blocks until the handler returns, which keeps
@@ -896,8 +887,8 @@ namespace ClientWindowsApplication
                 {
                     if (((RadComboBoxItem)((MarketDepth)MarketDepthFormsArray[i]).radComboBoxDepthSymbols.SelectedItem).Text == symbol)
                     {
-                        Client.MarketDepth depth = new Client.MarketDepth();
-                        depth = (Client.MarketDepth)MarketDepthHash[(((RadComboBoxItem)((MarketDepth)MarketDepthFormsArray[i]).radComboBoxDepthSymbols.SelectedItem).Text)];
+                        global::Client.MarketDepth depth = new global::Client.MarketDepth();
+                        depth = (global::Client.MarketDepth)MarketDepthHash[(((RadComboBoxItem)((MarketDepth)MarketDepthFormsArray[i]).radComboBoxDepthSymbols.SelectedItem).Text)];
 
                         ((MarketDepth)MarketDepthFormsArray[i]).radComboBox1_SelectedIndexChanged(null, null);
 

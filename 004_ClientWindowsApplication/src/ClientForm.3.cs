@@ -13,7 +13,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Client;
-using Infragistics.Excel;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinExplorerBar;
@@ -26,19 +25,14 @@ using GetNumberInChar;
 using ChartDisplayer;
 using FormStayle;
 using BlowfishRSAEncr;
-using iptb;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using Infragistics.Win.UltraWinPrintPreviewDialog;
 using System.Xml.Serialization;
 
-using CrystalDecisions.CrystalReports.Engine;
 
-using CrystalDecisions.Shared;
 
 using System.Data.SqlClient;
 using Telerik.Reporting;
-using Telerik.ReportViewer.WinForms;
 
 namespace ClientWindowsApplication
 {
@@ -121,6 +115,9 @@ namespace ClientWindowsApplication
                 }
                 catch
                 { }
+                // The server is only ever the ip of Connection.xml: without a valid one this throws
+                // to the outer catch, so the fixed address above is never dialled.
+                serverIPAddress = System.Net.IPAddress.Parse(IP);
                 // A non-numeric Port throws here. The outer catch then reports a connection
                 // failure and returns false.
                 portNumber = Int32.Parse(Port);

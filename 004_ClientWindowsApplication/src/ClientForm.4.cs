@@ -12,35 +12,18 @@ using FormStayle;
 using Infragistics.Win.UltraWinGrid;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.Primitives;
-using Client.Classes;
-using Telerik.WinControls.Charting;
 using System.Drawing.Drawing2D;
 using Telerik.WinControls.UI;
 using Infragistics.Win.UltraWinEditors;
-using Client.Classes.ConfigClasses;
-using Telerik.WinControls.UI.Docking;
 using ConnectionClassDLL;
 using GetNumberInChar;
 using System.Runtime.Serialization.Formatters.Binary;
 using UserInactivityMonitoring;
 using Infragistics.Win.UltraWinExplorerBar;
-using Security.ClassesSerialization;
 using ChartDisplayer;
-using MarketWatchRotatorAppending;
-using Telerik.WinControls.Charting.Primitives;
-using Telerik.WinControls.Charting.Axes;
 using Kjs.AppLife.Update.Controller;
-using Telerik.WinControls.UI.Export;
 using Rotator;
-using CrystalDecisions.Shared;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
-using KeyPressService;
-using iptb;
-using Telerik.Windows.Documents.UI.Extensibility;
-using Telerik.Reporting.Services;
-using Telerik.Reporting.Design;
 using BlowfishRSAEncr;
 
 namespace ClientWindowsApplication
@@ -54,7 +37,6 @@ namespace ClientWindowsApplication
         /// <summary>
         /// MarketWatchGridTable
         /// </summary>
-        DataTable MarketWatchGridTable;
         public void BuildDataTable()
         {
             this.MarketWatchGridTable = new DataTable();
@@ -519,221 +501,183 @@ namespace ClientWindowsApplication
 
         #region ShareBalanceTable
 
-        DataTable ShareBalanceTable;
 
         #endregion
 
         #region FinancialBalanceTable
 
-        DataTable FinancialBalanceTable;
 
         #endregion
 
         #region AccountSheetTable
 
-        DataTable AccountSheetTable;
 
         #endregion
 
         #region ShareSheetTable
 
-        DataTable ShareSheetTable;
 
         #endregion
 
         #region ProfitTotalTable
 
-        DataTable ProfitTotalTable;
 
         #endregion
 
         #region ProfitDetailsTable
 
-        DataTable ProfitDetailsTable;
 
         #endregion
 
         #region PortfolioTable
 
-        DataTable PortfolioTable;
 
         #endregion
 
         #region BillTable
 
-        DataTable BillTable;
 
-        DataTable OneBillTable;
 
         #endregion
 
         #region BillTicketsTable
 
-        DataTable BillTicketsTable;
 
         #endregion
 
         #region CustomerCommissionTable
 
-        DataTable CustomerCommissionTable;
 
         #endregion
 
         #region DealCommissionTable
 
-        DataTable DealCommissionTable;
 
         #endregion
 
         #region OrderListTable
 
-        System.Data.DataTable OrderListTable;
-        System.Data.DataTable OrderListHistoricalTable;
       
         #endregion
 
         #region SpecialRatioTable
 
-        DataTable SpecialRatioTable;
 
         #endregion
 
         #region SpecialRatioTypesTable
 
-        DataTable SpecialRatioTypesTable;
 
         #endregion
 
         #region IndexDataTable
 
-        DataTable IndexDataTable;
 
         #endregion
 
         #region IndexHistoricalTable
 
-        DataTable IndexHistoricalTable;
 
 
         #endregion
 
         #region SymbolHistoricalTable
 
-        DataTable SymbolHistoricalTable;
 
         #endregion
 
         #region TradesHistoricalTable
 
-        DataTable TradesHistoricalTable;
 
         #endregion
 
         #region NotificationsTable
 
-        DataTable NotificationsTable;
 
         #endregion
 
         #region NewsTable
 
-        DataTable NewsTable;
 
         #endregion
 
         #region NewsFilterTable
 
-        DataTable NewsFilterTable;
 
         #endregion
 
         #region ThemesTable
 
-        DataTable ThemesTable;
 
         #endregion
 
         #region CurrenciesInfoTable
 
-        DataTable CurrenciesInfoTable;
 
         #endregion
 
         #region CurrenciesRatesTable
 
-        DataTable CurrenciesRatesTable;
 
         #endregion
 
         #region MarketInfoTable
 
-        DataTable MarketInfoTable;
 
         #endregion
 
         #region OrderStatusTypesTable
 
-        DataTable OrderStatusTypesTable;
 
         #endregion
 
         #region OrderTypesTable
 
-        DataTable OrderTypesTable;
 
         #endregion
 
         #region PriceSidesTable
 
-        DataTable PriceSidesTable;
 
         #endregion
 
         #region PriceTypesTable
 
-        DataTable PriceTypesTable;
 
         #endregion
 
         #region SectorInfoTable
 
-        DataTable SectorInfoTable;
 
         #endregion
 
         #region ShamelRatesTable
 
-        DataTable ShamelRatesTable;
 
         #endregion
 
         #region SymbolInfoTable
 
-        DataTable SymbolInfoTable;
 
         #endregion
 
         #region ShortcutKeysTable
 
-        DataTable ShortcutKeysTable;
 
         #endregion
 
         #region OrderDetailsTable
 
-        DataTable OrderDetailsTable;
 
         #endregion
 
         #region Daily Traids Table
 
-        DataTable DailyTraidsTable;
 
         #endregion
 
         #region OrderBookTable
 
-        DataTable OrderBookTable;
 
         #endregion
         #endregion

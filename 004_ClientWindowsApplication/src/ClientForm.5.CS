@@ -5,25 +5,18 @@ using System.Security.AccessControl;
 using System.Windows.Forms;
 using ChartDisplayer;
 using Client;
-using ClientWindowsApplication.Database;
-using ClientWindowsApplication.DataClient;
-using ClientWindowsApplication.Reports;
 using FormStayle;
 using GetNumberInChar;
-using MarketWatchRotatorAppending;
 using Microsoft.Win32;
 using windowsGenericDLL;
-using iptb;
 using System.Collections;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Telerik.WinControls.UI;
 using System.IO.Compression;
-using WindowsApplications.DataStructure;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinExplorerBar;
-using Telerik.WinControls.UI.Data;
 using Telerik.WinControls;
 using Kjs.AppLife.Update.Controller;
 using UserInactivityMonitoring;
@@ -157,7 +150,7 @@ namespace ClientWindowsApplication
             }
             catch (Exception ex)
             {
-                ClientForm.WriteToLogFile("SetCustomization()", ex.ToString());
+                this.WriteToLogFile("SetCustomization()", ex.ToString());
             }
         }
         #endregion

@@ -7,29 +7,19 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using GetNumberInChar;
-using ClientWindowsApplication.DashBoardPanels;
-using OrderForm;
 using System.Runtime.InteropServices;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using System.Security.Authentication;
 using System.Net.Security;
 using ChartDisplayer;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Band = Infragistics.Win.UltraWinGrid.UltraGridBand;
-using ConstChartWindow;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
-using MarketWatchRotatorAppending;
 using Rotator;
 using Infragistics.Win.Misc;
 using System.Net.NetworkInformation;
 using UserInactivityMonitoring;
-using BlowFishEncryption;
-using RSAEncryption;
 using Telerik.Reporting;
-using Telerik.Reporting.Processing;
-using Telerik.ReportViewer.WinForms;
 
 
 namespace ClientWindowsApplication

@@ -14,8 +14,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Client;
-using ClientWindowsApplication.Form.MarketInfo;
-using ClientWindowsApplication.GridPrint;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data.SqlClient;
 using System.Runtime.InteropServices;
-using CrystalDecisions.CrystalReports.Engine;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 namespace ClientWindowsApplication

@@ -249,8 +249,8 @@ namespace ClientWindowsApplication
             this.IndexHistoricalGrid.BeginInit();
             this.panelDown.SuspendLayout();
             this.panelUp.SuspendLayout();
-            this.pictureBoxMinimize.BeginInit();
-            this.pictureBoxClose.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.pictureBoxMinimize).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.pictureBoxClose).BeginInit();
             base.SuspendLayout();
             this.radComboBoxIndex.AutoCompleteMode = AutoCompleteMode.None;
             this.radComboBoxIndex.DropDownSizingMode = Telerik.WinControls.UI.SizingMode.UpDownAndRightBottom;
@@ -492,8 +492,8 @@ namespace ClientWindowsApplication
             this.panelDown.ResumeLayout(false);
             this.panelUp.ResumeLayout(false);
             this.panelUp.PerformLayout();
-            this.pictureBoxMinimize.EndInit();
-            this.pictureBoxClose.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.pictureBoxMinimize).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.pictureBoxClose).EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }
@@ -555,7 +555,7 @@ namespace ClientWindowsApplication
                 windowsGenericDLL.WindowsGenericDLL dll = new windowsGenericDLL.WindowsGenericDLL();
                 Client.Client client = new Client.Client();
                 string indexname = ((RadComboBoxItem) this.radComboBoxIndex.SelectedItem).Text;
-                string header = dll.GenerateStandardHeader(ClientForm.OutGowingSequenceNumber, "IHR", ClientForm.serverSocket, ClientForm.AccountNumber);
+                string header = dll.GenerateStandardHeader((int)ClientForm.OutGowingSequenceNumber, "IHR", ClientForm.serverSocket, ClientForm.AccountNumber);
                 string message = client.IndexHistoryRequest(header, indexname);
                 this.clientForm.SendToServer(message, ClientForm.serverSocket);
                 windowsGenericDLL.messagesStructure structure = new windowsGenericDLL.messagesStructure

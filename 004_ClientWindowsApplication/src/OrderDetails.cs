@@ -162,7 +162,7 @@ namespace ClientWindowsApplication
             string shareID = client.getShareIDBySymbol(symbol, clientForm.SymbolInfoTable);
             // The four parts are filled by reference for the share found from the symbol and the
             // traded value, then summed below.
-            client.GetRatiosAndVat(ref vat, ref tax, ref commissionFees, ref customFees, shareID, value, clientForm.CustomerCommissionTable
+            client.GetRatiosAndVat(out tax, out commissionFees, out customFees, out vat, shareID, value, clientForm.CustomerCommissionTable
               , clientForm.DealCommissionTable, clientForm.SpecialRatioTable, clientForm.SpecialRatioTypesTable, clientForm.CurrenciesInfoTable
               , clientForm.ShamelRatesTable, clientForm.MarketInfoTable, clientForm.SymbolInfoTable);
 

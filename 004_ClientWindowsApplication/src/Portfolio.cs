@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Client;
 using ClientWindowsApplication.Properties;
 using Infragistics.Win.UltraWinGrid;
-using iptb;
 using Telerik.WinControls.UI;
 using windowsGenericDLL;
 

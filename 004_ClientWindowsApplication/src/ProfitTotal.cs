@@ -8,7 +8,6 @@ using ClientWindowsApplication.Properties;
 using GetNumberInChar;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using Monitoring;
 using Telerik.WinControls.UI;
 
 namespace ClientWindowsApplication

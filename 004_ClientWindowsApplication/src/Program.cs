@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Net.Sockets;
-using DatabaseClient;
-using connectionclass;
 using System.Data.SqlClient;
 
 
