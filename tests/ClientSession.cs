@@ -1,0 +1,126 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ClientWindowsApplication;
+
+namespace Tests
+{
+    /// <summary>
+    /// The stand-in trading server started on a free port with its data file, and the client's
+    /// main window run as the program runs it (Application.Run, its Load opening the login window)
+    /// on a thread of its own, pointed at that server through its xml\Connection.xml.
+    /// </summary>
+    public sealed class ClientSession : IDisposable
+    {
+        private static readonly string root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ClientSession).Assembly.Location), "..", "..", "..", ".."));
+        private readonly Process server;
+        public readonly string Folder;
+        public ClientForm Form;
+        private Thread ui;
+
+        public ClientSession()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string connection = Path.Combine(Folder, "Connection.xml");
+            File.WriteAllText(connection, "<Connection><Server ip=\"127.0.0.1\" port=\"" + port + "\" secondport=\"" + (port + 1) + "\" dns=\"\" /></Connection>");
+            foreach (string name in new[] { "Settings.xml", "UpdateSettings.xml" })
+                File.Copy(Path.Combine(root, "004_ClientWindowsApplication", "xml", name), Path.Combine(Folder, name));
+
+            string exe = Path.Combine(root, "stubs", "TradingServer", "bin", "Debug", "net48", "TradingServer.exe");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + connection + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            server = Process.Start(start);
+            server.OutputDataReceived += (s, e) => { };
+            server.ErrorDataReceived += (s, e) => { };
+            server.BeginOutputReadLine();
+            server.BeginErrorReadLine();
+            WaitFor(() => { try { using (new TcpClient("127.0.0.1", port)) return true; } catch { return false; } }, 20);
+
+            ui = new Thread(() =>
+            {
+                Form = new ClientForm();
+                Form.FolderPath = Folder;
+                Application.Run(Form);
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            WaitFor(() => Form != null && Form.IsHandleCreated && Get<LogIn>("login") != null, 60);
+        }
+
+        /// <summary>Fills the login window and presses its Login button.</summary>
+        public void LogIn(string user, string password)
+        {
+            Do(form =>
+            {
+                LogIn login = Get<LogIn>("login");
+                ((TextBox)typeof(LogIn).GetField("radTextBoxUserName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login)).Text = user;
+                login.radTextBoxPassword.Text = password;
+                login.radButtonLogin.PerformClick();
+            });
+        }
+
+        /// <summary>Runs on the window's thread.</summary>
+        public void Do(Action<ClientForm> action)
+        {
+            Form.Invoke(action, Form);
+        }
+
+        public T Read<T>(Func<ClientForm, T> read)
+        {
+            return (T)Form.Invoke(read, Form);
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)typeof(ClientForm).GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(Form);
+        }
+
+        /// <summary>The open window of type T (a dialog the client showed), or null.</summary>
+        public T OpenForm<T>() where T : Form
+        {
+            return Read(form => Application.OpenForms.OfType<T>().FirstOrDefault());
+        }
+
+        public void Until(Func<ClientForm, bool> condition, int seconds = 30)
+        {
+            WaitFor(() => Read(condition), seconds);
+        }
+
+        private static void WaitFor(Func<bool> condition, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    throw new TimeoutException("Condition not met in " + seconds + " s");
+                Thread.Sleep(100);
+            }
+        }
+
+        public void Dispose()
+        {
+            // The client's own disconnect ends its receiving thread, which would keep the test
+            // process alive.
+            try { Do(form => typeof(ClientForm).GetMethod("DisconnectFromServer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null)); } catch { }
+            // Its windows and timers end with its thread, so nothing of it talks on the next
+            // session's socket (the client keeps that socket in a static field).
+            // Disposing the open windows, dialogs first, ends their modal loops and then the main
+            // window's loop.
+            try { Form.BeginInvoke(new Action(() => { foreach (Form open in Application.OpenForms.Cast<Form>().Reverse().ToList()) open.Dispose(); })); } catch { }
+            ui.Join(10000);
+            try { server.Kill(); } catch { }
+        }
+    }
+}
