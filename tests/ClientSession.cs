@@ -119,7 +119,7 @@ namespace Tests
             // Disposing the open windows, dialogs first, ends their modal loops and then the main
             // window's loop.
             try { Form.BeginInvoke(new Action(() => { foreach (Form open in Application.OpenForms.Cast<Form>().Reverse().ToList()) open.Dispose(); })); } catch { }
-            ui.Join(10000);
+            ui.Join(2000);
             try { server.Kill(); } catch { }
         }
     }
