@@ -24,9 +24,10 @@ namespace Tests
             {
                 ConnectionDLL.Connection connection = new ConnectionDLL.Connection(Environment.CurrentDirectory);
                 connection.SetConnectionSettings("127.0.0.1", "stand-in", "trader", "s3cret");
+                // The file is read back as a fresh process reads it: with the static cache of the
+                // first read (which other calls in this process may have filled) empty.
+                typeof(ConnectionDLL.Connection).GetField("connectionStringOnFailer1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, "");
                 ConnectionDLL.Connection reader = new ConnectionDLL.Connection(Environment.CurrentDirectory);
-                // The cache of the last write is cleared by reading a fresh process's view: the
-                // four-argument setter leaves the cache alone, so the file is what is read.
                 Assert.Equal("Data Source=127.0.0.1\\stand-in;Initial Catalog=OMS;Integrated Security=False;UID=trader;PWD=s3cret",
                     reader.GetConnectionString("OMS"));
             }
