@@ -19,7 +19,7 @@ namespace Tests
     public sealed class ClientSession : IDisposable
     {
         private static readonly string root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ClientSession).Assembly.Location), "..", "..", "..", ".."));
-        private readonly Process server;
+        private Process server;
         public readonly string Folder;
         public ClientForm Form;
         private Thread ui;
@@ -50,7 +50,13 @@ namespace Tests
 
             ui = new Thread(() =>
             {
-                Form = new ClientForm();
+                // The constructor's single-instance check reads the name of every process, and
+                // throws when one of them (another test's server) ends meanwhile: try again.
+                for (int attempt = 0; Form == null; attempt++)
+                {
+                    try { Form = new ClientForm(); }
+                    catch (InvalidOperationException) when (attempt < 3) { }
+                }
                 Form.FolderPath = Folder;
                 Application.Run(Form);
             }) { IsBackground = true };
@@ -71,15 +77,33 @@ namespace Tests
             });
         }
 
-        /// <summary>Runs on the window's thread.</summary>
+        /// <summary>Kills the stand-in server, runs whileDown, then starts it again on the same port.</summary>
+        public void RestartServer(Action whileDown)
+        {
+            server.Kill();
+            server.WaitForExit();
+            whileDown();
+            server = Process.Start(server.StartInfo);
+            server.BeginOutputReadLine();
+            server.BeginErrorReadLine();
+        }
+
+        /// <summary>
+        /// Runs on the window's thread. A call that leaves a modal window open (a message the
+        /// client shows) fails after a minute instead of waiting for ever.
+        /// </summary>
         public void Do(Action<ClientForm> action)
         {
-            Form.Invoke(action, Form);
+            Read<object>(form => { action(form); return null; });
         }
 
         public T Read<T>(Func<ClientForm, T> read)
         {
-            return (T)Form.Invoke(read, Form);
+            IAsyncResult call = Form.BeginInvoke(read, Form);
+            if (!call.AsyncWaitHandle.WaitOne(60000))
+                throw new TimeoutException("The client's window did not finish the call: " +
+                    string.Join(", ", Application.OpenForms.Cast<Form>().Select(open => open.GetType().Name + " " + open.Text)));
+            return (T)Form.EndInvoke(call);
         }
 
         public T Get<T>(string field)
@@ -93,7 +117,7 @@ namespace Tests
             return Read(form => Application.OpenForms.OfType<T>().FirstOrDefault());
         }
 
-        public void Until(Func<ClientForm, bool> condition, int seconds = 30)
+        public void Until(Func<ClientForm, bool> condition, int seconds = 60)
         {
             WaitFor(() => Read(condition), seconds);
         }

@@ -480,7 +480,7 @@ namespace ClientWindowsApplication
                 head["TotalSpoken"] = new GetNumberInChar.GetNumber().GetNumberInChar(head["Summation"].ToString(),
                     currency["ArabicName"].ToString(), currency["DivisionArabicName"].ToString());
                 head["CurrencySymbol"] = currency["ArabicName"].ToString();
-                bool buy = head["TransactionType"].ToString() == "1";
+                bool buy = head["TransactionType"].ToString() == "Buy";
                 head["TransactionType"] = buy ? "شراء" : "بيع";
                 head["LimitText"] = buy ? "بحد أعلى" : "بحد أدنى";
                 DataTable tickets = clientForm.BillTicketsTable.Clone();

@@ -83,6 +83,9 @@ namespace ClientWindowsApplication
             }
         }
 
+        /// <summary>The value sent, which the next login uses once the server accepts it.</summary>
+        public string NewValue { get { return radTextBoxNewLogin.Text; } }
+
         /// <summary>
         /// Shows the server's answer and closes the window.
         /// </summary>

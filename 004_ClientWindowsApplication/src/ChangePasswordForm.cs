@@ -82,6 +82,9 @@ namespace ClientWindowsApplication
             }
         }
 
+        /// <summary>The value sent, which the next login uses once the server accepts it.</summary>
+        public string NewValue { get { return radTextBoxNew.Text; } }
+
         /// <summary>
         /// Shows the server's answer and closes the window.
         /// </summary>

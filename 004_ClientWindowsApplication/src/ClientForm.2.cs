@@ -541,7 +541,9 @@ namespace ClientWindowsApplication
                     // Receive returns is ignored. Only the Trim('\0') in ReceivedFromServer
                     // removes the unused zero tail.
                     byte[] buffer1 = new byte[0x10000];
-                    serverSocket.Receive(buffer1);
+                    // No bytes means the server closed the link.
+                    if (serverSocket.Receive(buffer1) == 0)
+                        throw new SocketException((int)SocketError.ConnectionReset);
                     string message = Encoding.UTF8.GetString(buffer1);
                     // The frame handlers change form state, so they are marshalled to the UI
                     // thread with Invoke. The call blocks until the handler returns, which keeps

@@ -747,7 +747,7 @@ namespace ClientWindowsApplication
             // menueItemOrdersBtnDailyTrades
             // 
             this.menueItemOrdersBtnDailyTrades.Text = "Daily Trades";
-            this.menueItemOrdersBtnDailyTrades.Click += new System.EventHandler(this.radImageButtonElement5_Click_1);
+            this.menueItemOrdersBtnDailyTrades.Click += new System.EventHandler(this.dailyTrades_Click);
             // 
             // menueItemOrdersChunkBalances
             // 
@@ -1118,6 +1118,7 @@ namespace ClientWindowsApplication
             this.radComboBoxSymbols.Size = new System.Drawing.Size(100, 21);
             this.radComboBoxSymbols.TabIndex = 19;
             this.radComboBoxSymbols.Enter += new System.EventHandler(this.radComboBoxSymbols_Enter);
+            this.radComboBoxSymbols.Enter += new System.EventHandler(this.FillSymbolsComboBuy);
             this.radComboBoxSymbols.Leave += new System.EventHandler(this.radComboBoxSymbols_Leave);
             this.radComboBoxSymbols.KeyDown += new System.Windows.Forms.KeyEventHandler(this.radComboBoxSymbols_KeyDown);
             // 
@@ -1152,6 +1153,7 @@ namespace ClientWindowsApplication
             this.radTextBoxPrice.Name = "radTextBoxPrice";
             this.radTextBoxPrice.Size = new System.Drawing.Size(50, 20);
             this.radTextBoxPrice.TabIndex = 23;
+            this.radTextBoxPrice.TextChanged += new System.EventHandler(this.radTextBoxBuy_TextChanged);
             // 
             // radComboBoxPriceType
             // 
@@ -1192,6 +1194,7 @@ namespace ClientWindowsApplication
             this.radTextBoxQuantity.Size = new System.Drawing.Size(100, 20);
             this.radTextBoxQuantity.TabIndex = 28;
             this.radTextBoxQuantity.Enter += new System.EventHandler(this.radTextBoxQuantity_Enter);
+            this.radTextBoxQuantity.TextChanged += new System.EventHandler(this.radTextBoxBuy_TextChanged);
             // 
             // ordersPanelBuyLblValue
             // 
@@ -1215,6 +1218,7 @@ namespace ClientWindowsApplication
             this.radButtonBuy.Size = new System.Drawing.Size(80, 22);
             this.radButtonBuy.TabIndex = 31;
             this.radButtonBuy.Text = "Buy Order";
+            this.radButtonBuy.Click += new System.EventHandler(this.radButtonBuy_Click);
             // 
             // radButtonBuyReset
             // 
@@ -1223,6 +1227,7 @@ namespace ClientWindowsApplication
             this.radButtonBuyReset.Size = new System.Drawing.Size(60, 22);
             this.radButtonBuyReset.TabIndex = 32;
             this.radButtonBuyReset.Text = "Reset";
+            this.radButtonBuyReset.Click += new System.EventHandler(this.radButtonBuyReset_Click);
             // 
             // ordersPanelSell
             // 
@@ -1294,6 +1299,7 @@ namespace ClientWindowsApplication
             this.radTextBoxPriceSell.Name = "radTextBoxPriceSell";
             this.radTextBoxPriceSell.Size = new System.Drawing.Size(50, 20);
             this.radTextBoxPriceSell.TabIndex = 38;
+            this.radTextBoxPriceSell.TextChanged += new System.EventHandler(this.radTextBoxSell_TextChanged);
             // 
             // radComboBoxPriceTypeSell
             // 
@@ -1333,6 +1339,7 @@ namespace ClientWindowsApplication
             this.radTextBoxQuantitySell.Name = "radTextBoxQuantitySell";
             this.radTextBoxQuantitySell.Size = new System.Drawing.Size(100, 20);
             this.radTextBoxQuantitySell.TabIndex = 43;
+            this.radTextBoxQuantitySell.TextChanged += new System.EventHandler(this.radTextBoxSell_TextChanged);
             // 
             // ordersPanelSellLblValue
             // 
@@ -1356,6 +1363,7 @@ namespace ClientWindowsApplication
             this.radButtonSell.Size = new System.Drawing.Size(80, 22);
             this.radButtonSell.TabIndex = 46;
             this.radButtonSell.Text = "Sell Order";
+            this.radButtonSell.Click += new System.EventHandler(this.radButtonSell_Click);
             // 
             // radButtonSellReset
             // 
@@ -2278,6 +2286,9 @@ namespace ClientWindowsApplication
             this.goToToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.accountSheetToolStripMenuItem,
             this.portfolioToolStripMenuItem,
+            new System.Windows.Forms.ToolStripMenuItem("Share Sheet", null, this.shareSheetToolStripMenuItem_Click, "shareSheetToolStripMenuItem"),
+            new System.Windows.Forms.ToolStripMenuItem("Profit Total", null, this.profitTotalToolStripMenuItem_Click, "profitTotalToolStripMenuItem"),
+            new System.Windows.Forms.ToolStripMenuItem("Profit Details", null, this.profitDetailsToolStripMenuItem_Click, "profitDetailsToolStripMenuItem"),
             this.ordersListToolStripMenuItem,
             this.dailyTradesToolStripMenuItem,
             this.outstandingOrdersToolStripMenuItem,
@@ -2317,7 +2328,7 @@ namespace ClientWindowsApplication
             this.dailyTradesToolStripMenuItem.Name = "dailyTradesToolStripMenuItem";
             this.dailyTradesToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.dailyTradesToolStripMenuItem.Text = "Daily Trades";
-            this.dailyTradesToolStripMenuItem.Click += new System.EventHandler(this.radImageButtonElement5_Click_1);
+            this.dailyTradesToolStripMenuItem.Click += new System.EventHandler(this.dailyTrades_Click);
             // 
             // outstandingOrdersToolStripMenuItem
             // 
@@ -2600,7 +2611,7 @@ namespace ClientWindowsApplication
             this.toolStripMenuItem5.Name = "toolStripMenuItem5";
             this.toolStripMenuItem5.Size = new System.Drawing.Size(180, 22);
             this.toolStripMenuItem5.Text = "Daily Trades";
-            this.toolStripMenuItem5.Click += new System.EventHandler(this.radImageButtonElement5_Click_1);
+            this.toolStripMenuItem5.Click += new System.EventHandler(this.dailyTrades_Click);
             // 
             // toolStripMenuItem6
             // 
@@ -3179,6 +3190,8 @@ namespace ClientWindowsApplication
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ClientForm";
             this.Load += new System.EventHandler(this.Client_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ClientForm_KeyDown);
+            this.KeyPreview = true;
             this.Resize += new System.EventHandler(this.ClientForm_Resize);
             this.panelUp.ResumeLayout(false);
             this.panelUp.PerformLayout();

@@ -125,6 +125,23 @@ namespace ClientWindowsApplication
                         if (shareRow != null)
                             shareRow["SymbolName"] = client.getSymbolName(symbol, SymbolInfoTable, language);
                         break;
+                    case "CF":
+                        OrderConfirmation(fields);
+                        ProfileConfirmation(fields);
+                        break;
+                    case "OS":
+                        client.Order_Status(fields, OrderListTable, SymbolInfoTable, dateTimeFormat);
+                        break;
+                    case "DT":
+                        DailyTradeReceived(fields);
+                        break;
+                    case "ODR":
+                        OrderDetailsReceived(fields);
+                        break;
+                    case "NCUST":
+                    case "CUST":
+                        CustomizationReceived(fields, GetTagValue(fields, "3") == "CUST");
+                        break;
                     case "HB":
                         HeartBeatCounter = 0;
                         NumberOfSentHeartBeat = 0;
@@ -136,8 +153,41 @@ namespace ClientWindowsApplication
                     case "END":
                         // 248 lists the types of the batch that just ended; the login batch starts
                         // with LA.
+                        BatchEnded(GetTagValue(fields, "248"));
                         if (Array.IndexOf(GetTagValue(fields, "248").Split(','), "LA") >= 0)
                             LoginCompleted();
+                        else
+                            StatementEnd(GetTagValue(fields, "248"));
+                        break;
+                    case "SHR":
+                        client.SymbolHistorcal(fields, SymbolHistoricalTable, dateTimeFormat);
+                        break;
+                    case "IHR":
+                        client.IndexHistorcal(fields, IndexHistoricalTable, dateTimeFormat);
+                        break;
+                    case "THR":
+                        client.TradesHistorcal(fields, TradesHistoricalTable, dateTimeFormat);
+                        break;
+                    case "DBO":
+                    case "DBP":
+                        DepthMessage(fields, GetTagValue(fields, "3") == "DBP");
+                        break;
+                    case "NW":
+                        NewsMessage(fields);
+                        break;
+                    case "NT":
+                        NotificationMessage(fields);
+                        break;
+                    case "NEWsDet":
+                        NewsDetailsReply(fields);
+                        break;
+                    case "PR":
+                    case "ASR":
+                    case "SSR":
+                    case "PTR":
+                    case "PDR":
+                    case "OBR":
+                        StatementMessage(GetTagValue(fields, "3"), fields);
                         break;
                 }
             }
@@ -235,6 +285,7 @@ namespace ClientWindowsApplication
             if (mainWindowShown)
                 Show();
             mainWindowShown = true;
+            ConnectSecondChannel();
         }
 
         /// <summary>

@@ -566,8 +566,8 @@ namespace ClientWindowsApplication
                 dtBill.Rows[0]["CurrencySymbol"] = currencyRows[0]["ArabicName"].ToString();
 
                 bool Limitvalue = true;
-                // Transaction type "1" is a buy. Every other value is printed as a sell.
-                if (dtBill.Rows[0]["TransactionType"].ToString() == "1")
+                // AcceptBills turned side 1 into "Buy". Every other value is printed as a sell.
+                if (dtBill.Rows[0]["TransactionType"].ToString() == "Buy")
                 {
                     dtBill.Rows[0]["TransactionType"] = "شراء";
 

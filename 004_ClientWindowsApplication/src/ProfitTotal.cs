@@ -612,7 +612,7 @@ namespace ClientWindowsApplication
                 //end
                 bool flag = true;  // for buy
                 // Type "1" is a buy. Any other value is treated as a sell.
-                if (BillDataTable.Rows[0]["TransactionType"].ToString() == "1")
+                if (BillDataTable.Rows[0]["TransactionType"].ToString() == "Buy")
                 {
                     BillDataTable.Rows[0]["TransactionType"] = "شراء";
                    

@@ -590,7 +590,7 @@ namespace ClientWindowsApplication
                 bool buyFlag = true;
                 // Only "1" is treated as a buy. Every other value prints as a sell with a lower
                 // limit.
-                if (PrintBillTable.Rows[0]["TransactionType"].ToString() == "1")
+                if (PrintBillTable.Rows[0]["TransactionType"].ToString() == "Buy")
                 {
                     PrintBillTable.Rows[0]["TransactionType"] = "شراء";
                     PrintBillTable.Rows[0]["LimitText"] = "بحد أعلى";

@@ -64,7 +64,8 @@ namespace Infragistics.Win.UltraWinGrid
         public object Value
         {
             get { return Row.GetCellValue(Column); }
-            set { Row.dataRow[Column.Key] = value ?? DBNull.Value; }
+            // An unchanged value is not written, so a RowChanged handler setting a cell does not raise itself again.
+            set { if (!Equals(Row.dataRow[Column.Key], value ?? DBNull.Value)) Row.dataRow[Column.Key] = value ?? DBNull.Value; }
         }
     }
 

@@ -18,6 +18,24 @@ namespace TradingServer
                 { "CUST", Customization },
                 { "RSST", SecondSocketStatus },
                 { "LO", LogOut },
+                { "SHR", History.Symbol },
+                { "IHR", History.Index },
+                { "THR", History.Trades },
+                { "NEWsDet", News.Details },
+                { "NBS", Orders.New },
+                { "UO", Orders.Update },
+                { "CO", Orders.Cancel },
+                { "ODR", Orders.Details },
+                { "CP", Profile.Change },
+                { "CL", Profile.Change },
+                { "NCUST", Profile.NewView },
+                { "PR", Statements.Portfolio },
+                { "ASR", Statements.AccountSheet },
+                { "SSR", Statements.ShareSheet },
+                { "PTR", Statements.ProfitTotal },
+                { "PDR", Statements.ProfitDetails },
+                { "OBR", Statements.Bill },
+                { "CE", Statements.Exchange },
             };
 
         public static string Tag(Dictionary<string, string> tags, string tag)
@@ -82,6 +100,10 @@ namespace TradingServer
             // Pending buy / filled sell and pending sell / filled buy stay 0 until orders exist.
             SendAll(s, sent, "FB", m.All("Cash", account), c => b.MarketWatch_FinancialBalance(new[] { A(c, "currency"), A(c, "amount", "0"), A(c, "pendingBuy", "0"), A(c, "filledSell", "0") }));
             SendAll(s, sent, "SB", m.All("Shares", account), e => b.MarketWatch_ShareBalance(new[] { A(e, "symbol"), A(e, "quantity", "0"), A(e, "pendingSell", "0"), A(e, "filledBuy", "0") }));
+            SendAll(s, sent, "NCUST", m.All("View", account), v => Profile.Body(m, v));
+            Orders.SendAccount(s, sent);
+            History.SendAllDepth(s, sent);
+            News.SendAll(s, sent);
             s.Send("END", b.Message_End(string.Join(",", sent)));
         }
 
@@ -156,12 +178,13 @@ namespace TradingServer
         {
             if (s.Account != null)
                 s.Account.SetAttribute("view", Tag(tags, "251"));
+            Profile.ChooseView(s, tags);
         }
 
-        /// <summary>RSST: the second channel is not served yet, so its status is 0.</summary>
+        /// <summary>RSST: 1 while the account's second channel is connected and authenticated, else 0.</summary>
         static void SecondSocketStatus(Session s, Dictionary<string, string> tags)
         {
-            s.Send("RSST", s.Market.Builder.Server_SecondarySocket_Status(new[] { "0" }));
+            s.Send("RSST", s.Market.Builder.Server_SecondarySocket_Status(new[] { SecondChannel.State(s.Account) }));
         }
 
         static void LogOut(Session s, Dictionary<string, string> tags)

@@ -59,6 +59,7 @@ namespace TradingServer
 
         public void Add(Session s) { lock (this) sessions.Add(s); }
         public void Remove(Session s) { lock (this) sessions.Remove(s); }
+        public Session[] Sessions() { lock (this) return sessions.ToArray(); }
 
         /// <summary>
         /// Runs on a timer when priceChangeSeconds is set: the next symbol's last price moves by
@@ -78,6 +79,7 @@ namespace TradingServer
                 last = Math.Max(Handlers.Limit(this, symbol, -1), Math.Min(Handlers.Limit(this, symbol, 1), last));
                 double volume = D(Root, "priceChangeVolume", 100);
                 symbol.SetAttribute("last", N(last));
+                History.Traded(A(symbol, "symbol"), last, volume);
                 symbol.SetAttribute("lastVolume", N(volume, "0"));
                 symbol.SetAttribute("trades", N(D(symbol, "trades") + 1, "0"));
                 symbol.SetAttribute("volume", N(D(symbol, "volume") + volume, "0"));

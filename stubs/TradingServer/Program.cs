@@ -30,6 +30,7 @@ namespace TradingServer
             market.Data.Load(dataPath);
             string ip = Market.A(market.Root, "ip", "127.0.0.1");
             string port = Market.A(market.Root, "port", "18080");
+            string secondPort = Market.A(market.Root, "secondport", "18081");
             if (connectionPath != null)
             {
                 // Same reading as the client's ConnectToServer: the last element wins.
@@ -40,16 +41,19 @@ namespace TradingServer
                     {
                         ip = ((XmlElement)node).GetAttribute("ip");
                         port = ((XmlElement)node).GetAttribute("port");
+                        secondPort = ((XmlElement)node).GetAttribute("secondport");
                     }
             }
             // windowsGenericServerDLL's constructor reads (and on a first run writes) its connection
             // settings files in the current folder; the builders used here never open a database.
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             market.Builder = new WindowsGenericServerDLL();
+            News.Watch(market, Path.GetDirectoryName(connectionPath ?? dataPath));
 
             TcpListener listener = new TcpListener(IPAddress.Parse(ip), int.Parse(port));
             listener.Start();
             Console.WriteLine("TradingServer: " + dataPath + ", listening on " + ip + ":" + port);
+            SecondChannel.Listen(market, ip, secondPort);
             int seconds = (int)Market.D(market.Root, "priceChangeSeconds");
             Timer priceTimer = seconds > 0 ? new Timer(market.MovePrice, null, seconds * 1000, seconds * 1000) : null;
             while (true)

@@ -84,6 +84,7 @@ namespace TradingServer
         {
             lock (socket)
                 SendEncrypted(Market.Builder.MarketWatch_FinalRecord(sequenceNumber++, type, body));
+            SecondChannel.Send(Account, type, body);
         }
 
         /// <summary>The same with tags 4, 5 and 6 (client address, port, account) after tag 3.</summary>

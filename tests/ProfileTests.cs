@@ -1,0 +1,275 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClientWindowsApplication;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The main window's own jobs (issue 12), each from the control that offers it.</summary>
+    public class ProfileTests
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+        }
+
+        /// <summary>Calls a handler of the main window (or of a form) as its control does.</summary>
+        static void Handler(object owner, string name)
+        {
+            owner.GetType().GetMethod(name, Any).Invoke(owner, new object[] { owner, EventArgs.Empty });
+        }
+
+        /// <summary>Presses without waiting: the press may open a modal window.</summary>
+        static void Press(ClientSession session, Action<ClientForm> press)
+        {
+            session.Form.BeginInvoke(press, session.Form);
+        }
+
+        /// <summary>Waits for the client's message box, returns its text and closes it.</summary>
+        static string Answer(ClientSession session)
+        {
+            session.Until(form => session.OpenForm<ClientWindowsApplication.Message>() != null);
+            ClientWindowsApplication.Message box = session.OpenForm<ClientWindowsApplication.Message>();
+            string text = session.Read(form => { string shown = Field<Label>(box, "labelText").Text; box.Close(); return shown; });
+            session.Until(form => session.OpenForm<ClientWindowsApplication.Message>() == null);
+            return text;
+        }
+
+        static ClientSession LoggedIn()
+        {
+            ClientSession session = new ClientSession();
+            session.LogIn("Trader01", "Passw0rd!");
+            session.Until(form => form.MarketWatchGridTable.Rows.Count == 4 && session.Get<bool>("mainWindowShown"));
+            return session;
+        }
+
+        static void LogOutAndIn(ClientSession session, string user, string password)
+        {
+            Press(session, form => Handler(form, "radBtnLogOut_Click"));
+            session.Until(form => !form.Visible && session.Get<LogIn>("login").Visible);
+            session.LogIn(user, password);
+        }
+
+        [Fact]
+        public void ChangePasswordRefusesAWeakOneAndTheNextLoginUsesTheNewOne()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                session.Do(form => Handler(form, "menueItemProfileBtnPassword_Click"));
+                ChangePasswordForm change = session.OpenForm<ChangePasswordForm>();
+                Action<string> save = password => Press(session, form =>
+                {
+                    Field<TextBox>(change, "radTextBoxOld").Text = "Passw0rd!";
+                    Field<TextBox>(change, "radTextBoxNew").Text = password;
+                    Field<TextBox>(change, "radTextBoxConfirm").Text = password;
+                    Field<Button>(change, "radButtonSave").PerformClick();
+                });
+                save("password");
+                Assert.Contains("NewPassword Not Contain Complex", Answer(session));
+                Assert.Equal("Passw0rd!", session.Read(form => form.Password));
+                save("N3w!Passw0rd");
+                Assert.Equal("Password changed", Answer(session));
+                Assert.Equal("N3w!Passw0rd", session.Read(form => form.Password));
+                LogOutAndIn(session, "Trader01", "N3w!Passw0rd");
+                session.Until(form => form.Visible && form.MarketWatchGridTable.Rows.Count == 4);
+            }
+        }
+
+        [Fact]
+        public void ChangeLoginIsSentAndTheNextLoginUsesTheNewName()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                session.Do(form => Handler(form, "menueItemProfileBtnUserID_Click"));
+                ChangeLoginForm change = session.OpenForm<ChangeLoginForm>();
+                Action<string> save = password => Press(session, form =>
+                {
+                    Field<TextBox>(change, "radTextBoxPassword").Text = password;
+                    Field<TextBox>(change, "radTextBoxNewLogin").Text = "Trader99";
+                    Field<TextBox>(change, "radTextBoxConfirmLogin").Text = "Trader99";
+                    Field<Button>(change, "radButtonSave").PerformClick();
+                });
+                save("short");
+                Assert.Contains("Length less than Eight", Answer(session));
+                save("Wr0ng!Pass");
+                Assert.Equal("Wrong password", Answer(session));
+                Assert.Equal("Trader01", session.Read(form => form.userName));
+                // The answer closes the window; the menu opens it again.
+                System.Threading.Thread.Sleep(1000);
+                session.Do(form => Handler(form, "menueItemProfileBtnUserID_Click"));
+                change = session.OpenForm<ChangeLoginForm>();
+                save("Passw0rd!");
+                Assert.Equal("Login changed", Answer(session));
+                Assert.Equal("Trader99", session.Read(form => form.userName));
+                LogOutAndIn(session, "Trader99", "Passw0rd!");
+                session.Until(form => form.Visible && form.MarketWatchGridTable.Rows.Count == 4);
+            }
+        }
+
+        [Fact]
+        public void AViewShowsOnlyItsSymbolsAndTheServerKeepsIt()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                session.Do(form => Handler(form, "menueItemProfileBtnCustomize_Click"));
+                MwView view = session.OpenForm<MwView>();
+                Press(session, form => Field<Button>(view, "radButtonSave").PerformClick());
+                Assert.Equal("Please Enter The View Name", Answer(session));
+                Press(session, form =>
+                {
+                    Field<TextBox>(view, "radTextBoxName").Text = "Mine";
+                    CheckedListBox symbols = Field<CheckedListBox>(view, "checkedListBoxSymbols");
+                    symbols.SetItemChecked(symbols.Items.IndexOf("ABC"), true);
+                    symbols.SetItemChecked(symbols.Items.IndexOf("TEL"), true);
+                    Field<Button>(view, "radButtonSave").PerformClick();
+                });
+                session.Until(form => form.customerCustomizationTable.Rows.Find("Mine") != null);
+                Func<ClientForm, string[]> shown = form => form.MarketWatchGrid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>()
+                    .Where(row => !row.Hidden).Select(row => row.Cells["Symbol"].Value.ToString()).OrderBy(s => s).ToArray();
+                Action<string> choose = name => session.Do(form =>
+                {
+                    Telerik.WinControls.UI.RadTabStrip tabs = form.radTabStripMarketWatchstate;
+                    object tab = tabs.Items.Cast<object>().First(t => ((Telerik.WinControls.UI.TabItem)t).Text == name);
+                    form.GetType().GetMethod("customizationTab_Click", Any).Invoke(form, new[] { tab, EventArgs.Empty });
+                });
+                choose("Mine");
+                session.Until(form => shown(form).SequenceEqual(new[] { "ABC", "TEL" }));
+                choose("All");
+                session.Until(form => shown(form).Length == 4);
+                LogOutAndIn(session, "Trader01", "Passw0rd!");
+                session.Until(form => form.Visible && form.customerCustomizationTable.Rows.Find("Mine") != null);
+                Assert.Equal("ABC|TEL", session.Read(form => form.customerCustomizationTable.Rows.Find("Mine")["Symbols"]));
+            }
+        }
+
+        [Fact]
+        public void LostServerIsReconnectedWhenItIsBack()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                session.RestartServer(() => session.Until(form => session.OpenForm<ReconnectDialog>() != null && form.MarketWatchGridTable.Rows.Count == 0));
+                session.Until(form => form.MarketWatchGridTable.Rows.Count == 4 && session.Get<bool>("LoginEnd"), 40);
+                Assert.True(session.Read(form => form.Visible && session.Get<Panel>("PanelMain").Visible));
+            }
+        }
+
+        [Fact]
+        public void TheLanguageButtonTurnsTheWindowArabicAndBack()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                session.Do(form => Handler(form, "radImageButtonElement1_Click_1"));
+                Assert.Equal("Arabic", session.Read(form => form.language));
+                Assert.Equal(RightToLeft.Yes, session.Read(form => form.RightToLeft));
+                Assert.Equal("عريض", session.Read(form => session.Get<ToolStripMenuItem>("boldToolStripMenuItem").Text));
+                session.Do(form => Handler(form, "radImageButtonElement1_Click_1"));
+                Assert.Equal(RightToLeft.No, session.Read(form => form.RightToLeft));
+                Assert.Equal("Bold", session.Read(form => session.Get<ToolStripMenuItem>("boldToolStripMenuItem").Text));
+            }
+        }
+
+        [Fact]
+        public void GridToolsHideShowFitPrintAndExportTheMarketWatch()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                Func<ClientForm, Infragistics.Win.UltraWinGrid.UltraGridColumn> volume = form => form.MarketWatchGrid.DisplayLayout.Bands[0].Columns["Volume"];
+                session.Do(form => Handler(form, "columnChooserToolStripMenuItem1_Click"));
+                session.Do(form =>
+                {
+                    CheckedListBox chooser = session.Get<CheckedListBox>("GridColumnChooser");
+                    chooser.SetItemChecked(volume(form).Index, false);
+                });
+                Assert.True(session.Read(form => volume(form).Hidden));
+                session.Do(form => Handler(form, "showAllColumnsToolStripMenuItem_Click"));
+                Assert.False(session.Read(form => volume(form).Hidden));
+                session.Do(form => Handler(form, "autoFitColumnsToolStripMenuItem_Click"));
+                Assert.True(session.Read(form => session.Get<ToolStripMenuItem>("autoFitToolStripMenuItem").Checked));
+
+                Press(session, form => Handler(form, "printToolStripMenuItem1_Click"));
+                session.Until(form => session.OpenForm<Infragistics.Win.Printing.UltraPrintPreviewDialog>() != null);
+                Form preview = session.OpenForm<Infragistics.Win.Printing.UltraPrintPreviewDialog>();
+                session.Until(form => preview.Controls[0].Controls.OfType<PictureBox>().Any());
+                session.Do(form => preview.Close());
+
+                string file = System.IO.Path.Combine(session.Folder, "mw.xls");
+                Press(session, form => Handler(form, "exportToExcelToolStripMenuItem_Click"));
+                session.Until(form => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Save As"));
+                session.Do(form =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().First(f => f.Text == "Save As");
+                    ComboBox name = All(dialog).OfType<ComboBox>().First(c => c.Text == "MarketWatch.xls");
+                    name.Text = file;
+                    All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                });
+                Assert.Contains("Export To Excel done", Answer(session));
+                byte[] head = System.IO.File.ReadAllBytes(file).Take(4).ToArray();
+                Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }, head);
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in All(child))
+                    yield return inner;
+            }
+        }
+
+        [Fact]
+        public void FullScreenAndThePanelTogglesChangeTheLayout()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                session.Do(form => Handler(form, "fullScreenToolStripMenuItem_Click"));
+                Assert.True(session.Read(form => session.Get<bool>("FullScreen") && session.Get<SplitContainer>("splitContainerCenter").Parent == form));
+                session.Do(form => Handler(form, "fullScreenToolStripMenuItem_Click"));
+                Assert.False(session.Read(form => session.Get<bool>("FullScreen")));
+                session.Do(form => Handler(form, "marketInfoToolStripMenuItem_Click"));
+                Assert.Equal(0, session.Read(form => session.Get<SplitContainer>("splitContainerMarketWatch").SplitterDistance));
+                session.Do(form => Handler(form, "financialBoardToolStripMenuItem_Click"));
+                Assert.Equal(0, session.Read(form => session.Get<SplitContainer>("splitContainerCenter").SplitterDistance));
+                session.Do(form => Handler(form, "highLightChangedSymbolToolStripMenuItem_Click"));
+                Assert.Equal(!session.Read(form => session.Get<ToolStripMenuItem>("highLightChangedSymbolToolStripMenuItem").Checked), !session.Get<bool>("MarketWatchState"));
+            }
+        }
+
+        [Fact]
+        public void CheckForUpdateSaysNoneOrOffersTheNewerVersion()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                string updates = System.IO.Path.Combine(session.Folder, "updates");
+                System.IO.Directory.CreateDirectory(updates);
+                System.IO.File.WriteAllText(System.IO.Path.Combine(session.Folder, "UpdateSettings.xml"),
+                    "<UpdateSettings><Version>1.0.0.0</Version><updateLocation>" + updates + "</updateLocation></UpdateSettings>");
+                session.Do(form => form.GetType().GetMethod("LoadUpdateSettings", Any).Invoke(form, null));
+                Press(session, form => Handler(form, "checkForUpdateToolStripMenuItem_Click"));
+                Assert.Equal("No Update Founds", Answer(session));
+                System.IO.File.WriteAllText(System.IO.Path.Combine(updates, "latest.txt"), "1.0.1.0\nsetup.sh\n");
+                System.IO.File.WriteAllText(System.IO.Path.Combine(updates, "setup.sh"), "");
+                Press(session, form => Handler(form, "checkForUpdateToolStripMenuItem_Click"));
+                Assert.Contains("There is an Update Found", Answer(session));
+            }
+        }
+
+        [Fact]
+        public void SessionTimersFollowTheMarketAndInputReactivates()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                Assert.Equal(30 * 60, session.Get<int>("SessionExpiredTime"));
+                session.Until(form => form.SessionExpiredCounter >= 2, 10);
+                System.Diagnostics.Process.Start("xdotool", "mousemove --window " + session.Read(form => form.Handle.ToInt64()) + " 200 200").WaitForExit();
+                session.Until(form => form.SessionExpiredCounter < 2, 10);
+            }
+        }
+    }
+}

@@ -1,0 +1,253 @@
+using System;
+using System.Data;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClientWindowsApplication;
+using Infragistics.Win.UltraWinGrid;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The balance and statement windows against the stand-in server. Trader01 starts with 50,000
+    /// USD, 2,000 EUR (rate 1.08) and 1,000 ABC bought at 9.50; selling 100 ABC at the bid of 10.00
+    /// costs 5.70 commission, so it brings 994.30 USD and a profit of 44.30.
+    /// </summary>
+    public class StatementTests
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+        }
+
+        static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, Any).Invoke(owner, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+        }
+
+        static ClientSession LoggedIn(bool sell)
+        {
+            ClientSession session = new ClientSession();
+            session.LogIn("Trader01", "Passw0rd!");
+            session.Until(form => form.Visible && form.FinancialBalanceTable.Rows.Count == 2 && form.ShareBalanceTable.Rows.Count == 2 && session.Get<bool>("LoginEnd"));
+            session.Do(form => form.AllowConfirmation = false);
+            if (sell)
+            {
+                session.Do(form =>
+                {
+                    session.Get<Control>("radComboBoxSymbolsSell").Text = "ABC";
+                    session.Get<Control>("radTextBoxPriceSell").Text = "10.00";
+                    session.Get<Control>("radTextBoxQuantitySell").Text = "100";
+                    Call(form, "radButtonSell_Click");
+                });
+                session.Until(form => Cash(form, "USD") == 50994.30);
+            }
+            return session;
+        }
+
+        /// <summary>Opens the window from its menu handler, picks the symbol if it has a symbol list, presses Calculate and waits for the reply's end.</summary>
+        static T Calculate<T>(ClientSession session, string menu, string symbol = null) where T : Form
+        {
+            session.Do(form => Call(form, menu));
+            T window = session.OpenForm<T>();
+            session.Do(form =>
+            {
+                if (symbol != null)
+                {
+                    RadComboBox symbols = Field<RadComboBox>(window, "radCombSymbol");
+                    for (int i = 0; i < symbols.Items.Count; i++)
+                        if (symbols.Items[i].Text == symbol)
+                            symbols.SelectedIndex = i;
+                }
+                Call(window, "radButtonCalculate_Click");
+            });
+            session.Until(form => !Field<Control>(window, "radButtonCalculate").Enabled);
+            session.Until(form => Field<Control>(window, "radButtonCalculate").Enabled);
+            return window;
+        }
+
+        static DataRow Row(ClientSession session, string table, string filter)
+        {
+            return session.Read(form => session.Get<DataTable>(table).Select(filter).FirstOrDefault());
+        }
+
+        static double Cash(ClientForm form, string currency)
+        {
+            DataRow[] rows = form.FinancialBalanceTable.Select("CurrencySymbol='" + currency + "'");
+            return rows.Length == 0 ? 0 : Number(rows[0]["FinancialBalance"]);
+        }
+
+        static double Number(object value)
+        {
+            return double.Parse(value.ToString());
+        }
+
+        /// <summary>Lays out the pages of the report the window opened, as its print preview does.</summary>
+        static int PrintedPages(ClientSession session)
+        {
+            session.Until(form => session.OpenForm<ReportViewer>() != null);
+            // Mono's preview controller wants a printer, so the pages are drawn on a bitmap.
+            return session.Read(form =>
+            {
+                PrintDocument document = session.OpenForm<ReportViewer>().Document;
+                MethodInfo begin = typeof(PrintDocument).GetMethod("OnBeginPrint", Any), page = typeof(PrintDocument).GetMethod("OnPrintPage", Any);
+                begin.Invoke(document, new object[] { new PrintEventArgs() });
+                int pages = 0;
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(850, 1100))
+                using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    PrintPageEventArgs args;
+                    do
+                    {
+                        args = new PrintPageEventArgs(graphics, new System.Drawing.Rectangle(40, 40, 770, 1020), new System.Drawing.Rectangle(0, 0, 850, 1100), document.DefaultPageSettings);
+                        page.Invoke(document, new object[] { args });
+                        pages++;
+                    }
+                    while (args.HasMorePages && pages < 100);
+                }
+                return pages;
+            });
+        }
+
+        [Fact]
+        public void FinancialBalanceShowsTheTotalInTheChosenCurrency()
+        {
+            using (ClientSession session = LoggedIn(false))
+            {
+                session.Do(form => Call(form, "financialBalanceToolStripMenuItem_Click"));
+                FinancialBalance window = session.OpenForm<FinancialBalance>();
+                string text = session.Read(form =>
+                {
+                    UltraGrid grid = Field<UltraGrid>(window, "FinancialBalanceGrid");
+                    UltraGridRow eur = grid.Rows.Cast<UltraGridRow>().First(r => r.Cells["CurrencySymbol"].Value.ToString() == "EUR");
+                    Call(window, "FinancialBalanceGrid_BeforeRowActivate", grid, new RowEventArgs(eur));
+                    return Field<Label>(window, "labelEvaluated").Text;
+                });
+                Assert.StartsWith("Evaluated Buying Power: ", text);
+                Assert.EndsWith(" EUR", text);
+                // 50,000 USD / 1.08 + 2,000 EUR
+                Assert.Equal(48296.296, double.Parse(text.Split(' ')[3].Replace(",", "")), 1);
+            }
+        }
+
+        [Fact]
+        public void CurrencyExchangeMovesCashBetweenTheCurrencies()
+        {
+            using (ClientSession session = LoggedIn(false))
+            {
+                session.Do(form =>
+                {
+                    Call(form, "currencyExchangeToolStripMenuItem_Click");
+                    Field<RadComboBox>(form.exchange, "radComboBoxType").SelectedIndex = 1;
+                    Field<Control>(form.exchange, "radTextBoxCurrencyValue").Text = "100";
+                    Call(form.exchange, "radButtonChange_Click");
+                });
+                session.Until(form => Cash(form, "USD") == 49900 && Cash(form, "EUR") == 2092.59);
+            }
+        }
+
+        [Fact]
+        public void ShareBalanceShowsTheSharesAfterASale()
+        {
+            using (ClientSession session = LoggedIn(true))
+            {
+                session.Do(form => Call(form, "shareBalanceToolStripMenuItem_Click"));
+                session.Until(form => session.OpenForm<ShareBalance>() != null);
+                Assert.Equal(900, Number(Row(session, "ShareBalanceTable", "Symbol='ABC'")["ShareBalance"]));
+                Assert.Equal(250, Number(Row(session, "ShareBalanceTable", "Symbol='TEL'")["SharesTotal"]));
+            }
+        }
+
+        [Fact]
+        public void PortfolioValuesTheHoldingsAndPrints()
+        {
+            using (ClientSession session = LoggedIn(true))
+            {
+                Portfolio window = Calculate<Portfolio>(session, "portfolioToolStripMenuItem_Click");
+                DataRow abc = Row(session, "PortfolioTable", "Symbol='ABC'");
+                Assert.Equal("900", abc["Volume"].ToString());
+                // 900 at the last price of 10.00 against a cost of 9.50
+                Assert.Equal(9000, Number(abc["MarketValue"]));
+                Assert.Equal(450, Number(abc["ProfitsNotAccessed"]));
+                Assert.Equal(50994.30, Number(Row(session, "PortfolioTable", "SerialNumber='CA'")["MarketValue"]), 2);
+                session.Do(form => Call(window, "radButtonPrint_Click"));
+                Assert.True(PrintedPages(session) >= 1);
+            }
+        }
+
+        [Fact]
+        public void AccountSheetListsTheTradeWithTheBalance()
+        {
+            using (ClientSession session = LoggedIn(true))
+            {
+                AccountSheet window = Calculate<AccountSheet>(session, "accountSheetToolStripMenuItem_Click");
+                DataRow trade = Row(session, "AccountSheetTable", "TransactionType='Sell'");
+                Assert.Equal(994.30, Number(trade["Credit"]), 2);
+                Assert.Equal(50994.30, Number(Row(session, "AccountSheetTable", "SerialNumber='T'")["Balance"]), 2);
+                session.Do(form => Call(window, "radButtonPrint_Click"));
+                Assert.True(PrintedPages(session) >= 1);
+            }
+        }
+
+        [Fact]
+        public void ShareSheetListsTheSoldShares()
+        {
+            using (ClientSession session = LoggedIn(true))
+            {
+                Calculate<ShareSheet>(session, "shareSheetToolStripMenuItem_Click", "ABC");
+                Assert.Equal(100, Number(Row(session, "ShareSheetTable", "TransactionType='Sell'")["Credit"]));
+                Assert.Equal(900, Number(Row(session, "ShareSheetTable", "SerialNumber='T'")["Balance"]));
+            }
+        }
+
+        [Fact]
+        public void ProfitTotalAddsTheRealizedProfit()
+        {
+            using (ClientSession session = LoggedIn(true))
+            {
+                Calculate<ProfitTotal>(session, "profitTotalToolStripMenuItem_Click");
+                Assert.Equal(44.30, Number(Row(session, "ProfitTotalTable", "SerialNumber='T'")["Balance"]), 2);
+            }
+        }
+
+        [Fact]
+        public void ProfitDetailsShowTheSaleOfTheSymbol()
+        {
+            using (ClientSession session = LoggedIn(true))
+            {
+                Calculate<ProfitDetails>(session, "profitDetailsToolStripMenuItem_Click", "ABC");
+                Assert.Equal(44.30, Number(Row(session, "ProfitDetailsTable", "TransactionType='Sell'")["Credit"]), 2);
+            }
+        }
+
+        [Fact]
+        public void ABillShowsItsTotalInWords()
+        {
+            using (ClientSession session = LoggedIn(true))
+            {
+                AccountSheet window = Calculate<AccountSheet>(session, "accountSheetToolStripMenuItem_Click");
+                session.Do(form =>
+                {
+                    UltraGrid grid = Field<UltraGrid>(window, "AccountSheetGrid");
+                    UltraGridRow trade = grid.Rows.Cast<UltraGridRow>().First(r => r.Cells["TransactionType"].Value.ToString() == "Sell");
+                    Call(window, "AccountSheetGrid_BeforeCellActivate", grid, new CancelableCellEventArgs(trade.Cells["CustName"]));
+                });
+                Assert.True(PrintedPages(session) >= 1);
+                DataRow bill = Row(session, "OneBillTable", "Symbol='ABC'");
+                Assert.Equal("994.30", bill["Summation"].ToString());
+                Assert.Contains("Nine Hundred", bill["TotalSpoken"].ToString(), StringComparison.OrdinalIgnoreCase);
+                Assert.Equal(1, session.Read(form => form.BillTicketsTable.Rows.Count));
+                // The printed bill spells the total in Arabic (GetNumberInChar) in its header.
+                Telerik.Reporting.Report report = session.Read(form => (Telerik.Reporting.Report)typeof(Telerik.Reporting.ReportPrintDocument)
+                    .GetField("report", Any).GetValue(session.OpenForm<ReportViewer>().Document));
+                string spoken = report.Items.SelectMany(section => section.Items).OfType<Telerik.Reporting.TextBox>().First(t => t.Value.StartsWith("TotalSpoken: ")).Value;
+                Assert.Matches("[\u0621-\u064A]", spoken);
+            }
+        }
+    }
+}
