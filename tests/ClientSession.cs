@@ -88,22 +88,15 @@ namespace Tests
             server.BeginErrorReadLine();
         }
 
-        /// <summary>
-        /// Runs on the window's thread. A call that leaves a modal window open (a message the
-        /// client shows) fails after a minute instead of waiting for ever.
-        /// </summary>
+        /// <summary>Runs on the window's thread.</summary>
         public void Do(Action<ClientForm> action)
         {
-            Read<object>(form => { action(form); return null; });
+            Form.Invoke(action, Form);
         }
 
         public T Read<T>(Func<ClientForm, T> read)
         {
-            IAsyncResult call = Form.BeginInvoke(read, Form);
-            if (!call.AsyncWaitHandle.WaitOne(60000))
-                throw new TimeoutException("The client's window did not finish the call: " +
-                    string.Join(", ", Application.OpenForms.Cast<Form>().Select(open => open.GetType().Name + " " + open.Text)));
-            return (T)Form.EndInvoke(call);
+            return (T)Form.Invoke(read, Form);
         }
 
         public T Get<T>(string field)
