@@ -40,7 +40,7 @@ namespace Tests
         {
             ClientSession session = new ClientSession();
             session.LogIn("Trader01", "Passw0rd!");
-            session.Until(form => form.MarketWatchGridTable.Rows.Count == 4 && form.FinancialBalanceTable.Rows.Count == 2 && form.ShareBalanceTable.Rows.Count == 2);
+            session.Until(form => form.MarketWatchGridTable.Rows.Count == 4 && form.FinancialBalanceTable.Rows.Count == 2 && form.ShareBalanceTable.Rows.Count == 2 && session.Get<bool>("mainWindowShown"));
             session.Do(form => form.AllowConfirmation = false);
             return session;
         }
