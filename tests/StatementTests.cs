@@ -43,8 +43,8 @@ namespace Tests
                     session.Get<Control>("radComboBoxSymbolsSell").Text = "ABC";
                     session.Get<Control>("radTextBoxPriceSell").Text = "10.00";
                     session.Get<Control>("radTextBoxQuantitySell").Text = "100";
-                    Call(form, "radButtonSell_Click");
                 });
+                session.Form.BeginInvoke(new Action(() => Call(session.Form, "radButtonSell_Click")));
                 session.Until(form => Cash(form, "USD") == 50994.30);
             }
             return session;
