@@ -27,7 +27,9 @@ namespace Tests
         public ClientSession()
         {
             Folder = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Folder);
+            // The per-language layout folders that the client makes in its own settings folder.
+            Directory.CreateDirectory(Path.Combine(Folder, "English"));
+            Directory.CreateDirectory(Path.Combine(Folder, "Arabic"));
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -68,6 +70,8 @@ namespace Tests
         /// <summary>Fills the login window and presses its Login button.</summary>
         public void LogIn(string user, string password)
         {
+            // The window empties its password field when it is shown, so it is filled only after.
+            WaitFor(() => Read(form => Get<LogIn>("login").Visible), 60);
             Do(form =>
             {
                 LogIn login = Get<LogIn>("login");

@@ -33,11 +33,24 @@ namespace Tests
         /// <summary>Waits for the client's message box, returns its text and closes it.</summary>
         static string Answer(ClientSession session)
         {
-            session.Until(form => session.OpenForm<ClientWindowsApplication.Message>() != null);
+            // Closed only once it is shown modally, as a person would.
+            session.Until(form => session.OpenForm<ClientWindowsApplication.Message>() is Form shown && shown.Visible && shown.Modal);
             ClientWindowsApplication.Message box = session.OpenForm<ClientWindowsApplication.Message>();
             string text = session.Read(form => { string shown = Field<Label>(box, "labelText").Text; box.Close(); return shown; });
             session.Until(form => session.OpenForm<ClientWindowsApplication.Message>() == null);
             return text;
+        }
+
+        /// <summary>
+        /// Waits for the window that showed the answer to close. Mono now and then ignores a Close
+        /// that follows a message box at once (its active form is still the box), so the window is
+        /// closed again then.
+        /// </summary>
+        static void Closed<T>(ClientSession session) where T : Form
+        {
+            try { session.Until(form => session.OpenForm<T>() == null, 5); }
+            catch (TimeoutException) { session.Do(form => session.OpenForm<T>()?.Close()); }
+            session.Until(form => session.OpenForm<T>() == null);
         }
 
         static ClientSession LoggedIn()
@@ -75,6 +88,7 @@ namespace Tests
                 save("N3w!Passw0rd");
                 Assert.Equal("Password changed", Answer(session));
                 Assert.Equal("N3w!Passw0rd", session.Read(form => form.Password));
+                Closed<ChangePasswordForm>(session);
                 LogOutAndIn(session, "Trader01", "N3w!Passw0rd");
                 session.Until(form => form.Visible && form.MarketWatchGridTable.Rows.Count == 4);
             }
@@ -99,13 +113,14 @@ namespace Tests
                 save("Wr0ng!Pass");
                 Assert.Equal("Wrong password", Answer(session));
                 Assert.Equal("Trader01", session.Read(form => form.userName));
-                // The answer closes the window; the menu opens it again.
-                System.Threading.Thread.Sleep(1000);
+                // The answer closes the window once its message box has returned; the menu opens it again.
+                Closed<ChangeLoginForm>(session);
                 session.Do(form => Handler(form, "menueItemProfileBtnUserID_Click"));
                 change = session.OpenForm<ChangeLoginForm>();
                 save("Passw0rd!");
                 Assert.Equal("Login changed", Answer(session));
                 Assert.Equal("Trader99", session.Read(form => form.userName));
+                Closed<ChangeLoginForm>(session);
                 LogOutAndIn(session, "Trader99", "Passw0rd!");
                 session.Until(form => form.Visible && form.MarketWatchGridTable.Rows.Count == 4);
             }
@@ -190,6 +205,19 @@ namespace Tests
                 Assert.False(session.Read(form => volume(form).Hidden));
                 session.Do(form => Handler(form, "autoFitColumnsToolStripMenuItem_Click"));
                 Assert.True(session.Read(form => session.Get<ToolStripMenuItem>("autoFitToolStripMenuItem").Checked));
+                session.Do(form => session.Get<ToolStripMenuItem>("largeToolStripMenuItem").PerformClick());
+                session.Do(form => session.Get<ToolStripMenuItem>("boldToolStripMenuItem").PerformClick());
+                Assert.Equal(12F, session.Read(form => form.MarketWatchGrid.DisplayLayout.Appearance.FontData.SizeInPoints));
+                Assert.Equal(Infragistics.Win.DefaultableBoolean.True, session.Read(form => form.MarketWatchGrid.DisplayLayout.Appearance.FontData.Bold));
+
+                // The grid report: its settings window, then the report of the visible columns.
+                session.Do(form => form.PrintGrid(form.MarketWatchGrid, form.MarketWatchGridTable, "Market Watch", ""));
+                session.Do(form => Field<Button>(session.OpenForm<TelerikReportSettings>(), "buttonPreview").PerformClick());
+                Telerik.Reporting.Report report = session.Read(form => Field<Telerik.Reporting.Report>(session.OpenForm<ReportViewer>().Document, "report"));
+                Assert.Equal(4, ((DataSet)report.DataSource).Tables[0].Rows.Count);
+                Assert.Equal(session.Read(form => form.MarketWatchGrid.DisplayLayout.Bands[0].Columns.Cast<Infragistics.Win.UltraWinGrid.UltraGridColumn>().Count(c => !c.Hidden)),
+                    Field<Telerik.Reporting.DetailSection>(report, "detail").Items.Count);
+                session.Do(form => session.OpenForm<ReportViewer>().Close());
 
                 Press(session, form => Handler(form, "printToolStripMenuItem1_Click"));
                 session.Until(form => session.OpenForm<Infragistics.Win.Printing.UltraPrintPreviewDialog>() != null);
@@ -210,6 +238,31 @@ namespace Tests
                 Assert.Contains("Export To Excel done", Answer(session));
                 byte[] head = System.IO.File.ReadAllBytes(file).Take(4).ToArray();
                 Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }, head);
+            }
+        }
+
+        [Fact]
+        public void GridStyleRestylesAGridAndItsNextOpeningKeepsIt()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                Func<AccountSheet, float> size = sheet => Field<Infragistics.Win.UltraWinGrid.UltraGrid>(sheet, "AccountSheetGrid").DisplayLayout.Appearance.FontData.SizeInPoints;
+                session.Do(form => Handler(form, "accountSheetToolStripMenuItem_Click"));
+                AccountSheet first = session.OpenForm<AccountSheet>();
+                Press(session, form => Handler(first, "propertiesToolStripMenuItem_Click"));
+                session.Until(form => session.OpenForm<GridStyle>() is Form shown && shown.Visible && shown.Modal);
+                session.Do(form =>
+                {
+                    GridStyle style = session.OpenForm<GridStyle>();
+                    Field<Telerik.WinControls.UI.RadComboBox>(style, "radComboBoxColumnFontSize").SelectedIndex = 8;
+                    Field<Telerik.WinControls.UI.RadButton>(style, "radButtonSave").PerformClick();
+                    style.Close();
+                });
+                session.Until(form => session.OpenForm<GridStyle>() == null);
+                Assert.Equal(14F, session.Read(form => size(first)));
+                session.Do(form => first.Close());
+                session.Do(form => Handler(form, "accountSheetToolStripMenuItem_Click"));
+                Assert.Equal(14F, session.Read(form => size(session.OpenForm<AccountSheet>())));
             }
         }
 
@@ -238,6 +291,10 @@ namespace Tests
                 Assert.Equal(0, session.Read(form => session.Get<SplitContainer>("splitContainerCenter").SplitterDistance));
                 session.Do(form => Handler(form, "highLightChangedSymbolToolStripMenuItem_Click"));
                 Assert.Equal(!session.Read(form => session.Get<ToolStripMenuItem>("highLightChangedSymbolToolStripMenuItem").Checked), !session.Get<bool>("MarketWatchState"));
+                // The log out saves the view, which the next login reads back.
+                LogOutAndIn(session, "Trader01", "Passw0rd!");
+                Assert.Contains("<MarketInfo>False</MarketInfo>", System.IO.File.ReadAllText(System.IO.Path.Combine(session.Folder, "ViewSettings.xml")));
+                session.Until(form => form.Visible && form.MarketWatchGridTable.Rows.Count == 4);
             }
         }
 

@@ -255,6 +255,7 @@ namespace ClientWindowsApplication
         private void pictureBoxClose_Click(object sender, EventArgs e)
         {
             pictureBoxClose.Image = global::ClientWindowsApplication.Properties.Resources.Close_dowm;
+            SetViewSettings();
             Close();
         }
 
@@ -424,6 +425,7 @@ namespace ClientWindowsApplication
         {
 
             isLogOutClick = true;
+                SetViewSettings();
                 LogOut();
                 reLogin = true;
                 ClearDataTabels();

@@ -138,6 +138,29 @@ namespace ClientWindowsApplication
             else
                 EnableFullScreen();
         }
+
+        // MW Font: large, medium and small set 12, 10 and 8 points for the market watch, as the
+        // other grids' font items do; bold follows the item's check mark.
+        private void largeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MarketWatchGrid.DisplayLayout.Appearance.FontData.SizeInPoints = 12F;
+        }
+
+        private void mediumToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MarketWatchGrid.DisplayLayout.Appearance.FontData.SizeInPoints = 10F;
+        }
+
+        private void smallToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MarketWatchGrid.DisplayLayout.Appearance.FontData.SizeInPoints = 8F;
+        }
+
+        private void boldToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            boldToolStripMenuItem.Checked = !boldToolStripMenuItem.Checked;
+            MarketWatchGrid.DisplayLayout.Appearance.FontData.Bold = boldToolStripMenuItem.Checked ? Infragistics.Win.DefaultableBoolean.True : Infragistics.Win.DefaultableBoolean.False;
+        }
         #endregion
     }
 }
