@@ -588,7 +588,9 @@ namespace ClientWindowsApplication
                 while (true)
                 {
                     byte[] buffer1 = new byte[0x10000];
-                    this.secondarySocket.Receive(buffer1);
+                    // No bytes means the server closed the link, as on the first socket.
+                    if (this.secondarySocket.Receive(buffer1) == 0)
+                        throw new SocketException((int)SocketError.ConnectionReset);
                     string message = Encoding.UTF8.GetString(buffer1);
                     if (base.InvokeRequired)
                     {
