@@ -43,8 +43,7 @@ namespace Tests
 
         /// <summary>
         /// Waits for the window that showed the answer to close. Mono now and then ignores a Close
-        /// that follows a message box at once (its active form is still the box), so the window is
-        /// closed again then.
+        /// that follows a message box at once, so the window is closed again then.
         /// </summary>
         static void Closed<T>(ClientSession session) where T : Form
         {
