@@ -147,6 +147,25 @@ namespace Tests
                 session.Until(form => Cell(session, form.ShareBalanceTable, "Symbol='ABC'", "ShareBalance") == 900);
                 session.Until(form => Cell(session, form.FinancialBalanceTable, "CurrencySymbol='USD'", "FinancialBalance") == 50994.30);
                 Assert.Single(session.Get<DataTable>("OrderListTable").Select("OrderStatus='3' AND EVolume=100"));
+                // The panel's answer box is opened with Show, and its OK closes it.
+                session.Until(form => session.OpenForm<ClientWindowsApplication.Message>() != null);
+                session.Do(form => Field<Button>(session.OpenForm<ClientWindowsApplication.Message>(), "buttonOK").PerformClick());
+                session.Until(form => session.OpenForm<ClientWindowsApplication.Message>() == null, 10);
+            }
+        }
+
+        [Fact]
+        public void SymbolTypedIntoThePanelIsSelected()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                // Typed as a user types, into the symbol box, which is then left for the quantity.
+                System.Drawing.Point at = session.Read(form => session.Get<Control>("radComboBoxSymbols").PointToScreen(new System.Drawing.Point(20, 10)));
+                System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1 sleep 0.5 type --delay 100 ABC").WaitForExit();
+                session.Until(form => session.Get<Control>("radComboBoxSymbols").Text == "ABC", 10);
+                session.Do(form => session.Get<Control>("radTextBoxQuantity").Focus());
+                Assert.Equal("ABC", session.Read(form => session.Get<Control>("radComboBoxSymbols").Text));
+                Assert.Equal("ABC", session.Read(form => session.Get<string>("SymbolBuy")));
             }
         }
 

@@ -43,8 +43,11 @@ namespace ClientWindowsApplication
             buttonOK.Visible = !yesNo;
             this.AcceptButton = yesNo ? buttonYes : buttonOK;
             this.CancelButton = yesNo ? buttonNo : buttonOK;
-            // The buttons go below the text, however many lines it wraps to.
-            int top = Math.Max(labelText.Top + labelText.GetPreferredSize(new Size(labelText.MaximumSize.Width, 0)).Height, pictureBoxIcon.Bottom) + 15;
+            // The text wraps at the label's maximum width, the label takes the height of its lines
+            // and the buttons go below them.
+            labelText.AutoSize = false;
+            labelText.Size = new Size(labelText.MaximumSize.Width, labelText.GetPreferredSize(new Size(labelText.MaximumSize.Width, 0)).Height);
+            int top = Math.Max(labelText.Bottom, pictureBoxIcon.Bottom) + 15;
             buttonOK.Top = buttonYes.Top = buttonNo.Top = top;
             this.ClientSize = new Size(this.ClientSize.Width, top + 40);
             if (language == "Arabic")
@@ -58,6 +61,13 @@ namespace ClientWindowsApplication
             ClientForm clientForm = owner as ClientForm;
             if (clientForm != null && clientForm.ApplyTheme)
                 clientForm.SetFormTheme(this);
+        }
+
+        /// <summary>OK closes a box opened with Show too; a dialog closes through DialogResult.</summary>
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            if (!Modal)
+                Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -89,6 +99,7 @@ namespace ClientWindowsApplication
             this.buttonOK.Size = new Size(80, 26);
             this.buttonOK.TabIndex = 0;
             this.buttonOK.Text = "OK";
+            this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
             this.buttonYes.DialogResult = DialogResult.Yes;
             this.buttonYes.Location = new Point(110, 60);
             this.buttonYes.Size = new Size(80, 26);

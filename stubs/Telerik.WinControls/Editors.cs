@@ -59,14 +59,19 @@ namespace Telerik.WinControls.UI
         private readonly RadItemCollection items;
         private readonly GridViewTemplate gridView = new GridViewTemplate();
         private object dataSource;
-        private bool syncing, filling;
+        private bool syncing, filling, textOnly;
 
         public RadComboBox()
         {
             items = new RadItemCollection(RootElement);
             combo.Dock = DockStyle.Fill;
-            combo.SelectedIndexChanged += delegate(object sender, EventArgs e) { if (!syncing) OnSelectedIndexChanged(e); };
-            combo.TextChanged += delegate(object sender, EventArgs e) { OnTextChanged(e); };
+            combo.SelectedIndexChanged += delegate(object sender, EventArgs e)
+            {
+                if (textOnly && combo.SelectedIndex >= 0) { textOnly = false; combo.DropDownStyle = ComboBoxStyle.DropDownList; }
+                if (!syncing) OnSelectedIndexChanged(e);
+            };
+            combo.KeyPress += delegate(object sender, KeyPressEventArgs e) { e.Handled = textOnly; };
+            combo.TextChanged += delegate(object sender, EventArgs e) { SelectTyped(); OnTextChanged(e); };
             combo.KeyDown += delegate(object sender, KeyEventArgs e) { OnKeyDown(e); };
             Controls.Add(combo);
             Size = new Size(125, 21);
@@ -101,11 +106,39 @@ namespace Telerik.WinControls.UI
 
         public Telerik.WinControls.RadDropDownStyle DropDownStyle
         {
-            get { return combo.DropDownStyle == ComboBoxStyle.DropDownList ? Telerik.WinControls.RadDropDownStyle.DropDownList : Telerik.WinControls.RadDropDownStyle.DropDown; }
-            set { combo.DropDownStyle = value == Telerik.WinControls.RadDropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
+            get { return combo.DropDownStyle == ComboBoxStyle.DropDownList || textOnly ? Telerik.WinControls.RadDropDownStyle.DropDownList : Telerik.WinControls.RadDropDownStyle.DropDown; }
+            set { textOnly = false; combo.DropDownStyle = value == Telerik.WinControls.RadDropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
         }
 
-        public override string Text { get { return combo.Text; } set { combo.Text = value; } }
+        /// <summary>
+        /// A drop-down list shows a text that none of its items has as the vendor combo does: its box
+        /// takes the text (keys typed into it are dropped) until an item is selected.
+        /// </summary>
+        public override string Text
+        {
+            get { return combo.Text; }
+            set
+            {
+                if (combo.DropDownStyle == ComboBoxStyle.DropDownList && !string.IsNullOrEmpty(value) && combo.FindStringExact(value) < 0)
+                {
+                    combo.DropDownStyle = ComboBoxStyle.DropDown;
+                    textOnly = true;
+                }
+                combo.Text = value;
+            }
+        }
+
+        /// <summary>The item whose text was typed is selected, as the vendor combo does.</summary>
+        private void SelectTyped()
+        {
+            if (syncing || textOnly || (combo.SelectedItem != null && combo.GetItemText(combo.SelectedItem) == combo.Text)) return;
+            for (int index = 0; index < combo.Items.Count; index++)
+                if (combo.GetItemText(combo.Items[index]) == combo.Text)
+                {
+                    combo.SelectedIndex = index;
+                    return;
+                }
+        }
 
         public object DataSource
         {
@@ -150,6 +183,9 @@ namespace Telerik.WinControls.UI
         }
 
         protected override void OnGotFocus(EventArgs e) { combo.Focus(); base.OnGotFocus(e); }
+
+        /// <summary>Typing over the selected item's own text leaves the inner list unselected.</summary>
+        protected override void OnLeave(EventArgs e) { SelectTyped(); base.OnLeave(e); }
     }
 
     public class RadTextBox : RadControl
