@@ -18,7 +18,7 @@ namespace Tests
     /// </summary>
     public sealed class ClientSession : IDisposable
     {
-        private static readonly string root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ClientSession).Assembly.Location), "..", "..", "..", ".."));
+        public static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ClientSession).Assembly.Location), "..", "..", "..", ".."));
         private Process server;
         public readonly string Folder;
         public ClientForm Form;
@@ -37,9 +37,9 @@ namespace Tests
             string connection = Path.Combine(Folder, "Connection.xml");
             File.WriteAllText(connection, "<Connection><Server ip=\"127.0.0.1\" port=\"" + port + "\" secondport=\"" + (port + 1) + "\" dns=\"\" /></Connection>");
             foreach (string name in new[] { "Settings.xml", "UpdateSettings.xml" })
-                File.Copy(Path.Combine(root, "004_ClientWindowsApplication", "xml", name), Path.Combine(Folder, name));
+                File.Copy(Path.Combine(Root, "004_ClientWindowsApplication", "xml", name), Path.Combine(Folder, name));
 
-            string exe = Path.Combine(root, "stubs", "TradingServer", "bin", "Debug", "net48", "TradingServer.exe");
+            string exe = Path.Combine(Root, "stubs", "TradingServer", "bin", "Debug", "net48", "TradingServer.exe");
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + connection + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
@@ -95,12 +95,18 @@ namespace Tests
         /// <summary>Runs on the window's thread.</summary>
         public void Do(Action<ClientForm> action)
         {
-            Form.Invoke(action, Form);
+            Read(form => { action(form); return true; });
         }
 
+        /// <summary>
+        /// Posted to the window's thread: Mono's Invoke runs the call on the calling thread while the
+        /// login window of the form's Load is open (it learns the form's thread only after Load).
+        /// </summary>
         public T Read<T>(Func<ClientForm, T> read)
         {
-            return (T)Form.Invoke(read, Form);
+            if (Thread.CurrentThread == ui)
+                return read(Form);
+            return (T)Form.EndInvoke(Form.BeginInvoke(read, Form));
         }
 
         public T Get<T>(string field)

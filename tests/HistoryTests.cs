@@ -80,7 +80,21 @@ namespace Tests
                 session.Until(form => Field<UltraGrid>(window, "SymbolHistoricalGrid").DataSource == form.SymbolHistoricalTable && form.SymbolHistoricalTable.Rows.Count == 10);
                 Assert.Equal("8.10", session.Read(form => form.SymbolHistoricalTable.Rows[0]["Price"].ToString()));
                 Assert.Equal("10.02", session.Read(form => form.SymbolHistoricalTable.Rows[9]["Price"].ToString()));
+                // The arrow of the Show button opens the presets; Today shows the day's trade with its quantity.
+                Click(session, Field<Control>(window, "radButtonShow"), true);
+                session.Until(form => Field<Control>(window, "panelDropDown").Visible, 10);
+                Click(session, Field<Control>(window, "radButtonToday"), false);
+                UltraGrid grid = Field<UltraGrid>(window, "SymbolHistoricalGrid");
+                session.Until(form => form.SymbolHistoricalTable.Rows.Count == 1 && !grid.DisplayLayout.Bands[0].Columns["Quantity"].Hidden, 10);
+                Assert.Equal("300", session.Read(form => form.SymbolHistoricalTable.Rows[0]["Quantity"].ToString()));
             }
+        }
+
+        /// <summary>Clicks the control (at its arrow, the right end) on the screen, as a user does.</summary>
+        static void Click(ClientSession session, Control control, bool arrow)
+        {
+            System.Drawing.Point at = session.Read(form => control.PointToScreen(new System.Drawing.Point(arrow ? control.Width - 6 : control.Width / 2, control.Height / 2)));
+            System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1").WaitForExit();
         }
 
         [Fact]
@@ -181,6 +195,9 @@ namespace Tests
                     Field<Button>(form.buyOrder, "radButtonOrder").PerformClick();
                 });
                 session.Until(form => byOrder(form).Select("BidOrdersPrice='9.5' AND BidOrdersVolume='100'").Length == 1);
+                // The best (highest) bid comes first.
+                double[] bids = session.Read(form => byOrder(form).Rows.Cast<DataRow>().Where(row => row["BidOrdersPrice"].ToString() != "").Select(row => double.Parse(row["BidOrdersPrice"].ToString())).ToArray());
+                Assert.Equal(bids.OrderByDescending(price => price), bids);
                 session.Until(form => ((Client.MarketDepth)form.MarketDepthHash["ABC"]).MarketDepthPrice.Select("BidPrice=9.5 AND BidVolume=100").Length == 1);
                 session.Do(form =>
                 {

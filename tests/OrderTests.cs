@@ -174,19 +174,23 @@ namespace Tests
         {
             using (ClientSession session = LoggedIn())
             {
+                // Two orders, so that the second one's trade (ID 2) is not the details' first row.
                 Order(session, false, "ABC", "100", null);
                 DataTable orders = session.Get<DataTable>("OrderListTable");
                 session.Until(form => orders.Select("OrderStatus='3'").Length == 1);
+                Order(session, false, "ABC", "100", null);
+                session.Until(form => orders.Select("OrderStatus='3'").Length == 2);
                 session.Do(form => Call(form, "ordersListToolStripMenuItem_Click"));
-                session.Until(form => session.OpenForm<OrdersList>() != null && Field<DataGridView>(session.OpenForm<OrdersList>(), "dataGridViewOrders").Rows.Count == 1);
+                session.Until(form => session.OpenForm<OrdersList>() != null && Field<DataGridView>(session.OpenForm<OrdersList>(), "dataGridViewOrders").Rows.Count == 2);
                 session.Do(form =>
                 {
                     DataGridView grid = Field<DataGridView>(session.OpenForm<OrdersList>(), "dataGridViewOrders");
-                    grid.CurrentCell = grid.Rows[0].Cells[0];
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(row => row.Cells[0].Value.ToString() == "2").Cells[0];
                     Field<Button>(session.OpenForm<OrdersList>(), "radButtonDetails").PerformClick();
                 });
                 session.Until(form => form.OrderDetailsTable.Rows.Count == 1 && form.OrderDetailsTable.Rows[0]["ReservedValue"].ToString() != "");
                 DataRow execution = session.Read(form => form.OrderDetailsTable.Rows[0]);
+                Assert.Equal("2", execution["ID"].ToString());
                 Assert.Equal("100", execution["Volume"].ToString());
                 Assert.Equal(10.10, double.Parse(execution["Price"].ToString()));
                 Assert.Equal(1015.70, double.Parse(execution["ReservedValue"].ToString()), 2);

@@ -173,6 +173,28 @@ namespace Tests
         }
 
         [Fact]
+        public void ARefusedLoginAfterAReconnectionShowsTheLoginWindow()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                // The new login is forgotten by the server when it starts again.
+                session.Do(form => Handler(form, "menueItemProfileBtnUserID_Click"));
+                ChangeLoginForm change = session.OpenForm<ChangeLoginForm>();
+                Press(session, form =>
+                {
+                    Field<TextBox>(change, "radTextBoxPassword").Text = "Passw0rd!";
+                    Field<TextBox>(change, "radTextBoxNewLogin").Text = "Trader99";
+                    Field<TextBox>(change, "radTextBoxConfirmLogin").Text = "Trader99";
+                    Field<Button>(change, "radButtonSave").PerformClick();
+                });
+                Assert.Equal("Login changed", Answer(session));
+                session.RestartServer(() => session.Until(form => session.OpenForm<ReconnectDialog>() != null));
+                Assert.Equal("Invalid login name or password", Answer(session));
+                session.Until(form => !form.Visible && session.Get<LogIn>("login").Visible, 10);
+            }
+        }
+
+        [Fact]
         public void TheLanguageButtonTurnsTheWindowArabicAndBack()
         {
             using (ClientSession session = LoggedIn())
@@ -297,22 +319,75 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void CheckForUpdateSaysNoneOrOffersTheNewerVersion()
+        /// <summary>Runs xdotool for at most a minute; its exit code (0: the window was found).</summary>
+        static int Xdotool(string arguments)
         {
-            using (ClientSession session = LoggedIn())
+            using (System.Diagnostics.Process run = System.Diagnostics.Process.Start("timeout", "60 xdotool " + arguments))
             {
-                string updates = System.IO.Path.Combine(session.Folder, "updates");
-                System.IO.Directory.CreateDirectory(updates);
-                System.IO.File.WriteAllText(System.IO.Path.Combine(session.Folder, "UpdateSettings.xml"),
-                    "<UpdateSettings><Version>1.0.0.0</Version><updateLocation>" + updates + "</updateLocation></UpdateSettings>");
-                session.Do(form => form.GetType().GetMethod("LoadUpdateSettings", Any).Invoke(form, null));
-                Press(session, form => Handler(form, "checkForUpdateToolStripMenuItem_Click"));
-                Assert.Equal("No Update Founds", Answer(session));
-                System.IO.File.WriteAllText(System.IO.Path.Combine(updates, "latest.txt"), "1.0.1.0\nsetup.sh\n");
-                System.IO.File.WriteAllText(System.IO.Path.Combine(updates, "setup.sh"), "");
-                Press(session, form => Handler(form, "checkForUpdateToolStripMenuItem_Click"));
-                Assert.Contains("There is an Update Found", Answer(session));
+                run.WaitForExit();
+                return run.ExitCode;
+            }
+        }
+
+        /// <summary>Starts the client as a user does, from a copy of its folder.</summary>
+        static System.Diagnostics.Process Start(string copy)
+        {
+            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "ClientWindowsApplication.exe") { WorkingDirectory = copy, UseShellExecute = false };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return System.Diagnostics.Process.Start(start);
+        }
+
+        [Fact]
+        public void UpdateIsCheckedAtStartAndFromTheMenu()
+        {
+            string updates = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "updates-" + Guid.NewGuid().ToString("N"));
+            string copy = System.IO.Path.Combine(updates, "client");
+            string bin = System.IO.Path.Combine(ClientSession.Root, "004_ClientWindowsApplication", "bin", "Debug", "net48");
+            foreach (string file in System.IO.Directory.GetFiles(bin, "*", System.IO.SearchOption.AllDirectories))
+            {
+                string target = copy + file.Substring(bin.Length);
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(target));
+                System.IO.File.Copy(file, target);
+            }
+            string settings = "<UpdateSettings><Version>1.0.0.0</Version><updateLocation>" + updates + "</updateLocation></UpdateSettings>";
+            System.IO.File.WriteAllText(System.IO.Path.Combine(copy, "xml", "UpdateSettings.xml"), settings);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(updates, "setup.sh"), "");
+            Action<string> latest = version => System.IO.File.WriteAllText(System.IO.Path.Combine(updates, "latest.txt"), version + "\nsetup.sh\n");
+            // This process's client reads its settings from the runner's own start folder.
+            string own = System.IO.Path.Combine(Application.StartupPath, "xml", "UpdateSettings.xml");
+            try
+            {
+                // A newer build is offered at the start: declined, the client goes on to its login.
+                latest("1.0.1.0");
+                using (System.Diagnostics.Process client = Start(copy))
+                {
+                    Assert.Equal(0, Xdotool("search --sync --onlyvisible --name ^Update$ windowfocus key Escape"));
+                    Assert.Equal(0, Xdotool("search --sync --onlyvisible --name \"^Log In$\""));
+                    Assert.False(client.HasExited);
+                    client.Kill();
+                    client.WaitForExit();
+                }
+                // A newer minor version is required: declined, the client ends.
+                latest("1.1.0.0");
+                using (System.Diagnostics.Process client = Start(copy))
+                {
+                    Assert.Equal(0, Xdotool("search --sync --onlyvisible --name ^Update$ windowfocus key Escape"));
+                    Assert.True(client.WaitForExit(30000));
+                }
+                latest("1.0.0.0");
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(own));
+                System.IO.File.WriteAllText(own, settings);
+                using (ClientSession session = LoggedIn())
+                {
+                    System.IO.File.WriteAllText(System.IO.Path.Combine(session.Folder, "UpdateSettings.xml"), settings);
+                    Press(session, form => Handler(form, "checkForUpdateToolStripMenuItem_Click"));
+                    Assert.Equal("No Update Founds", Answer(session));
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(own);
+                System.IO.Directory.Delete(updates, true);
             }
         }
 

@@ -148,6 +148,11 @@ namespace Tests
                     Call(form.exchange, "radButtonChange_Click");
                 });
                 session.Until(form => Cash(form, "USD") == 49900 && Cash(form, "EUR") == 2092.59);
+                // The window shows the server's answer, then closes.
+                session.Until(form => session.OpenForm<ClientWindowsApplication.Message>() is Form shown && shown.Visible && shown.Modal);
+                Assert.Equal("Currency exchange done", session.Read(form => Field<Label>(session.OpenForm<ClientWindowsApplication.Message>(), "labelText").Text));
+                session.Do(form => Field<Button>(session.OpenForm<ClientWindowsApplication.Message>(), "buttonOK").PerformClick());
+                session.Until(form => session.OpenForm<ExchangeForm>() == null, 10);
             }
         }
 
@@ -191,6 +196,22 @@ namespace Tests
                 Assert.Equal(50994.30, Number(Row(session, "AccountSheetTable", "SerialNumber='T'")["Balance"]), 2);
                 session.Do(form => Call(window, "radButtonPrint_Click"));
                 Assert.True(PrintedPages(session) >= 1);
+            }
+        }
+
+        [Fact]
+        public void ACurrencyTypedIntoTheAccountSheetIsNotTaken()
+        {
+            using (ClientSession session = LoggedIn(false))
+            {
+                session.Do(form => Call(form, "accountSheetToolStripMenuItem_Click"));
+                AccountSheet window = session.OpenForm<AccountSheet>();
+                RadComboBox currencies = Field<RadComboBox>(window, "radCombCurrency");
+                System.Drawing.Point at = session.Read(form => currencies.PointToScreen(new System.Drawing.Point(20, 10)));
+                System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1 sleep 0.5 type --delay 100 Yen").WaitForExit();
+                session.Do(form => Call(window, "radButtonCalculate_Click"));
+                session.Until(form => Field<Control>(window, "radButtonCalculate").Enabled && session.Get<DataTable>("AccountSheetTable").Rows.Count > 0);
+                Assert.Contains(session.Read(form => currencies.Text), session.Read(form => currencies.Items.Cast<RadComboBoxItem>().Select(item => item.Text).ToArray()));
             }
         }
 

@@ -132,6 +132,7 @@ namespace ClientWindowsApplication
             this.label2.Text = "Currency";
             this.radCombCurrency.Location = new Point(120, 66);
             this.radCombCurrency.Size = new Size(150, 20);
+            this.radCombCurrency.DropDownStyle = RadDropDownStyle.DropDownList;
             this.checkBoxOtherCurrencies.Location = new Point(280, 66);
             this.checkBoxOtherCurrencies.Size = new Size(260, 20);
             this.checkBoxOtherCurrencies.Text = "Show transactions in other currencies";

@@ -446,7 +446,7 @@ namespace ClientWindowsApplication
             OrderBookTable.Columns.Add("OrderNumber");
             OrderBookTable.Columns.Add("OrderVerb");
             OrderBookTable.Columns.Add("Quantity");
-            OrderBookTable.Columns.Add("Price");
+            OrderBookTable.Columns.Add("Price", typeof(double));
             OrderBookTable.Columns.Add("Symbol");
         }
 

@@ -312,7 +312,6 @@ namespace ClientWindowsApplication
             this.PopUpContainerSymHisResult = new Infragistics.Win.Misc.UltraPopupControlContainer(this.components);
             this.GridColumnChooser = new Infragistics.Win.UltraWinGrid.UltraGridColumnChooser();
             this.saveFileDialogExportToExcel = new System.Windows.Forms.SaveFileDialog();
-            this.updateController1 = new Kjs.AppLife.Update.Controller.UpdateController();
             this.ultraGridPrintReports = new Infragistics.Win.UltraWinGrid.UltraGridPrintDocument();
             this.GridToExcelExporter = new Infragistics.Win.UltraWinGrid.ExcelExport.UltraGridExcelExporter();
             this.ultraPrintReportsPreviewDialog = new Infragistics.Win.Printing.UltraPrintPreviewDialog();

@@ -48,6 +48,9 @@ namespace ClientWindowsApplication
                     WriteToLogFile("MessageProcess", "Checksum " + incomingChecksum + " instead of " + calculatedChecksum + ": " + message);
                     return;
                 }
+                // The checksum (7) closes the frame, not the record: the parsers get the record's
+                // own fields, so one that reads its last field (OrderDetails' 265) finds it there.
+                fields = Array.FindAll(fields, field => !field.StartsWith("7="));
                 switch (GetTagValue(fields, "3"))
                 {
                     case "LA":
@@ -240,6 +243,13 @@ namespace ClientWindowsApplication
             login.radTextBoxPassword.Text = "";
             login.radTextBoxPassword.Focus();
             login.radButtonLogin.Enabled = true;
+            // A login again after a lost link is refused while the login window is closed: it is
+            // shown, as after a log out.
+            if (!login.Visible)
+            {
+                Hide();
+                login.ShowDialog();
+            }
         }
 
         /// <summary>

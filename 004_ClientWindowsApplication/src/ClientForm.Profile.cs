@@ -8,8 +8,8 @@ namespace ClientWindowsApplication
     {
         #region Profile answers of the server
         /// <summary>
-        /// CF answering CP or CL (124): accepted (125 the text), the new password or login is the one
-        /// the next login uses; refused, 58 holds the reason. The open form shows it and closes.
+        /// CF answering CP, CL or CE (124): accepted (125 the text), the new password or login is the
+        /// one the next login uses; refused, 58 holds the reason. The open form shows it and closes.
         /// </summary>
         private void ProfileConfirmation(string[] fields)
         {
@@ -27,6 +27,8 @@ namespace ClientWindowsApplication
                     userName = changeLogin.NewValue;
                 changeLogin.ConfirmMessage(text);
             }
+            else if (GetTagValue(fields, "124") == "CE" && exchange != null && !exchange.IsDisposed)
+                exchange.ConfirmMessage(text);
         }
 
         /// <summary>

@@ -676,7 +676,8 @@ namespace ClientWindowsApplication {
         private ToolStripMenuItem showAllColumnsToolStripMenuItem;
         private UltraDateTimeEditor radDateTimePicker1Sell;
         private UltraDateTimeEditor radDateTimePickerBuy;
-        private UpdateController updateController1;
+        // Made with the form, so that LoadUpdateSettings, called before InitializeComponent, sets it.
+        private UpdateController updateController1 = new UpdateController();
         private ToolStripMenuItem helpToolStripMenuItem;
         private ToolStripMenuItem checkForUpdateToolStripMenuItem;
         private Infragistics.Win.Misc.UltraDesktopAlert UpdateAlert;

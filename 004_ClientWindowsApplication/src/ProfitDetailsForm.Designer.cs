@@ -133,6 +133,7 @@ namespace ClientWindowsApplication
             this.label2.Text = "Symbol";
             this.radCombSymbol.Location = new Point(120, 66);
             this.radCombSymbol.Size = new Size(150, 20);
+            this.radCombSymbol.DropDownStyle = RadDropDownStyle.DropDownList;
             this.radButtonCalculate.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.radButtonCalculate.Location = new Point(767, 36);
             this.radButtonCalculate.Size = new Size(100, 24);

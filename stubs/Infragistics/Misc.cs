@@ -106,6 +106,8 @@ namespace Infragistics.Win.Misc
                 drop = new ToolStripDropDown { Padding = Padding.Empty };
                 drop.Items.Add(new ToolStripControlHost(PopupControl) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = PopupControl.Size });
             }
+            // The control fills the popup from its origin, wherever the designer put it.
+            PopupControl.Bounds = new Rectangle(Point.Empty, drop.Items[0].Size);
             PopupControl.Visible = true;
             if (owner != null)
                 drop.Show(owner, new Point(0, owner.Height));
