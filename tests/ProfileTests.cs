@@ -191,6 +191,8 @@ namespace Tests
                 session.RestartServer(() => session.Until(form => session.OpenForm<ReconnectDialog>() != null));
                 Assert.Equal("Invalid login name or password", Answer(session));
                 session.Until(form => !form.Visible && session.Get<LogIn>("login").Visible, 10);
+                session.LogIn("Trader01", "Passw0rd!");
+                session.Until(form => form.Visible && form.MarketWatchGridTable.Rows.Count == 4);
             }
         }
 

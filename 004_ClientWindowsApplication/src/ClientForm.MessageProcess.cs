@@ -244,12 +244,14 @@ namespace ClientWindowsApplication
             login.radTextBoxPassword.Focus();
             login.radButtonLogin.Enabled = true;
             // A login again after a lost link is refused while the login window is closed: it is
-            // shown, as after a log out.
+            // shown, as after a log out, once this tick of the messages timer has ended (the
+            // timer does not tick again inside its own tick, and the next login's answers need it).
             if (!login.Visible)
-            {
-                Hide();
-                login.ShowDialog();
-            }
+                BeginInvoke(new MethodInvoker(delegate
+                {
+                    Hide();
+                    login.ShowDialog();
+                }));
         }
 
         /// <summary>
