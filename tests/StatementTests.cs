@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -87,30 +86,21 @@ namespace Tests
             return double.Parse(value.ToString());
         }
 
-        /// <summary>Lays out the pages of the report the window opened, as its print preview does.</summary>
-        static int PrintedPages(ClientSession session)
+        /// <summary>
+        /// What the report of the window's print preview holds: its header's texts, then one line
+        /// per row, the detail cells with their fields filled in, joined by '|'.
+        /// </summary>
+        static string[] ReportLines(ClientSession session)
         {
             session.Until(form => session.OpenForm<ReportViewer>() != null);
-            // Mono's preview controller wants a printer, so the pages are drawn on a bitmap.
             return session.Read(form =>
             {
-                PrintDocument document = session.OpenForm<ReportViewer>().Document;
-                MethodInfo begin = typeof(PrintDocument).GetMethod("OnBeginPrint", Any), page = typeof(PrintDocument).GetMethod("OnPrintPage", Any);
-                begin.Invoke(document, new object[] { new PrintEventArgs() });
-                int pages = 0;
-                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(850, 1100))
-                using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
-                {
-                    PrintPageEventArgs args;
-                    do
-                    {
-                        args = new PrintPageEventArgs(graphics, new System.Drawing.Rectangle(40, 40, 770, 1020), new System.Drawing.Rectangle(0, 0, 850, 1100), document.DefaultPageSettings);
-                        page.Invoke(document, new object[] { args });
-                        pages++;
-                    }
-                    while (args.HasMorePages && pages < 100);
-                }
-                return pages;
+                Telerik.Reporting.Report report = (Telerik.Reporting.Report)typeof(Telerik.Reporting.ReportPrintDocument)
+                    .GetField("report", Any).GetValue(session.OpenForm<ReportViewer>().Document);
+                Telerik.Reporting.TextBox[] cells = report.Items.OfType<Telerik.Reporting.DetailSection>().SelectMany(section => section.Items).OfType<Telerik.Reporting.TextBox>().ToArray();
+                return report.Items.OfType<Telerik.Reporting.PageHeaderSection>().SelectMany(section => section.Items).OfType<Telerik.Reporting.TextBox>().Select(text => text.Value)
+                    .Concat(((DataTable)report.DataSource).Rows.Cast<DataRow>().Select(row => string.Join("|", cells.Select(cell => cell.Value.StartsWith("=") ? row[cell.Value.Substring(1)].ToString() : cell.Value))))
+                    .ToArray();
             });
         }
 
@@ -181,7 +171,7 @@ namespace Tests
                 Assert.Equal(450, Number(abc["ProfitsNotAccessed"]));
                 Assert.Equal(50994.30, Number(Row(session, "PortfolioTable", "SerialNumber='CA'")["MarketValue"]), 2);
                 session.Do(form => Call(window, "radButtonPrint_Click"));
-                Assert.True(PrintedPages(session) >= 1);
+                Assert.Contains("1|ABC|ABC Bank|900|9.50|8,550.00|58.76|9.50|10.00|9,000.00|58.92|450.00|44.30", ReportLines(session));
             }
         }
 
@@ -195,7 +185,7 @@ namespace Tests
                 Assert.Equal(994.30, Number(trade["Credit"]), 2);
                 Assert.Equal(50994.30, Number(Row(session, "AccountSheetTable", "SerialNumber='T'")["Balance"]), 2);
                 session.Do(form => Call(window, "radButtonPrint_Click"));
-                Assert.True(PrintedPages(session) >= 1);
+                Assert.Contains(ReportLines(session), line => line.EndsWith("|Sell|1|0.00|994.30|50,994.30|Sell 100 ABC at 10.00"));
             }
         }
 
@@ -220,9 +210,13 @@ namespace Tests
         {
             using (ClientSession session = LoggedIn(true))
             {
-                Calculate<ShareSheet>(session, "shareSheetToolStripMenuItem_Click", "ABC");
+                ShareSheet window = Calculate<ShareSheet>(session, "shareSheetToolStripMenuItem_Click", "ABC");
                 Assert.Equal(100, Number(Row(session, "ShareSheetTable", "TransactionType='Sell'")["Credit"]));
                 Assert.Equal(900, Number(Row(session, "ShareSheetTable", "SerialNumber='T'")["Balance"]));
+                session.Do(form => Call(window, "radButtonPrint_Click"));
+                string[] lines = ReportLines(session);
+                Assert.Contains("Currency: ABC", lines);
+                Assert.Contains(lines, line => line.EndsWith("|Sell|1|0.00|100.00|900.00|Sell 100 ABC at 10.00"));
             }
         }
 
@@ -231,8 +225,12 @@ namespace Tests
         {
             using (ClientSession session = LoggedIn(true))
             {
-                Calculate<ProfitTotal>(session, "profitTotalToolStripMenuItem_Click");
+                ProfitTotal window = Calculate<ProfitTotal>(session, "profitTotalToolStripMenuItem_Click");
                 Assert.Equal(44.30, Number(Row(session, "ProfitTotalTable", "SerialNumber='T'")["Balance"]), 2);
+                session.Do(form => Call(window, "radButtonPrint_Click"));
+                string[] lines = ReportLines(session);
+                Assert.Equal("Profit Total", lines[0]);
+                Assert.Contains(lines, line => line.EndsWith("|Sell|1|0.00|44.30|44.30|Sell 100 ABC at 10.00"));
             }
         }
 
@@ -241,8 +239,12 @@ namespace Tests
         {
             using (ClientSession session = LoggedIn(true))
             {
-                Calculate<ProfitDetails>(session, "profitDetailsToolStripMenuItem_Click", "ABC");
+                ProfitDetails window = Calculate<ProfitDetails>(session, "profitDetailsToolStripMenuItem_Click", "ABC");
                 Assert.Equal(44.30, Number(Row(session, "ProfitDetailsTable", "TransactionType='Sell'")["Credit"]), 2);
+                session.Do(form => Call(window, "radButtonPrint_Click"));
+                string[] lines = ReportLines(session);
+                Assert.Equal("Profit Details", lines[0]);
+                Assert.Contains(lines, line => line.EndsWith("|Sell|1|0.00|44.30|44.30|Sell 100 ABC at 10.00"));
             }
         }
 
@@ -258,16 +260,15 @@ namespace Tests
                     UltraGridRow trade = grid.Rows.Cast<UltraGridRow>().First(r => r.Cells["TransactionType"].Value.ToString() == "Sell");
                     Call(window, "AccountSheetGrid_BeforeCellActivate", grid, new CancelableCellEventArgs(trade.Cells["CustName"]));
                 });
-                Assert.True(PrintedPages(session) >= 1);
+                string[] lines = ReportLines(session);
+                Assert.Contains("Summation: 994.30", lines);
+                Assert.Contains(lines, line => line.StartsWith("1|10.00|100|1000.00|ABC|"));
                 DataRow bill = Row(session, "OneBillTable", "Symbol='ABC'");
                 Assert.Equal("994.30", bill["Summation"].ToString());
                 Assert.Contains("Nine Hundred", bill["TotalSpoken"].ToString(), StringComparison.OrdinalIgnoreCase);
                 Assert.Equal(1, session.Read(form => form.BillTicketsTable.Rows.Count));
                 // The printed bill spells the total in Arabic (GetNumberInChar) in its header.
-                Telerik.Reporting.Report report = session.Read(form => (Telerik.Reporting.Report)typeof(Telerik.Reporting.ReportPrintDocument)
-                    .GetField("report", Any).GetValue(session.OpenForm<ReportViewer>().Document));
-                string spoken = report.Items.SelectMany(section => section.Items).OfType<Telerik.Reporting.TextBox>().First(t => t.Value.StartsWith("TotalSpoken: ")).Value;
-                Assert.Matches("[\u0621-\u064A]", spoken);
+                Assert.Matches("[\u0621-\u064A]", lines.First(line => line.StartsWith("TotalSpoken: ")));
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Telerik.Reporting;
@@ -41,6 +42,19 @@ namespace ClientWindowsApplication
             ClientSize = new Size(800, 600);
             ShowInTaskbar = false;
             Text = report.Name;
+            // Mono's preview leaves its printer button (tag 0) without an action, and the document
+            // keeps the preview's controller: the button prints through the printer's own.
+            foreach (Control control in Controls)
+                if (control is ToolBar)
+                    ((ToolBar)control).ButtonClick += delegate(object sender, ToolBarButtonClickEventArgs e)
+                    {
+                        if (!Equals(e.Button.Tag, 0))
+                            return;
+                        PrintController preview = Document.PrintController;
+                        Document.PrintController = new StandardPrintController();
+                        Document.Print();
+                        Document.PrintController = preview;
+                    };
         }
 
         private static string Title(string reportName)
