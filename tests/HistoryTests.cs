@@ -80,6 +80,7 @@ namespace Tests
                 session.Until(form => Field<UltraGrid>(window, "SymbolHistoricalGrid").DataSource == form.SymbolHistoricalTable && form.SymbolHistoricalTable.Rows.Count == 10);
                 Assert.Equal("8.10", session.Read(form => form.SymbolHistoricalTable.Rows[0]["Price"].ToString()));
                 Assert.Equal("10.02", session.Read(form => form.SymbolHistoricalTable.Rows[9]["Price"].ToString()));
+                Assert.Equal(Prices(session), session.Read(form => Field<ChartDisplayer.ChartDisplayer>(window, "chartDisplayerSymbolHistorical").ChartDisplayer_GetYaxisData(0)));
                 // The arrow of the Show button opens the presets; Today shows the day's trade with its quantity.
                 Click(session, Field<Control>(window, "radButtonShow"), true);
                 session.Until(form => Field<Control>(window, "panelDropDown").Visible, 10);
@@ -88,6 +89,12 @@ namespace Tests
                 session.Until(form => form.SymbolHistoricalTable.Rows.Count == 1 && !grid.DisplayLayout.Bands[0].Columns["Quantity"].Hidden, 10);
                 Assert.Equal("300", session.Read(form => form.SymbolHistoricalTable.Rows[0]["Quantity"].ToString()));
             }
+        }
+
+        /// <summary>The prices of the symbol history's rows, the points its charts should show.</summary>
+        static double[] Prices(ClientSession session)
+        {
+            return session.Read(form => form.SymbolHistoricalTable.Rows.Cast<DataRow>().Select(row => double.Parse(row["Price"].ToString())).ToArray());
         }
 
         /// <summary>Clicks the control (at its arrow, the right end) on the screen, as a user does.</summary>
@@ -110,6 +117,7 @@ namespace Tests
                 });
                 session.Until(form => form.SymbolHistoricalTable.Rows.Count == 5 && session.Get<UltraGrid>("SymbolHistoricalGrid").DataSource == form.SymbolHistoricalTable);
                 Assert.Equal("TEL", session.Read(form => form.SymbolHistoricalTable.Rows[0]["Symbol"].ToString()));
+                Assert.Equal(Prices(session), session.Read(form => session.Get<ChartDisplayer.ChartDisplayer>("chartDisplayerSymbolHistorical").ChartDisplayer_GetYaxisData(0)));
             }
         }
 

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The main window's own jobs (issue 12), each from the control that offers it.</summary>
+    /// <summary>The main window's own jobs, each from the control that offers it.</summary>
     public class ProfileTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
@@ -41,15 +41,10 @@ namespace Tests
             return text;
         }
 
-        /// <summary>
-        /// Waits for the window that showed the answer to close. Mono now and then ignores a Close
-        /// that follows a message box at once, so the window is closed again then.
-        /// </summary>
+        /// <summary>Waits for the window that showed the answer to close; fails if it stays open.</summary>
         static void Closed<T>(ClientSession session) where T : Form
         {
-            try { session.Until(form => session.OpenForm<T>() == null, 5); }
-            catch (TimeoutException) { session.Do(form => session.OpenForm<T>()?.Close()); }
-            session.Until(form => session.OpenForm<T>() == null);
+            session.Until(form => session.OpenForm<T>() == null, 10);
         }
 
         static ClientSession LoggedIn()

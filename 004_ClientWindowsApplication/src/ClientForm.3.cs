@@ -116,7 +116,7 @@ namespace ClientWindowsApplication
                 catch
                 { }
                 // The server is only ever the ip of Connection.xml: without a valid one this throws
-                // to the outer catch, so the fixed address above is never dialled.
+                // to the outer catch, so the fixed address in ClientForm.cs is never dialled.
                 serverIPAddress = System.Net.IPAddress.Parse(IP);
                 // A non-numeric Port throws here. The outer catch then reports a connection
                 // failure and returns false.

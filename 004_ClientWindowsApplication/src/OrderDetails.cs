@@ -160,7 +160,7 @@ namespace ClientWindowsApplication
 
             client = new Client.Client();
             string shareID = client.getShareIDBySymbol(symbol, clientForm.SymbolInfoTable);
-            // The four parts are filled by reference for the share found from the symbol and the
+            // The four parts come back as out parameters for the share found from the symbol and the
             // traded value, then summed below.
             client.GetRatiosAndVat(out tax, out commissionFees, out customFees, out vat, shareID, value, clientForm.CustomerCommissionTable
               , clientForm.DealCommissionTable, clientForm.SpecialRatioTable, clientForm.SpecialRatioTypesTable, clientForm.CurrenciesInfoTable

@@ -611,7 +611,7 @@ namespace ClientWindowsApplication
                 BillDataTable.Rows[0]["CurrencySymbol"] = CH[0]["ArabicName"].ToString();
                 //end
                 bool flag = true;  // for buy
-                // Type "1" is a buy. Any other value is treated as a sell.
+                // Type "Buy" (AcceptBills' name for side 1) is a buy. Any other value is treated as a sell.
                 if (BillDataTable.Rows[0]["TransactionType"].ToString() == "Buy")
                 {
                     BillDataTable.Rows[0]["TransactionType"] = "شراء";

@@ -588,7 +588,7 @@ namespace ClientWindowsApplication
                     curencyName[0]["ArabicName"].ToString(), curencyName[0]["DivisionArabicName"].ToString());
                 PrintBillTable.Rows[0]["CurrencySymbol"] = curencyName[0]["ArabicName"].ToString();
                 bool buyFlag = true;
-                // Only "1" is treated as a buy. Every other value prints as a sell with a lower
+                // Only "Buy" is treated as a buy. Every other value prints as a sell with a lower
                 // limit.
                 if (PrintBillTable.Rows[0]["TransactionType"].ToString() == "Buy")
                 {

@@ -317,6 +317,10 @@ namespace TradingServer
                     commission += move.Commission;
                     net += Math.Abs(move.Cash);
                 }
+                // The discount: the value times the discount of the customer commission rule whose
+                // range holds it (0 without one).
+                XmlElement rule = m.All("Commission").Find(e => A(e, "kind") == "customer" && D(e, "from") <= value && value <= D(e, "to"));
+                double discount = rule == null ? 0 : value * D(rule, "discount");
                 double[] parts = { D(market, "marketRatio"), D(market, "authorityRatio"), D(market, "brokerRatio"), 0 };
                 parts[3] = (parts[0] + parts[2]) * D(market, "vat");
                 double sum = parts[0] + parts[1] + parts[2] + parts[3];
@@ -324,7 +328,8 @@ namespace TradingServer
                     parts[i] = sum == 0 ? 0 : Math.Round(commission * parts[i] / sum, 2);
                 s.Send("OBR", m.Builder.MarketWatch_Bill(new[] { voucher, voucher, moves[0].Side, Day(moves[0].Time), moves[0].Currency, A(s.Account, "number"), A(s.Account, "number"),
                     A(s.Account, "englishName"), A(symbol, "englishName"), moves[0].Symbol, A(market, "englishName"), N(quantity, "0"), N(value / quantity, "0.000"), N(value),
-                    N(parts[0]), N(parts[1]), N(parts[2]), "0", N(parts[3]), N(net), "Head Office", "الفرع الرئيسي", "", "", "", A(market, "country") }));
+                    N(parts[0]), N(parts[1]), N(parts[2]), N(discount), N(parts[3]), N(net), A(s.Account, "branch"), A(s.Account, "arabicBranch"),
+                    A(s.Account, "poBox"), A(s.Account, "street"), A(s.Account, "fax"), A(s.Account, "city") }));
                 if (Handlers.Tag(tags, "284") == "True")
                     foreach (Move move in moves)
                         s.Send("OBR", m.Builder.MarketWatch_Bill_Tickets(new[] { voucher, N(move.Price), N(Math.Abs(move.Quantity), "0"), N(Math.Abs(move.Quantity) * move.Price) }));
