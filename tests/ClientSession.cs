@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ClientWindowsApplication;
+using Telerik.WinControls.UI;
 
 namespace Tests
 {
@@ -75,7 +76,7 @@ namespace Tests
             Do(form =>
             {
                 LogIn login = Get<LogIn>("login");
-                ((TextBox)typeof(LogIn).GetField("radTextBoxUserName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login)).Text = user;
+                ((RadTextBox)typeof(LogIn).GetField("radTextBoxUserName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login)).Text = user;
                 login.radTextBoxPassword.Text = password;
                 login.radButtonLogin.PerformClick();
             });

@@ -161,12 +161,12 @@ namespace Tests
                 session.Do(form =>
                 {
                     Call(form, "menueItemOrdersBtnBuy_Click");
-                    ComboBox symbols = Field<ComboBox>(form.buyOrder, "radComboBoxSymbols");
+                    RadComboBox symbols = Field<RadComboBox>(form.buyOrder, "radComboBoxSymbols");
                     symbols.Text = "ABC";
                     Call(form.buyOrder, "radComboBoxSymbols_Changed");
-                    Field<TextBox>(form.buyOrder, "radTextBoxPrice").Text = "10.10";
-                    Field<TextBox>(form.buyOrder, "radTextBoxQuantity").Text = "10";
-                    Field<Button>(form.buyOrder, "radButtonOrder").PerformClick();
+                    Field<RadTextBox>(form.buyOrder, "radTextBoxPrice").Text = "10.10";
+                    Field<RadTextBox>(form.buyOrder, "radTextBoxQuantity").Text = "10";
+                    Field<RadButton>(form.buyOrder, "radButtonOrder").PerformClick();
                 });
                 session.Until(form => form.ShareBalanceTable.Select("Symbol='ABC'").Length == 1 && double.Parse(form.ShareBalanceTable.Select("Symbol='ABC'")[0]["ShareBalance"].ToString()) == 1010);
                 session.Do(form =>
@@ -196,11 +196,11 @@ namespace Tests
                 session.Do(form =>
                 {
                     Call(form, "menueItemOrdersBtnBuy_Click");
-                    Field<ComboBox>(form.buyOrder, "radComboBoxSymbols").Text = "ABC";
+                    Field<RadComboBox>(form.buyOrder, "radComboBoxSymbols").Text = "ABC";
                     Call(form.buyOrder, "radComboBoxSymbols_Changed");
-                    Field<TextBox>(form.buyOrder, "radTextBoxPrice").Text = "9.50";
-                    Field<TextBox>(form.buyOrder, "radTextBoxQuantity").Text = "100";
-                    Field<Button>(form.buyOrder, "radButtonOrder").PerformClick();
+                    Field<RadTextBox>(form.buyOrder, "radTextBoxPrice").Text = "9.50";
+                    Field<RadTextBox>(form.buyOrder, "radTextBoxQuantity").Text = "100";
+                    Field<RadButton>(form.buyOrder, "radButtonOrder").PerformClick();
                 });
                 session.Until(form => byOrder(form).Select("BidOrdersPrice='9.5' AND BidOrdersVolume='100'").Length == 1);
                 // The best (highest) bid comes first.
@@ -216,7 +216,7 @@ namespace Tests
                 {
                     DataGridView grid = Field<DataGridView>(session.OpenForm<LastTenOrders>(), "dataGridViewOrders");
                     grid.CurrentCell = grid.Rows[0].Cells[0];
-                    Field<Button>(session.OpenForm<LastTenOrders>(), "radButtonCancelOrder").PerformClick();
+                    Field<RadButton>(session.OpenForm<LastTenOrders>(), "radButtonCancelOrder").PerformClick();
                 });
                 session.Do(form => Call(form.cancelOrder, "radButtonUpdate_Click"));
                 session.Until(form => byOrder(form).Select("BidOrdersPrice='9.5'").Length == 0);

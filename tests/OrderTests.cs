@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ClientWindowsApplication;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace Tests
@@ -57,13 +58,13 @@ namespace Tests
             {
                 Call(form, sell ? "menueItemOrdersBtnSell_Click" : "menueItemOrdersBtnBuy_Click");
                 BuyOrder window = sell ? form.sellOrder : form.buyOrder;
-                ComboBox symbols = Field<ComboBox>(window, "radComboBoxSymbols");
+                RadComboBox symbols = Field<RadComboBox>(window, "radComboBoxSymbols");
                 symbols.Text = symbol;
                 Call(window, "radComboBoxSymbols_Changed");
                 if (price != null)
-                    Field<TextBox>(window, "radTextBoxPrice").Text = price;
-                Field<TextBox>(window, "radTextBoxQuantity").Text = quantity;
-                Field<Button>(window, "radButtonOrder").PerformClick();
+                    Field<RadTextBox>(window, "radTextBoxPrice").Text = price;
+                Field<RadTextBox>(window, "radTextBoxQuantity").Text = quantity;
+                Field<RadButton>(window, "radButtonOrder").PerformClick();
             });
         }
 
@@ -76,7 +77,7 @@ namespace Tests
             {
                 DataGridView grid = Field<DataGridView>(session.OpenForm<LastTenOrders>(), "dataGridViewOrders");
                 grid.CurrentCell = grid.Rows[0].Cells[0];
-                Field<Button>(session.OpenForm<LastTenOrders>(), button).PerformClick();
+                Field<RadButton>(session.OpenForm<LastTenOrders>(), button).PerformClick();
             });
         }
 
@@ -106,9 +107,9 @@ namespace Tests
                 OnOpenOrder(session, "radButtonUpdate");
                 session.Do(form =>
                 {
-                    Field<TextBox>(form.updateOrder, "radTextBoxQuantity").Text = "200";
-                    Field<TextBox>(form.updateOrder, "radTextBoxPrice").Text = "9.95";
-                    Field<Button>(form.updateOrder, "radButtonUpdate").PerformClick();
+                    Field<RadTextBox>(form.updateOrder, "radTextBoxQuantity").Text = "200";
+                    Field<RadTextBox>(form.updateOrder, "radTextBoxPrice").Text = "9.95";
+                    Field<RadButton>(form.updateOrder, "radButtonUpdate").PerformClick();
                 });
                 session.Until(form => orders.Select("OrderStatus='1' AND RVolume=200 AND Volume=200 AND Price=9.95").Length == 1);
                 // 200 x 9.95 = 1,990 reserved with its commission (7.80).
@@ -149,7 +150,7 @@ namespace Tests
                 Assert.Single(session.Get<DataTable>("OrderListTable").Select("OrderStatus='3' AND EVolume=100"));
                 // The panel's answer box is opened with Show, and its OK closes it.
                 session.Until(form => session.OpenForm<ClientWindowsApplication.Message>() != null);
-                session.Do(form => Field<Button>(session.OpenForm<ClientWindowsApplication.Message>(), "buttonOK").PerformClick());
+                session.Do(form => Field<RadButton>(session.OpenForm<ClientWindowsApplication.Message>(), "buttonOK").PerformClick());
                 session.Until(form => session.OpenForm<ClientWindowsApplication.Message>() == null, 10);
             }
         }
@@ -186,7 +187,7 @@ namespace Tests
                 {
                     DataGridView grid = Field<DataGridView>(session.OpenForm<OrdersList>(), "dataGridViewOrders");
                     grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(row => row.Cells[0].Value.ToString() == "2").Cells[0];
-                    Field<Button>(session.OpenForm<OrdersList>(), "radButtonDetails").PerformClick();
+                    Field<RadButton>(session.OpenForm<OrdersList>(), "radButtonDetails").PerformClick();
                 });
                 session.Until(form => form.OrderDetailsTable.Rows.Count == 1 && form.OrderDetailsTable.Rows[0]["ReservedValue"].ToString() != "");
                 DataRow execution = session.Read(form => form.OrderDetailsTable.Rows[0]);

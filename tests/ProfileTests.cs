@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ClientWindowsApplication;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace Tests
@@ -71,10 +72,10 @@ namespace Tests
                 ChangePasswordForm change = session.OpenForm<ChangePasswordForm>();
                 Action<string> save = password => Press(session, form =>
                 {
-                    Field<TextBox>(change, "radTextBoxOld").Text = "Passw0rd!";
-                    Field<TextBox>(change, "radTextBoxNew").Text = password;
-                    Field<TextBox>(change, "radTextBoxConfirm").Text = password;
-                    Field<Button>(change, "radButtonSave").PerformClick();
+                    Field<RadTextBox>(change, "radTextBoxOld").Text = "Passw0rd!";
+                    Field<RadTextBox>(change, "radTextBoxNew").Text = password;
+                    Field<RadTextBox>(change, "radTextBoxConfirm").Text = password;
+                    Field<RadButton>(change, "radButtonSave").PerformClick();
                 });
                 save("password");
                 Assert.Contains("NewPassword Not Contain Complex", Answer(session));
@@ -97,10 +98,10 @@ namespace Tests
                 ChangeLoginForm change = session.OpenForm<ChangeLoginForm>();
                 Action<string> save = password => Press(session, form =>
                 {
-                    Field<TextBox>(change, "radTextBoxPassword").Text = password;
-                    Field<TextBox>(change, "radTextBoxNewLogin").Text = "Trader99";
-                    Field<TextBox>(change, "radTextBoxConfirmLogin").Text = "Trader99";
-                    Field<Button>(change, "radButtonSave").PerformClick();
+                    Field<RadTextBox>(change, "radTextBoxPassword").Text = password;
+                    Field<RadTextBox>(change, "radTextBoxNewLogin").Text = "Trader99";
+                    Field<RadTextBox>(change, "radTextBoxConfirmLogin").Text = "Trader99";
+                    Field<RadButton>(change, "radButtonSave").PerformClick();
                 });
                 save("short");
                 Assert.Contains("Length less than Eight", Answer(session));
@@ -127,15 +128,15 @@ namespace Tests
             {
                 session.Do(form => Handler(form, "menueItemProfileBtnCustomize_Click"));
                 MwView view = session.OpenForm<MwView>();
-                Press(session, form => Field<Button>(view, "radButtonSave").PerformClick());
+                Press(session, form => Field<RadButton>(view, "radButtonSave").PerformClick());
                 Assert.Equal("Please Enter The View Name", Answer(session));
                 Press(session, form =>
                 {
-                    Field<TextBox>(view, "radTextBoxName").Text = "Mine";
+                    Field<RadTextBox>(view, "radTextBoxName").Text = "Mine";
                     CheckedListBox symbols = Field<CheckedListBox>(view, "checkedListBoxSymbols");
                     symbols.SetItemChecked(symbols.Items.IndexOf("ABC"), true);
                     symbols.SetItemChecked(symbols.Items.IndexOf("TEL"), true);
-                    Field<Button>(view, "radButtonSave").PerformClick();
+                    Field<RadButton>(view, "radButtonSave").PerformClick();
                 });
                 session.Until(form => form.customerCustomizationTable.Rows.Find("Mine") != null);
                 Func<ClientForm, string[]> shown = form => form.MarketWatchGrid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>()
@@ -177,10 +178,10 @@ namespace Tests
                 ChangeLoginForm change = session.OpenForm<ChangeLoginForm>();
                 Press(session, form =>
                 {
-                    Field<TextBox>(change, "radTextBoxPassword").Text = "Passw0rd!";
-                    Field<TextBox>(change, "radTextBoxNewLogin").Text = "Trader99";
-                    Field<TextBox>(change, "radTextBoxConfirmLogin").Text = "Trader99";
-                    Field<Button>(change, "radButtonSave").PerformClick();
+                    Field<RadTextBox>(change, "radTextBoxPassword").Text = "Passw0rd!";
+                    Field<RadTextBox>(change, "radTextBoxNewLogin").Text = "Trader99";
+                    Field<RadTextBox>(change, "radTextBoxConfirmLogin").Text = "Trader99";
+                    Field<RadButton>(change, "radButtonSave").PerformClick();
                 });
                 Assert.Equal("Login changed", Answer(session));
                 session.RestartServer(() => session.Until(form => session.OpenForm<ReconnectDialog>() != null));
@@ -230,7 +231,7 @@ namespace Tests
 
                 // The grid report: its settings window, then the report of the visible columns.
                 session.Do(form => form.PrintGrid(form.MarketWatchGrid, form.MarketWatchGridTable, "Market Watch", ""));
-                session.Do(form => Field<Button>(session.OpenForm<TelerikReportSettings>(), "buttonPreview").PerformClick());
+                session.Do(form => Field<RadButton>(session.OpenForm<TelerikReportSettings>(), "buttonPreview").PerformClick());
                 Telerik.Reporting.Report report = session.Read(form => Field<Telerik.Reporting.Report>(session.OpenForm<ReportViewer>().Document, "report"));
                 Assert.Equal(4, ((DataSet)report.DataSource).Tables[0].Rows.Count);
                 Assert.Equal(session.Read(form => form.MarketWatchGrid.DisplayLayout.Bands[0].Columns.Cast<Infragistics.Win.UltraWinGrid.UltraGridColumn>().Count(c => !c.Hidden)),

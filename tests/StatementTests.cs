@@ -141,7 +141,7 @@ namespace Tests
                 // The window shows the server's answer, then closes.
                 session.Until(form => session.OpenForm<ClientWindowsApplication.Message>() is Form shown && shown.Visible && shown.Modal);
                 Assert.Equal("Currency exchange done", session.Read(form => Field<Label>(session.OpenForm<ClientWindowsApplication.Message>(), "labelText").Text));
-                session.Do(form => Field<Button>(session.OpenForm<ClientWindowsApplication.Message>(), "buttonOK").PerformClick());
+                session.Do(form => Field<RadButton>(session.OpenForm<ClientWindowsApplication.Message>(), "buttonOK").PerformClick());
                 session.Until(form => session.OpenForm<ExchangeForm>() == null, 10);
             }
         }

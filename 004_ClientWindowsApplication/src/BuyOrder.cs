@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 using windowsGenericDLL;
 
 namespace ClientWindowsApplication
@@ -38,16 +39,16 @@ namespace ClientWindowsApplication
         private Label buyorderLblDate;
         private Label labelSymbolName;
         private Label labelBalance;
-        private ComboBox radComboBoxSymbols;
-        private ComboBox radComboBoxPriceType;
-        private TextBox radTextBoxPrice;
-        private TextBox radTextBoxQuantity;
-        private TextBox radTextBoxValue;
-        private ComboBox radComboBoxValidity;
-        private DateTimePicker radDateTimePickerGTD;
-        private Button radButtonOrder;
-        private Button radButtonReset;
-        private Button radButtonCancel;
+        private RadComboBox radComboBoxSymbols;
+        private RadComboBox radComboBoxPriceType;
+        private RadTextBox radTextBoxPrice;
+        private RadTextBox radTextBoxQuantity;
+        private RadTextBox radTextBoxValue;
+        private RadComboBox radComboBoxValidity;
+        private RadDateTimePicker radDateTimePickerGTD;
+        private RadButton radButtonOrder;
+        private RadButton radButtonReset;
+        private RadButton radButtonCancel;
         private IContainer components = null;
 
         public BuyOrder(ClientForm clientForm, bool allowGTD)
@@ -384,16 +385,16 @@ namespace ClientWindowsApplication
             this.buyorderLblDate = new Label();
             this.labelSymbolName = new Label();
             this.labelBalance = new Label();
-            this.radComboBoxSymbols = new ComboBox();
-            this.radComboBoxPriceType = new ComboBox();
-            this.radTextBoxPrice = new TextBox();
-            this.radTextBoxQuantity = new TextBox();
-            this.radTextBoxValue = new TextBox();
-            this.radComboBoxValidity = new ComboBox();
-            this.radDateTimePickerGTD = new DateTimePicker();
-            this.radButtonOrder = new Button();
-            this.radButtonReset = new Button();
-            this.radButtonCancel = new Button();
+            this.radComboBoxSymbols = new RadComboBox();
+            this.radComboBoxPriceType = new RadComboBox();
+            this.radTextBoxPrice = new RadTextBox();
+            this.radTextBoxQuantity = new RadTextBox();
+            this.radTextBoxValue = new RadTextBox();
+            this.radComboBoxValidity = new RadComboBox();
+            this.radDateTimePickerGTD = new RadDateTimePicker();
+            this.radButtonOrder = new RadButton();
+            this.radButtonReset = new RadButton();
+            this.radButtonCancel = new RadButton();
             this.SuspendLayout();
             this.buyorderLblSymbol.AutoSize = true;
             this.buyorderLblSymbol.Location = new Point(15, 18);
@@ -422,13 +423,12 @@ namespace ClientWindowsApplication
             this.labelBalance.AutoSize = true;
             this.labelBalance.Location = new Point(280, 108);
             this.radComboBoxSymbols.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            this.radComboBoxSymbols.AutoCompleteSource = AutoCompleteSource.ListItems;
             this.radComboBoxSymbols.Location = new Point(100, 15);
             this.radComboBoxSymbols.Size = new Size(150, 21);
             this.radComboBoxSymbols.TabIndex = 0;
             this.radComboBoxSymbols.SelectedIndexChanged += new EventHandler(this.radComboBoxSymbols_Changed);
             this.radComboBoxSymbols.Leave += new EventHandler(this.radComboBoxSymbols_Changed);
-            this.radComboBoxPriceType.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.radComboBoxPriceType.DropDownStyle = RadDropDownStyle.DropDownList;
             this.radComboBoxPriceType.Location = new Point(100, 45);
             this.radComboBoxPriceType.Size = new Size(150, 21);
             this.radComboBoxPriceType.TabIndex = 1;
@@ -444,7 +444,7 @@ namespace ClientWindowsApplication
             this.radTextBoxValue.ReadOnly = true;
             this.radTextBoxValue.Size = new Size(150, 20);
             this.radTextBoxValue.TabStop = false;
-            this.radComboBoxValidity.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.radComboBoxValidity.DropDownStyle = RadDropDownStyle.DropDownList;
             this.radComboBoxValidity.Location = new Point(360, 15);
             this.radComboBoxValidity.Size = new Size(150, 21);
             this.radComboBoxValidity.TabIndex = 4;

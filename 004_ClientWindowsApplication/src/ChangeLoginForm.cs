@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 using windowsGenericDLL;
 
 namespace ClientWindowsApplication
@@ -20,11 +21,11 @@ namespace ClientWindowsApplication
         private Label labelPassword;
         private Label labelNewLogin;
         private Label labelConfirmLogin;
-        private TextBox radTextBoxPassword;
-        private TextBox radTextBoxNewLogin;
-        private TextBox radTextBoxConfirmLogin;
-        private Button radButtonSave;
-        private Button radButtonCancel;
+        private RadTextBox radTextBoxPassword;
+        private RadTextBox radTextBoxNewLogin;
+        private RadTextBox radTextBoxConfirmLogin;
+        private RadButton radButtonSave;
+        private RadButton radButtonCancel;
         private IContainer components = null;
 
         public ChangeLoginForm(ClientForm clientForm)
@@ -131,11 +132,11 @@ namespace ClientWindowsApplication
             this.labelPassword = new Label();
             this.labelNewLogin = new Label();
             this.labelConfirmLogin = new Label();
-            this.radTextBoxPassword = new TextBox();
-            this.radTextBoxNewLogin = new TextBox();
-            this.radTextBoxConfirmLogin = new TextBox();
-            this.radButtonSave = new Button();
-            this.radButtonCancel = new Button();
+            this.radTextBoxPassword = new RadTextBox();
+            this.radTextBoxNewLogin = new RadTextBox();
+            this.radTextBoxConfirmLogin = new RadTextBox();
+            this.radButtonSave = new RadButton();
+            this.radButtonCancel = new RadButton();
             this.SuspendLayout();
             this.labelPassword.AutoSize = true;
             this.labelPassword.Location = new Point(20, 23);

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 using windowsGenericDLL;
 
 namespace ClientWindowsApplication
@@ -19,11 +20,11 @@ namespace ClientWindowsApplication
         private Label LabelOld;
         private Label labelNew;
         private Label LabelConfirm;
-        private TextBox radTextBoxOld;
-        private TextBox radTextBoxNew;
-        private TextBox radTextBoxConfirm;
-        private Button radButtonSave;
-        private Button radButtonCancel;
+        private RadTextBox radTextBoxOld;
+        private RadTextBox radTextBoxNew;
+        private RadTextBox radTextBoxConfirm;
+        private RadButton radButtonSave;
+        private RadButton radButtonCancel;
         private IContainer components = null;
 
         public ChangePasswordForm(ClientForm clientForm)
@@ -130,11 +131,11 @@ namespace ClientWindowsApplication
             this.LabelOld = new Label();
             this.labelNew = new Label();
             this.LabelConfirm = new Label();
-            this.radTextBoxOld = new TextBox();
-            this.radTextBoxNew = new TextBox();
-            this.radTextBoxConfirm = new TextBox();
-            this.radButtonSave = new Button();
-            this.radButtonCancel = new Button();
+            this.radTextBoxOld = new RadTextBox();
+            this.radTextBoxNew = new RadTextBox();
+            this.radTextBoxConfirm = new RadTextBox();
+            this.radButtonSave = new RadButton();
+            this.radButtonCancel = new RadButton();
             this.SuspendLayout();
             this.LabelOld.AutoSize = true;
             this.LabelOld.Location = new Point(20, 23);

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 
 namespace ClientWindowsApplication
 {
@@ -19,11 +20,11 @@ namespace ClientWindowsApplication
         private Label labelUserName;
         private Label labelPassword;
         private Label labelLanguage;
-        private TextBox radTextBoxUserName;
-        public TextBox radTextBoxPassword;
-        private ComboBox radComboBoxLanguage;
-        public Button radButtonLogin;
-        private Button radButtonExit;
+        private RadTextBox radTextBoxUserName;
+        public RadTextBox radTextBoxPassword;
+        private RadComboBox radComboBoxLanguage;
+        public RadButton radButtonLogin;
+        private RadButton radButtonExit;
         private IContainer components = null;
 
         public LogIn(ClientForm clientForm)
@@ -116,11 +117,11 @@ namespace ClientWindowsApplication
             this.labelUserName = new Label();
             this.labelPassword = new Label();
             this.labelLanguage = new Label();
-            this.radTextBoxUserName = new TextBox();
-            this.radTextBoxPassword = new TextBox();
-            this.radComboBoxLanguage = new ComboBox();
-            this.radButtonLogin = new Button();
-            this.radButtonExit = new Button();
+            this.radTextBoxUserName = new RadTextBox();
+            this.radTextBoxPassword = new RadTextBox();
+            this.radComboBoxLanguage = new RadComboBox();
+            this.radButtonLogin = new RadButton();
+            this.radButtonExit = new RadButton();
             this.SuspendLayout();
             this.labelTitle.AutoSize = true;
             this.labelTitle.Font = new Font("Tahoma", 14F, FontStyle.Bold);
@@ -139,8 +140,8 @@ namespace ClientWindowsApplication
             this.radTextBoxPassword.PasswordChar = '*';
             this.radTextBoxPassword.Size = new Size(190, 20);
             this.radTextBoxPassword.TabIndex = 1;
-            this.radComboBoxLanguage.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.radComboBoxLanguage.Items.AddRange(new object[] { "English", "العربية" });
+            this.radComboBoxLanguage.DropDownStyle = RadDropDownStyle.DropDownList;
+            this.radComboBoxLanguage.Items.AddRange(new Telerik.WinControls.RadItem[] { new RadComboBoxItem("English"), new RadComboBoxItem("العربية") });
             this.radComboBoxLanguage.Location = new Point(130, 130);
             this.radComboBoxLanguage.Size = new Size(190, 21);
             this.radComboBoxLanguage.TabIndex = 2;

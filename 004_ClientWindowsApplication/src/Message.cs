@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 
 namespace ClientWindowsApplication
 {
@@ -14,9 +15,9 @@ namespace ClientWindowsApplication
     {
         private PictureBox pictureBoxIcon;
         private Label labelText;
-        private Button buttonOK;
-        private Button buttonYes;
-        private Button buttonNo;
+        private RadButton buttonOK;
+        private RadButton buttonYes;
+        private RadButton buttonNo;
         private IContainer components = null;
 
         /// <summary>
@@ -83,9 +84,9 @@ namespace ClientWindowsApplication
         {
             this.pictureBoxIcon = new PictureBox();
             this.labelText = new Label();
-            this.buttonOK = new Button();
-            this.buttonYes = new Button();
-            this.buttonNo = new Button();
+            this.buttonOK = new RadButton();
+            this.buttonYes = new RadButton();
+            this.buttonNo = new RadButton();
             this.SuspendLayout();
             this.pictureBoxIcon.Location = new Point(15, 15);
             this.pictureBoxIcon.Size = new Size(32, 32);

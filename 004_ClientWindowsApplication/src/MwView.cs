@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 using windowsGenericDLL;
 
 namespace ClientWindowsApplication
@@ -21,12 +22,12 @@ namespace ClientWindowsApplication
         private Label labelName;
         private Label labelSymbols;
         private Label labelColumns;
-        private TextBox radTextBoxName;
+        private RadTextBox radTextBoxName;
         private CheckedListBox checkedListBoxSymbols;
         private CheckedListBox checkedListBoxColumns;
         private CheckBox checkBoxDefault;
-        private Button radButtonSave;
-        private Button radButtonCancel;
+        private RadButton radButtonSave;
+        private RadButton radButtonCancel;
         private IContainer components = null;
 
         public MwView(ClientForm clientForm)
@@ -146,12 +147,12 @@ namespace ClientWindowsApplication
             this.labelName = new Label();
             this.labelSymbols = new Label();
             this.labelColumns = new Label();
-            this.radTextBoxName = new TextBox();
+            this.radTextBoxName = new RadTextBox();
             this.checkedListBoxSymbols = new CheckedListBox();
             this.checkedListBoxColumns = new CheckedListBox();
             this.checkBoxDefault = new CheckBox();
-            this.radButtonSave = new Button();
-            this.radButtonCancel = new Button();
+            this.radButtonSave = new RadButton();
+            this.radButtonCancel = new RadButton();
             this.SuspendLayout();
             this.labelName.AutoSize = true;
             this.labelName.Location = new Point(15, 18);

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 
 namespace ClientWindowsApplication
 {
@@ -31,10 +32,10 @@ namespace ClientWindowsApplication
         private bool openOnly;
         private DataGridView dataGridViewOrders;
         private Panel panelButtons;
-        private Button radButtonDetails;
-        private Button radButtonUpdate;
-        private Button radButtonCancelOrder;
-        private Button radButtonClose;
+        private RadButton radButtonDetails;
+        private RadButton radButtonUpdate;
+        private RadButton radButtonCancelOrder;
+        private RadButton radButtonClose;
         private IContainer components = null;
 
         public OrdersList(ClientForm clientForm)
@@ -236,10 +237,10 @@ namespace ClientWindowsApplication
         {
             this.dataGridViewOrders = new DataGridView();
             this.panelButtons = new Panel();
-            this.radButtonDetails = new Button();
-            this.radButtonUpdate = new Button();
-            this.radButtonCancelOrder = new Button();
-            this.radButtonClose = new Button();
+            this.radButtonDetails = new RadButton();
+            this.radButtonUpdate = new RadButton();
+            this.radButtonCancelOrder = new RadButton();
+            this.radButtonClose = new RadButton();
             ((ISupportInitialize)(this.dataGridViewOrders)).BeginInit();
             this.panelButtons.SuspendLayout();
             this.SuspendLayout();

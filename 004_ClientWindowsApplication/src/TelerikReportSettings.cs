@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 
 namespace ClientWindowsApplication
 {
@@ -15,14 +16,14 @@ namespace ClientWindowsApplication
     public class TelerikReportSettings : Form
     {
         private ClientForm clientForm;
-        private TextBox[] textBoxTitles = new TextBox[5];
-        private TextBox[] textBoxEngTitles = new TextBox[5];
-        private ComboBox comboBoxPaper = new ComboBox();
+        private RadTextBox[] textBoxTitles = new RadTextBox[5];
+        private RadTextBox[] textBoxEngTitles = new RadTextBox[5];
+        private RadComboBox comboBoxPaper = new RadComboBox();
         private CheckBox checkBoxLandscape = new CheckBox();
-        private TextBox textBoxFont = new TextBox();
+        private RadTextBox textBoxFont = new RadTextBox();
         private NumericUpDown numericFontSize = new NumericUpDown();
-        private Button buttonPreview = new Button();
-        private Button buttonCancel = new Button();
+        private RadButton buttonPreview = new RadButton();
+        private RadButton buttonCancel = new RadButton();
 
         public TelerikReportSettings(ClientForm clientForm)
         {
@@ -40,8 +41,8 @@ namespace ClientWindowsApplication
             textBoxTitles[0].Text = clientForm.CompanyArabicName;
             textBoxEngTitles[0].Text = clientForm.CompanyEnglishName;
             AddLabel(arabic ? "الورق" : "Paper", 10, 166);
-            comboBoxPaper.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBoxPaper.Items.AddRange(new object[] { PaperKind.A4, PaperKind.A3, PaperKind.A5, PaperKind.Letter, PaperKind.Legal });
+            comboBoxPaper.DropDownStyle = RadDropDownStyle.DropDownList;
+            comboBoxPaper.DataSource = new[] { PaperKind.A4, PaperKind.A3, PaperKind.A5, PaperKind.Letter, PaperKind.Legal };
             comboBoxPaper.SelectedIndex = 0;
             comboBoxPaper.Location = new Point(90, 163);
             checkBoxLandscape.Location = new Point(230, 163);
@@ -84,9 +85,9 @@ namespace ClientWindowsApplication
             Controls.Add(label);
         }
 
-        private TextBox AddTextBox(int x, int y)
+        private RadTextBox AddTextBox(int x, int y)
         {
-            TextBox textBox = new TextBox();
+            RadTextBox textBox = new RadTextBox();
             textBox.Location = new Point(x, y);
             textBox.Width = 200;
             Controls.Add(textBox);
@@ -108,7 +109,7 @@ namespace ClientWindowsApplication
                 settings.setEngTitle3(textBoxEngTitles[2].Text);
                 settings.setEngTitle4(textBoxEngTitles[3].Text);
                 settings.setEngTitle5(textBoxEngTitles[4].Text);
-                settings.setPaperType((PaperKind)comboBoxPaper.SelectedItem);
+                settings.setPaperType((PaperKind)comboBoxPaper.SelectedValue);
                 settings.setPrintType(checkBoxLandscape.Checked);
                 settings.setDetailFontType(textBoxFont.Text);
                 settings.setFeildFontType(textBoxFont.Text);

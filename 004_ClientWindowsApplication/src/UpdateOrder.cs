@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 using windowsGenericDLL;
 
 namespace ClientWindowsApplication
@@ -36,15 +37,15 @@ namespace ClientWindowsApplication
         private Label buyorderLblValue;
         private Label buyorderLblValidity;
         private Label buyorderLblDate;
-        private TextBox radTextBoxSymbol;
-        private TextBox radTextBoxPriceType;
-        private TextBox radTextBoxPrice;
-        private TextBox radTextBoxQuantity;
-        private TextBox radTextBoxValue;
-        private TextBox radTextBoxValidity;
-        private DateTimePicker radDateTimePickerUpdate;
-        private Button radButtonUpdate;
-        private Button radButtonCancel;
+        private RadTextBox radTextBoxSymbol;
+        private RadTextBox radTextBoxPriceType;
+        private RadTextBox radTextBoxPrice;
+        private RadTextBox radTextBoxQuantity;
+        private RadTextBox radTextBoxValue;
+        private RadTextBox radTextBoxValidity;
+        private RadDateTimePicker radDateTimePickerUpdate;
+        private RadButton radButtonUpdate;
+        private RadButton radButtonCancel;
         private IContainer components = null;
 
         public UpdateOrder(ClientForm clientForm, string OrderID, string Symbol, string Side, string orderType, long Quantity, double price, string TIF, string GTD, double Rvolume, double Evolume)
@@ -232,15 +233,15 @@ namespace ClientWindowsApplication
             this.buyorderLblValue = new Label();
             this.buyorderLblValidity = new Label();
             this.buyorderLblDate = new Label();
-            this.radTextBoxSymbol = new TextBox();
-            this.radTextBoxPriceType = new TextBox();
-            this.radTextBoxPrice = new TextBox();
-            this.radTextBoxQuantity = new TextBox();
-            this.radTextBoxValue = new TextBox();
-            this.radTextBoxValidity = new TextBox();
-            this.radDateTimePickerUpdate = new DateTimePicker();
-            this.radButtonUpdate = new Button();
-            this.radButtonCancel = new Button();
+            this.radTextBoxSymbol = new RadTextBox();
+            this.radTextBoxPriceType = new RadTextBox();
+            this.radTextBoxPrice = new RadTextBox();
+            this.radTextBoxQuantity = new RadTextBox();
+            this.radTextBoxValue = new RadTextBox();
+            this.radTextBoxValidity = new RadTextBox();
+            this.radDateTimePickerUpdate = new RadDateTimePicker();
+            this.radButtonUpdate = new RadButton();
+            this.radButtonCancel = new RadButton();
             this.SuspendLayout();
             this.buyorderLblSymbol.AutoSize = true;
             this.buyorderLblSymbol.Location = new Point(15, 18);

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 
 namespace ClientWindowsApplication
 {
@@ -16,10 +17,10 @@ namespace ClientWindowsApplication
         private Label labelText;
         private Label labelUserName;
         private Label labelPassword;
-        private TextBox radTextBoxUserName;
-        private TextBox radTextBoxPassword;
-        private Button radButtonVerify;
-        private Button radButtonLogOut;
+        private RadTextBox radTextBoxUserName;
+        private RadTextBox radTextBoxPassword;
+        private RadButton radButtonVerify;
+        private RadButton radButtonLogOut;
         private IContainer components = null;
 
         public VerifyLogin(ClientForm clientForm)
@@ -77,10 +78,10 @@ namespace ClientWindowsApplication
             this.labelText = new Label();
             this.labelUserName = new Label();
             this.labelPassword = new Label();
-            this.radTextBoxUserName = new TextBox();
-            this.radTextBoxPassword = new TextBox();
-            this.radButtonVerify = new Button();
-            this.radButtonLogOut = new Button();
+            this.radTextBoxUserName = new RadTextBox();
+            this.radTextBoxPassword = new RadTextBox();
+            this.radButtonVerify = new RadButton();
+            this.radButtonLogOut = new RadButton();
             this.SuspendLayout();
             this.labelText.AutoSize = true;
             this.labelText.Location = new Point(20, 15);

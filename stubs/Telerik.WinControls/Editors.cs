@@ -51,7 +51,7 @@ namespace Telerik.WinControls.UI
 
     /// <summary>
     /// A combo box whose list holds RadComboBoxItems: those added to Items, or one per element of
-    /// DataSource (Text the element's text, Value the element).
+    /// DataSource (Text the element's DisplayMember, Value its ValueMember, by default the element).
     /// </summary>
     public class RadComboBox : RadControl
     {
@@ -87,6 +87,8 @@ namespace Telerik.WinControls.UI
             set { combo.AutoCompleteSource = AutoCompleteSource.ListItems; combo.AutoCompleteMode = value; }
         }
         public string AutoCompleteValueMember { get; set; }
+        /// <summary>The fields of DataSource's elements (a DataRowView's columns) that give the items' Text and Value.</summary>
+        public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public string FormatString { get; set; }
         public bool DropDownAnimationEnabled { get; set; }
@@ -152,13 +154,23 @@ namespace Telerik.WinControls.UI
                 if (list != null)
                     foreach (object element in list)
                     {
-                        RadComboBoxItem item = new RadComboBoxItem(Convert.ToString(element));
-                        item.Value = element;
+                        RadComboBoxItem item = new RadComboBoxItem(Convert.ToString(Member(element, DisplayMember)));
+                        item.Value = Member(element, ValueMember);
                         items.Add(item);
                     }
                 filling = false;
                 OnItemsChanged();
+                // As with data binding, the first element is the current one.
+                if (combo.Items.Count > 0 && combo.SelectedIndex < 0)
+                    combo.SelectedIndex = 0;
             }
+        }
+
+        /// <summary>The element's field of that name, or the element itself without one.</summary>
+        private static object Member(object element, string name)
+        {
+            PropertyDescriptor field = string.IsNullOrEmpty(name) ? null : TypeDescriptor.GetProperties(element)[name];
+            return field == null ? element : field.GetValue(element);
         }
 
         protected virtual void OnSelectedIndexChanged(EventArgs e)

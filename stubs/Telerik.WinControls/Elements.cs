@@ -97,6 +97,8 @@ namespace Telerik.WinControls
 
         public RadItem this[int index] { get { return (RadItem)List[index]; } }
         public void Add(RadItem item) { List.Add(item); }
+        /// <summary>A text added to a combo's items becomes an item with that text.</summary>
+        public void Add(string text) { List.Add(new UI.RadComboBoxItem(text)); }
         public void AddRange(RadItem[] items) { foreach (RadItem item in items) List.Add(item); }
 
         protected override void OnInsertComplete(int index, object value)
