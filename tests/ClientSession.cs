@@ -110,6 +110,16 @@ namespace Tests
             return (T)Form.EndInvoke(Form.BeginInvoke(read, Form));
         }
 
+        /// <summary>
+        /// Clicks the control at (x, y) on the screen and types the text after it, as a user does
+        /// (xdotool, on the display the tests run in).
+        /// </summary>
+        public void Click(Control control, int x, int y, string typed = null)
+        {
+            System.Drawing.Point at = Read(form => control.PointToScreen(new System.Drawing.Point(x, y)));
+            Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1" + (typed == null ? "" : " sleep 0.5 type --delay 100 " + typed)).WaitForExit();
+        }
+
         public T Get<T>(string field)
         {
             return (T)typeof(ClientForm).GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(Form);

@@ -82,9 +82,10 @@ namespace Tests
                 Assert.Equal("10.02", session.Read(form => form.SymbolHistoricalTable.Rows[9]["Price"].ToString()));
                 Assert.Equal(Prices(session), session.Read(form => Field<ChartDisplayer.ChartDisplayer>(window, "chartDisplayerSymbolHistorical").ChartDisplayer_GetYaxisData(0)));
                 // The arrow of the Show button opens the presets; Today shows the day's trade with its quantity.
-                Click(session, Field<Control>(window, "radButtonShow"), true);
+                Control show = Field<Control>(window, "radButtonShow"), today = Field<Control>(window, "radButtonToday");
+                session.Click(show, show.Width - 6, show.Height / 2);
                 session.Until(form => Field<Control>(window, "panelDropDown").Visible, 10);
-                Click(session, Field<Control>(window, "radButtonToday"), false);
+                session.Click(today, today.Width / 2, today.Height / 2);
                 UltraGrid grid = Field<UltraGrid>(window, "SymbolHistoricalGrid");
                 session.Until(form => form.SymbolHistoricalTable.Rows.Count == 1 && !grid.DisplayLayout.Bands[0].Columns["Quantity"].Hidden, 10);
                 Assert.Equal("300", session.Read(form => form.SymbolHistoricalTable.Rows[0]["Quantity"].ToString()));
@@ -95,13 +96,6 @@ namespace Tests
         static double[] Prices(ClientSession session)
         {
             return session.Read(form => form.SymbolHistoricalTable.Rows.Cast<DataRow>().Select(row => double.Parse(row["Price"].ToString())).ToArray());
-        }
-
-        /// <summary>Clicks the control (at its arrow, the right end) on the screen, as a user does.</summary>
-        static void Click(ClientSession session, Control control, bool arrow)
-        {
-            System.Drawing.Point at = session.Read(form => control.PointToScreen(new System.Drawing.Point(arrow ? control.Width - 6 : control.Width / 2, control.Height / 2)));
-            System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1").WaitForExit();
         }
 
         [Fact]

@@ -161,8 +161,7 @@ namespace Tests
             using (ClientSession session = LoggedIn())
             {
                 // Typed as a user types, into the symbol box, which is then left for the quantity.
-                System.Drawing.Point at = session.Read(form => session.Get<Control>("radComboBoxSymbols").PointToScreen(new System.Drawing.Point(20, 10)));
-                System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1 sleep 0.5 type --delay 100 ABC").WaitForExit();
+                session.Click(session.Get<Control>("radComboBoxSymbols"), 20, 10, "ABC");
                 session.Until(form => session.Get<Control>("radComboBoxSymbols").Text == "ABC", 10);
                 session.Do(form => session.Get<Control>("radTextBoxQuantity").Focus());
                 Assert.Equal("ABC", session.Read(form => session.Get<Control>("radComboBoxSymbols").Text));

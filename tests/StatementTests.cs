@@ -197,8 +197,7 @@ namespace Tests
                 session.Do(form => Call(form, "accountSheetToolStripMenuItem_Click"));
                 AccountSheet window = session.OpenForm<AccountSheet>();
                 RadComboBox currencies = Field<RadComboBox>(window, "radCombCurrency");
-                System.Drawing.Point at = session.Read(form => currencies.PointToScreen(new System.Drawing.Point(20, 10)));
-                System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1 sleep 0.5 type --delay 100 Yen").WaitForExit();
+                session.Click(currencies, 20, 10, "Yen");
                 session.Do(form => Call(window, "radButtonCalculate_Click"));
                 session.Until(form => Field<Control>(window, "radButtonCalculate").Enabled && session.Get<DataTable>("AccountSheetTable").Rows.Count > 0);
                 Assert.Contains(session.Read(form => currencies.Text), session.Read(form => currencies.Items.Cast<RadComboBoxItem>().Select(item => item.Text).ToArray()));

@@ -43,7 +43,6 @@ namespace ClientWindowsApplication
             AddLabel(arabic ? "الورق" : "Paper", 10, 166);
             comboBoxPaper.DropDownStyle = RadDropDownStyle.DropDownList;
             comboBoxPaper.DataSource = new[] { PaperKind.A4, PaperKind.A3, PaperKind.A5, PaperKind.Letter, PaperKind.Legal };
-            comboBoxPaper.SelectedIndex = 0;
             comboBoxPaper.Location = new Point(90, 163);
             checkBoxLandscape.Location = new Point(230, 163);
             checkBoxLandscape.Text = arabic ? "أفقي" : "Landscape";
