@@ -107,12 +107,33 @@ namespace Tests
                 {
                     session.Get<RadDateTimePicker>("radDateTimePickerFromDate").Value = DateTime.Today.AddDays(-400);
                     Select(form, "TEL");
-                    Call(form, "statisticsToolStripMenuItem_Click");
+                    MarketWatchMenu(session, "statisticsToolStripMenuItem").PerformClick();
                 });
                 session.Until(form => form.SymbolHistoricalTable.Rows.Count == 5 && session.Get<UltraGrid>("SymbolHistoricalGrid").DataSource == form.SymbolHistoricalTable);
                 Assert.Equal("TEL", session.Read(form => form.SymbolHistoricalTable.Rows[0]["Symbol"].ToString()));
                 Assert.Equal(Prices(session), session.Read(form => session.Get<ChartDisplayer.ChartDisplayer>("chartDisplayerSymbolHistorical").ChartDisplayer_GetYaxisData(0)));
             }
+        }
+
+        [Fact]
+        public void MarketWatchMenuShowsTheDepthOfTheSelectedSymbolOnTheDashboard()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                session.Do(form =>
+                {
+                    Select(form, "TEL");
+                    MarketWatchMenu(session, "marketDepthToolStripMenuItem").PerformClick();
+                });
+                session.Until(form => session.Get<UltraGrid>("DepthPriceGrid").DataSource == ((Client.MarketDepth)form.MarketDepthHash["TEL"]).MarketDepthPrice);
+                Assert.Equal("25.05", session.Read(form => ((DataTable)session.Get<UltraGrid>("DepthPriceGrid").DataSource).Rows[0]["BidPrice"].ToString()));
+            }
+        }
+
+        /// <summary>The item of the market watch's right-click menu.</summary>
+        static ToolStripItem MarketWatchMenu(ClientSession session, string name)
+        {
+            return session.Get<ContextMenuStrip>("mwContextMenu").Items[name];
         }
 
         [Fact]

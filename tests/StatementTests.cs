@@ -29,7 +29,7 @@ namespace Tests
             owner.GetType().GetMethod(method, Any).Invoke(owner, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
         }
 
-        static ClientSession LoggedIn(bool sell)
+        static ClientSession LoggedIn(bool sell, int quantity = 100)
         {
             ClientSession session = new ClientSession();
             session.LogIn("Trader01", "Passw0rd!");
@@ -41,10 +41,10 @@ namespace Tests
                 {
                     session.Get<Control>("radComboBoxSymbolsSell").Text = "ABC";
                     session.Get<Control>("radTextBoxPriceSell").Text = "10.00";
-                    session.Get<Control>("radTextBoxQuantitySell").Text = "100";
+                    session.Get<Control>("radTextBoxQuantitySell").Text = quantity.ToString();
                 });
                 session.Form.BeginInvoke(new Action(() => Call(session.Form, "radButtonSell_Click")));
-                session.Until(form => Cash(form, "USD") == 50994.30);
+                session.Until(form => Cash(form, "USD") > 50000);
             }
             return session;
         }
@@ -250,7 +250,8 @@ namespace Tests
         [Fact]
         public void ABillShowsItsTotalInWords()
         {
-            using (ClientSession session = LoggedIn(true))
+            // 200 ABC at 10.00 bring 1,992.16, whose words do not fit half a header line.
+            using (ClientSession session = LoggedIn(true, 200))
             {
                 AccountSheet window = Calculate<AccountSheet>(session, "accountSheetToolStripMenuItem_Click");
                 session.Do(form =>
@@ -260,14 +261,27 @@ namespace Tests
                     Call(window, "AccountSheetGrid_BeforeCellActivate", grid, new CancelableCellEventArgs(trade.Cells["CustName"]));
                 });
                 string[] lines = ReportLines(session);
-                Assert.Contains("Summation: 994.30", lines);
-                Assert.Contains(lines, line => line.StartsWith("1|10.00|100|1000.00|ABC|"));
+                Assert.Contains("Summation: 1992.16", lines);
+                Assert.Contains(lines, line => line.StartsWith("1|10.00|200|2000.00|ABC|"));
                 DataRow bill = Row(session, "OneBillTable", "Symbol='ABC'");
-                Assert.Equal("994.30", bill["Summation"].ToString());
+                Assert.Equal("1992.16", bill["Summation"].ToString());
                 Assert.Contains("Nine Hundred", bill["TotalSpoken"].ToString(), StringComparison.OrdinalIgnoreCase);
                 Assert.Equal(1, session.Read(form => form.BillTicketsTable.Rows.Count));
                 // The printed bill spells the total in Arabic (GetNumberInChar) in its header.
                 Assert.Matches("[\u0621-\u064A]", lines.First(line => line.StartsWith("TotalSpoken: ")));
+                // As the printer lays it out (grown to its text, in mm), the words' field ends above the header fields below it.
+                double[] words = session.Read(form =>
+                {
+                    Telerik.Reporting.ReportPrintDocument document = (Telerik.Reporting.ReportPrintDocument)session.OpenForm<ReportViewer>().Document;
+                    Telerik.Reporting.Report report = (Telerik.Reporting.Report)typeof(Telerik.Reporting.ReportPrintDocument).GetField("report", Any).GetValue(document);
+                    Telerik.Reporting.TextBox[] fields = report.Items.OfType<Telerik.Reporting.PageHeaderSection>().SelectMany(section => section.Items).OfType<Telerik.Reporting.TextBox>().ToArray();
+                    Telerik.Reporting.TextBox spoken = fields.First(field => field.Value.StartsWith("TotalSpoken: "));
+                    using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(1, 1))
+                    using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+                        return new[] { spoken.Location.Y.Value + (float)typeof(Telerik.Reporting.ReportPrintDocument).GetMethod("ItemHeight", Any).Invoke(document, new object[] { graphics, spoken, null }),
+                            fields.Where(field => field.Location.Y.Value > spoken.Location.Y.Value).Min(field => field.Location.Y.Value) };
+                });
+                Assert.True(words[0] <= words[1], "The words end at " + words[0] + " mm, the next line starts at " + words[1] + " mm");
             }
         }
     }

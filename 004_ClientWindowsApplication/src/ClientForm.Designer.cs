@@ -2250,6 +2250,8 @@ namespace ClientWindowsApplication
             this.buyToolStripMenuItem,
             this.sellToolStripMenuItem,
             this.goToToolStripMenuItem,
+            new System.Windows.Forms.ToolStripMenuItem("Statistics", null, this.statisticsToolStripMenuItem_Click, "statisticsToolStripMenuItem"),
+            new System.Windows.Forms.ToolStripMenuItem("Market Depth", null, this.marketDepthToolStripMenuItem_Click, "marketDepthToolStripMenuItem"),
             this.toolStripSeparator2,
             this.autoFitToolStripMenuItem,
             this.columnChooserToolStripMenuItem1,

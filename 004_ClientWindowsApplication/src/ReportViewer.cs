@@ -83,6 +83,20 @@ namespace ClientWindowsApplication
             return text;
         }
 
+        /// <summary>The size in millimetres of a text in Cell's font, wrapped at the width.</summary>
+        private static SizeF TextSize(string text, double width)
+        {
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics measure = Graphics.FromImage(bitmap))
+            using (Font font = new Font("Tahoma", 8))
+            {
+                // Measured in pixels (Mono's MeasureString ignores PageUnit), given in millimetres.
+                float perMm = measure.DpiX / 25.4f;
+                SizeF size = measure.MeasureString(text, font, new SizeF((float)width * perMm, 1e6f));
+                return new SizeF(size.Width / perMm, size.Height / perMm);
+            }
+        }
+
         private static Report BuildReport(string title, bool rightToLeft, DataTable table, DataTable details)
         {
             DataTable rows = details ?? table;
@@ -98,19 +112,29 @@ namespace ClientWindowsApplication
             heading.Style.TextAlign = HorizontalAlign.Center;
             header.Items.Add(heading);
             // The header fields, two to a line: every field of the bill, or the statement's
-            // customer, currency and dates taken from its first row.
-            double y = 10;
-            int shown = 0;
+            // customer, currency and dates taken from its first row. A field whose text does not
+            // fit half a line takes the whole line; each is as high as its text needs, and the
+            // next line starts below the line's highest field.
+            double y = 10, next = y;
+            bool open = false; // the line holds one half-line field, with room beside it
             foreach (DataColumn column in table.Columns)
             {
                 bool headerField = details != null || Array.IndexOf(HeaderColumns, column.ColumnName) >= 0;
                 if (!headerField || table.Rows.Count == 0 || table.Rows[0][column].ToString() == "")
                     continue;
-                double x = (shown % 2 == 0) == rightToLeft ? width / 2 : 0;
-                header.Items.Add(Cell(column.ColumnName + ": " + table.Rows[0][column], x, y + shown / 2 * 5, width / 2, 5, false));
-                shown++;
+                string text = column.ColumnName + ": " + table.Rows[0][column];
+                bool whole = TextSize(text, 1e6).Width > width / 2;
+                bool beside = open && !whole;
+                if (!beside)
+                    y = next;
+                double x = !whole && (!beside == rightToLeft) ? width / 2 : 0;
+                double fieldWidth = whole ? width : width / 2;
+                double height = Math.Max(5, Math.Ceiling(TextSize(text, fieldWidth).Height));
+                header.Items.Add(Cell(text, x, y, fieldWidth, height, false));
+                next = Math.Max(next, y + height);
+                open = !whole && !beside;
             }
-            y += (shown + 1) / 2 * 5 + 2;
+            y = next + 2;
             // One column per field of the rows, right to left for Arabic.
             DataColumn[] columns = new DataColumn[rows.Columns.Count];
             int count = 0;
