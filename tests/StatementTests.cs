@@ -95,13 +95,23 @@ namespace Tests
             session.Until(form => session.OpenForm<ReportViewer>() != null);
             return session.Read(form =>
             {
-                Telerik.Reporting.Report report = (Telerik.Reporting.Report)typeof(Telerik.Reporting.ReportPrintDocument)
-                    .GetField("report", Any).GetValue(session.OpenForm<ReportViewer>().Document);
+                Telerik.Reporting.Report report = PreviewReport(session);
                 Telerik.Reporting.TextBox[] cells = report.Items.OfType<Telerik.Reporting.DetailSection>().SelectMany(section => section.Items).OfType<Telerik.Reporting.TextBox>().ToArray();
-                return report.Items.OfType<Telerik.Reporting.PageHeaderSection>().SelectMany(section => section.Items).OfType<Telerik.Reporting.TextBox>().Select(text => text.Value)
+                return HeaderFields(report).Select(text => text.Value)
                     .Concat(((DataTable)report.DataSource).Rows.Cast<DataRow>().Select(row => string.Join("|", cells.Select(cell => cell.Value.StartsWith("=") ? row[cell.Value.Substring(1)].ToString() : cell.Value))))
                     .ToArray();
             });
+        }
+
+        /// <summary>The report of the open print preview (on the window's thread).</summary>
+        static Telerik.Reporting.Report PreviewReport(ClientSession session)
+        {
+            return (Telerik.Reporting.Report)typeof(Telerik.Reporting.ReportPrintDocument).GetField("report", Any).GetValue(session.OpenForm<ReportViewer>().Document);
+        }
+
+        static Telerik.Reporting.TextBox[] HeaderFields(Telerik.Reporting.Report report)
+        {
+            return report.Items.OfType<Telerik.Reporting.PageHeaderSection>().SelectMany(section => section.Items).OfType<Telerik.Reporting.TextBox>().ToArray();
         }
 
         [Fact]
@@ -272,13 +282,11 @@ namespace Tests
                 // As the printer lays it out (grown to its text, in mm), the words' field ends above the header fields below it.
                 double[] words = session.Read(form =>
                 {
-                    Telerik.Reporting.ReportPrintDocument document = (Telerik.Reporting.ReportPrintDocument)session.OpenForm<ReportViewer>().Document;
-                    Telerik.Reporting.Report report = (Telerik.Reporting.Report)typeof(Telerik.Reporting.ReportPrintDocument).GetField("report", Any).GetValue(document);
-                    Telerik.Reporting.TextBox[] fields = report.Items.OfType<Telerik.Reporting.PageHeaderSection>().SelectMany(section => section.Items).OfType<Telerik.Reporting.TextBox>().ToArray();
+                    Telerik.Reporting.TextBox[] fields = HeaderFields(PreviewReport(session));
                     Telerik.Reporting.TextBox spoken = fields.First(field => field.Value.StartsWith("TotalSpoken: "));
                     using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(1, 1))
                     using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
-                        return new[] { spoken.Location.Y.Value + (float)typeof(Telerik.Reporting.ReportPrintDocument).GetMethod("ItemHeight", Any).Invoke(document, new object[] { graphics, spoken, null }),
+                        return new[] { spoken.Location.Y.Value + (float)typeof(Telerik.Reporting.ReportPrintDocument).GetMethod("ItemHeight", Any).Invoke(session.OpenForm<ReportViewer>().Document, new object[] { graphics, spoken, null }),
                             fields.Where(field => field.Location.Y.Value > spoken.Location.Y.Value).Min(field => field.Location.Y.Value) };
                 });
                 Assert.True(words[0] <= words[1], "The words end at " + words[0] + " mm, the next line starts at " + words[1] + " mm");

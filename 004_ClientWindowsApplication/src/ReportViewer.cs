@@ -123,13 +123,14 @@ namespace ClientWindowsApplication
                 if (!headerField || table.Rows.Count == 0 || table.Rows[0][column].ToString() == "")
                     continue;
                 string text = column.ColumnName + ": " + table.Rows[0][column];
-                bool whole = TextSize(text, 1e6).Width > width / 2;
+                SizeF line = TextSize(text, 1e6);
+                bool whole = line.Width > width / 2;
                 bool beside = open && !whole;
                 if (!beside)
                     y = next;
                 double x = !whole && (!beside == rightToLeft) ? width / 2 : 0;
                 double fieldWidth = whole ? width : width / 2;
-                double height = Math.Max(5, Math.Ceiling(TextSize(text, fieldWidth).Height));
+                double height = Math.Max(5, Math.Ceiling(whole ? TextSize(text, width).Height : line.Height));
                 header.Items.Add(Cell(text, x, y, fieldWidth, height, false));
                 next = Math.Max(next, y + height);
                 open = !whole && !beside;
