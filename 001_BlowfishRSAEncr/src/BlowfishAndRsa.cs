@@ -96,6 +96,7 @@ namespace BlowfishRSAEncr
             {
                 this.blowfishEncrDecr = new BlowfishNET.BlowfishSimple(key);
                 this.RSAEncryptor = new Encryption.Encrypte();
+                this.RSADecryptor = new Decryption.Decrypte();
                 // The plain key is both RSA-encrypted for transport and used as the Blowfish key.
                 // Slot 0 holds the key and slot 1 the message.
                 finalData[0] = RSAEncryptor.Encrypt(key);
@@ -108,6 +109,7 @@ namespace BlowfishRSAEncr
                     // The RSA step must run first, because its output is the Blowfish key for the
                     // message.
                     this.RSADecryptor = new Decryption.Decrypte();
+                    this.RSAEncryptor = new Encryption.Encrypte();
                     finalData[0] = RSADecryptor.Decrypt(key);
                     this.blowfishEncrDecr = new BlowfishNET.BlowfishSimple(finalData[0]);
                     finalData[1] = blowfishEncrDecr.Decrypt(text);
