@@ -137,6 +137,7 @@ namespace ChartDisplayer
                 // The X axis labels belong to the whole chart, so each call replaces them and the
                 // last curve drawn sets them.
                 this.radChart1.PlotArea.XAxis.Items.Clear();
+                this.radChart1.PlotArea.YAxis.Items.Clear();
 
                 // xAxisLabels must have at least as many entries as xAxisLabelValues.
                 for (int i = 0; i < xAxisLabelValues.Length; i++)
@@ -190,6 +191,7 @@ namespace ChartDisplayer
                 ChartSeries series = new ChartSeries("Default", ChartSeriesType.Line);
                 series.Appearance.LabelAppearance.Visible = false;
                 this.radChart1.PlotArea.XAxis.Items.Clear();
+                this.radChart1.PlotArea.YAxis.Items.Clear();
 
                 for (int i = 0; i < xAxisLabelValues.Length; i++)
                 {
