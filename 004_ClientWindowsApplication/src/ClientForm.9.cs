@@ -343,6 +343,22 @@ namespace ClientWindowsApplication
             }
         }
 
+        private static bool SameImage(Image current, Image resource)
+        {
+            using (resource)
+            {
+                Bitmap a = current as Bitmap;
+                Bitmap b = resource as Bitmap;
+                if (a == null || b == null || a.Size != b.Size)
+                    return false;
+                for (int x = 0; x < a.Width; x++)
+                    for (int y = 0; y < a.Height; y++)
+                        if (a.GetPixel(x, y).ToArgb() != b.GetPixel(x, y).ToArgb())
+                            return false;
+                return true;
+            }
+        }
+
         private static void ReadGridTheme(XmlNode gridPart, ref GridTheme theme)
         {
             foreach (XmlNode item in gridPart)
@@ -409,9 +425,9 @@ namespace ClientWindowsApplication
                     else if (ctrl.Name == "panelLeft")
                         ctrl.BackgroundImage = Image.FromFile(themePath + "\\blue_left.jpg");
 
-                    if (ctrl.BackgroundImage == ClientWindowsApplication.Properties.Resources.footer_bg)
+                    if (SameImage(ctrl.BackgroundImage, ClientWindowsApplication.Properties.Resources.footer_bg))
                         ctrl.BackgroundImage = Image.FromFile(themePath + "\\footer_bg.jpg");
-                    else if (ctrl.BackgroundImage == ClientWindowsApplication.Properties.Resources.mw_3)
+                    else if (SameImage(ctrl.BackgroundImage, ClientWindowsApplication.Properties.Resources.mw_3))
                         ctrl.BackgroundImage = Image.FromFile(themePath + "\\mw_3.jpg");
                 }
                 else if (ctrl is Label)
