@@ -128,8 +128,8 @@ namespace ClientWindowsApplication
                 str1 = str1 +str.GetValue(i)+"\n";
             }
             this.txtOptions.Value = str1;
-            this.txtOptions.Size = new SizeU(new Unit(detailWidth - 1, UnitType.Cm), new Unit(3.5, UnitType.Cm));
-            this.txtOptions.Location = new PointU(new Unit(1, UnitType.Cm), new Unit(3.05, UnitType.Cm));
+            this.txtOptions.Size = new SizeU(new Unit(detailWidth - 1, UnitType.Cm), new Unit(2.1, UnitType.Cm));
+            this.txtOptions.Location = new PointU(new Unit(1, UnitType.Cm), new Unit(3.7, UnitType.Cm));
 
             // Other titles start at 1 cm with the same width, so they end exactly at detailWidth,
             // mirroring the English block.
