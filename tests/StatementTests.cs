@@ -144,6 +144,9 @@ namespace Tests
                 {
                     Call(form, "currencyExchangeToolStripMenuItem_Click");
                     Field<RadComboBox>(form.exchange, "radComboBoxType").SelectedIndex = 1;
+                    // An amount with two points is not sent.
+                    Field<Control>(form.exchange, "radTextBoxCurrencyValue").Text = "1.0.0";
+                    Call(form.exchange, "radButtonChange_Click");
                     Field<Control>(form.exchange, "radTextBoxCurrencyValue").Text = "100";
                     Call(form.exchange, "radButtonChange_Click");
                 });

@@ -182,10 +182,10 @@ namespace ClientWindowsApplication
             {
                 messageTitle = "Currency Exchange";
             }
-            // With an empty box nothing is parsed or sent; focus just returns to the box.
-            if (radTextBoxCurrencyValue.Text != "")
+            // With an empty or unreadable amount nothing is sent; focus just returns to the box.
+            double currencyValue;
+            if (radTextBoxCurrencyValue.Text != "" && double.TryParse(radTextBoxCurrencyValue.Text, out currencyValue))
             {
-                double currencyValue = double.Parse(radTextBoxCurrencyValue.Text);
                 string BaseCurrency = client.GetBaseCurrency(clientForm.CurrenciesInfoTable);
                 string type = ((RadComboBoxItem)radComboBoxType.SelectedItem).Text;
                 double convertedValue = 0;
