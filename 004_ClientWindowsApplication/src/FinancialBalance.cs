@@ -19,6 +19,9 @@ namespace ClientWindowsApplication
         [System.Runtime.InteropServices.DllImport("Gdi32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+        [System.Runtime.InteropServices.DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
         [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
@@ -186,7 +189,9 @@ namespace ClientWindowsApplication
 
         private void FinancialBalance_Resize(object sender, EventArgs e)
         {
-            this.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hrgn = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            this.Region = System.Drawing.Region.FromHrgn(hrgn);
+            DeleteObject(hrgn);
         }
 
         private void pictureBoxClose_Click(object sender, EventArgs e)
