@@ -359,6 +359,7 @@ namespace ClientWindowsApplication
                         {
                             grid.DisplayLayout.Bands[0].Columns[treeViewGridItems.SelectedNode.Index].CellAppearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.False;
                         }
+                        if (columnStyle.ColumnFontName != "Default")
                         grid.DisplayLayout.Bands[0].Columns[treeViewGridItems.SelectedNode.Index].CellAppearance.FontData.Name = columnStyle.ColumnFontName;
                         grid.DisplayLayout.Bands[0].Columns[treeViewGridItems.SelectedNode.Index].CellAppearance.FontData.SizeInPoints = columnStyle.ColumnFontSize;
                         grid.DisplayLayout.Bands[0].Columns[treeViewGridItems.SelectedNode.Index].CellAppearance.ForeColor = columnStyle.FontColor;
@@ -376,6 +377,7 @@ namespace ClientWindowsApplication
                         {
                             grid.DisplayLayout.Bands[0].Columns[treeViewGridItems.SelectedNode.Index].Header.Appearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.False;
                         }
+                        if (columnStyle.ColumnFontName != "Default")
                         grid.DisplayLayout.Bands[0].Columns[treeViewGridItems.SelectedNode.Index].Header.Appearance.FontData.Name = columnStyle.ColumnFontName;
                         grid.DisplayLayout.Bands[0].Columns[treeViewGridItems.SelectedNode.Index].Header.Appearance.FontData.SizeInPoints = columnStyle.ColumnFontSize;
                         grid.DisplayLayout.Bands[0].Columns[treeViewGridItems.SelectedNode.Index].Header.Appearance.ForeColor = columnStyle.FontColor;
@@ -488,10 +490,10 @@ namespace ClientWindowsApplication
             }
            
             ProperityName = text;
-            if (column.ColumnName==null)
+            if (string.IsNullOrEmpty(column.ColumnFontName))
             ultraFontNameEditorColumnFont.Text = "Default";
             else
-                ultraFontNameEditorColumnFont.SelectedText = column.ColumnName;
+                ultraFontNameEditorColumnFont.Text = column.ColumnFontName;
             for (int i = 0; i < radComboBoxColumnFontSize.Items.Count; i++)
             {
                 // The size is matched by text. An 8f size gives "8" and selects the "8" item. A
