@@ -22,6 +22,8 @@ namespace ClientWindowsApplication
         private IContainer components = null;
         [DllImport("Gdi32.dll")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         [DllImport("user32.dll")]
         public static extern bool ReleaseCapture();
         [DllImport("user32.dll")]
@@ -207,7 +209,9 @@ namespace ClientWindowsApplication
 
         private void IndexHistoricalForm_Resize(object sender, EventArgs e)
         {
-            this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, base.Width, base.Height, 20, 20));
+            IntPtr hrgn = CreateRoundRectRgn(0, 0, base.Width, base.Height, 20, 20);
+            this.Region = Region.FromHrgn(hrgn);
+            DeleteObject(hrgn);
         }
 
         private void InitializeComponent()
