@@ -170,7 +170,9 @@ namespace ClientWindowsApplication
             ResizeClass resizeClass = new ResizeClass(this, panelRight, panelDown, panelLeft, panelRUp, panelCorner);
             // A region has a fixed size, so it is rebuilt on every resize. The 20 by 20 ellipse
             // gives the corner rounding.
-            Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            Region = System.Drawing.Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
             // The form is never shown minimized when it loads.
             if (WindowState == FormWindowState.Minimized)
             {
@@ -181,7 +183,9 @@ namespace ClientWindowsApplication
 
         private void IndiciesForm_Resize(object sender, EventArgs e)
         {
-            Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            Region = System.Drawing.Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
         }
 
         private void pictureBoxClose_Click(object sender, EventArgs e)
@@ -209,6 +213,9 @@ namespace ClientWindowsApplication
             int nWidthEllipse,  // width of ellipse
             int nHeightEllipse  // height of ellipse
             );
+
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         //form move
         public const int WM_NCLBUTTONDOWN = 0xA1;
