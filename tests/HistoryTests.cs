@@ -239,6 +239,37 @@ namespace Tests
         }
 
         [Fact]
+        public void MarketDepthListsEveryAskWhenTheAsksOutnumberTheBids()
+        {
+            using (ClientSession session = LoggedIn())
+            {
+                // TEL's book has one bid and one ask; two more asks make three against one.
+                foreach (string price in new[] { "25.20", "25.25" })
+                {
+                    session.Do(form =>
+                    {
+                        Call(form, "menueItemOrdersBtnSell_Click");
+                        Field<RadComboBox>(form.sellOrder, "radComboBoxSymbols").Text = "TEL";
+                        Call(form.sellOrder, "radComboBoxSymbols_Changed");
+                        Field<RadTextBox>(form.sellOrder, "radTextBoxPrice").Text = price;
+                        Field<RadTextBox>(form.sellOrder, "radTextBoxQuantity").Text = "10";
+                        Field<RadButton>(form.sellOrder, "radButtonOrder").PerformClick();
+                    });
+                    session.Until(form => form.OrderBookTable.Select("Symbol='TEL' AND OrderVerb='S' AND Price=" + price).Length == 1);
+                }
+                session.Do(form =>
+                {
+                    Select(form, "TEL");
+                    form.GetType().GetMethod("MarketWatchGrid_DoubleClickRow", Any).Invoke(form, new object[] { null, null });
+                });
+                MarketDepth window = session.OpenForm<MarketDepth>();
+                Func<ClientForm, DataTable> byOrder = form => (DataTable)Field<UltraGrid>(window, "DepthOrdersGrid").DataSource;
+                session.Until(form => byOrder(form) != null && byOrder(form).Rows.Count == 3);
+                Assert.Equal(new[] { "25.15", "25.2", "25.25" }, session.Read(form => byOrder(form).Rows.Cast<DataRow>().Select(row => row["AskOrdersPrice"].ToString()).ToArray()));
+            }
+        }
+
+        [Fact]
         public void IndicesShowTheFilesValues()
         {
             using (ClientSession session = LoggedIn())

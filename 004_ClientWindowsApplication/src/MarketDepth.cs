@@ -137,7 +137,7 @@ namespace ClientWindowsApplication
                     // After the bid loop, count equals Bid, the number of rows, so a row is added
                     // only when Ask reaches it. With 3 bids and 5 asks the table has 5 rows, and
                     // rows 3 and 4 have empty bid columns.
-                    if ((!(count < Bid)) && !(Ask < Bid))
+                    if (!(Ask < Bid))
                     {
                         DataRow newRow = dtByOrder.NewRow();
                         dtByOrder.Rows.Add(newRow);
