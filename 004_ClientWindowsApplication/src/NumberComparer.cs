@@ -30,10 +30,15 @@ namespace ClientWindowsApplication
             }
             else
             {
-                // Temp1 holds y's value, not x's, because TryParse leaves 0 when it fails. So 1 is
-                // returned when y is non-numeric or reads as zero, and -1 when only x fails to
-                // parse.
-                if (Temp1 == 0)
+                // Non-numeric cells are equal to each other and sort before numeric cells:
+                // 1 is returned when only y is non-numeric, -1 when only x is non-numeric.
+                bool YNumeric = double.TryParse(ValY.Value.ToString(), out Temp1);
+                bool XNumeric = double.TryParse(ValX.Value.ToString(), out Temp2);
+                if (YNumeric == XNumeric)
+                {
+                    return 0;
+                }
+                if (!YNumeric)
                 {
                     return 1;
                 }
