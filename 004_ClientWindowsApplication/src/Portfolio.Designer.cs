@@ -114,7 +114,7 @@ namespace ClientWindowsApplication
             // 
             // 
             // 
-            this.radCombCurrency.FormatString = "{ 0 }";
+            this.radCombCurrency.FormatString = "{0}";
             this.radCombCurrency.GridView.AllowArbitraryItemHeight = true;
             this.radCombCurrency.GridView.AllowColumnHeaderContextMenu = false;
             this.radCombCurrency.GridView.AllowColumnReorder = false;
