@@ -45,6 +45,9 @@ namespace ClientWindowsApplication
                int nHeightEllipse // height of ellipse
            );
 
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
 
@@ -460,14 +463,16 @@ namespace ClientWindowsApplication
                 this.pictureBoxMinimize.Visible = true;
             }
             // Rounded corner
-            this.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(
+            IntPtr hRgn = CreateRoundRectRgn(
                0,          // x-coordinate of upper-left corner
                0,          // y-coordinate of upper-left corner
                Width,      // x-coordinate of lower-right corner
                Height,     // y-coordinate of lower-right corner
                20,         // width of ellipse
                20          // height of ellipse
-           ));
+           );
+            this.Region = System.Drawing.Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
         }
         // closing picture box events
         private void pictureBoxClose_Click(object sender, EventArgs e)
