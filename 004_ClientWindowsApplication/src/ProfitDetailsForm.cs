@@ -183,7 +183,7 @@ namespace ClientWindowsApplication
             int rowIndex = ACCTable.Rows.IndexOf(e.Row);
             try
             {
-                if (clientForm.MinusNotation == true)
+                if (clientForm.MinusNotation == true && e.Action == DataRowAction.Add)
                 {
                     // With MinusNotation set, every incoming balance has its sign flipped, so 150
                     // is shown as -150.
