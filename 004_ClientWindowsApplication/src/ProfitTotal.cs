@@ -187,9 +187,9 @@ namespace ClientWindowsApplication
             int index = ACCTable.Rows.IndexOf(e.Row);
             try
             {
-                // This negates the displayed balance each time the row changes, so a row that
-                // changes twice flips back.
-                if (clientForm.MinusNotation == true)
+                // This negates the displayed balance once, when the row is added, so later
+                // changes to the row do not flip it back.
+                if (clientForm.MinusNotation == true && e.Action == DataRowAction.Add)
                     ProfitTotalGrid.Rows[index].Cells["Balance"].Value = double.Parse(ProfitTotalGrid.Rows[index].Cells["Balance"].Value.ToString()) * (-1);
 
                 // Voucher rows that are not total rows, in either language, get an arrow in place
