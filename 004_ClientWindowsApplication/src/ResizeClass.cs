@@ -92,6 +92,8 @@ namespace ClientWindowsApplication
 
         private void pRight_MouseDown(object sender, MouseEventArgs e)
         {
+            this.X = this.form.Width;
+            this.Y = this.form.Height;
             this.isMouseDown = true;
         }
 
