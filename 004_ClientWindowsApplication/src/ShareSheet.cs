@@ -29,6 +29,9 @@ namespace ClientWindowsApplication
             int nHeightEllipse // height of ellipse
             );
 
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// Windows message and hit-test values used by panelUp_MouseDown for dragging.
         /// </summary>
@@ -177,7 +180,7 @@ namespace ClientWindowsApplication
             int index = ACCTable.Rows.IndexOf(e.Row);
             try
             {
-                if (clientForm.MinusNotation)
+                if (clientForm.MinusNotation && e.Action == DataRowAction.Add)
                     ShareSheetGrid.Rows[index].Cells["Balance"].Value =
                         double.Parse(ShareSheetGrid.Rows[index].Cells["Balance"].Value.ToString())*-1;
 
@@ -499,7 +502,9 @@ namespace ClientWindowsApplication
                 pictureBoxMinimize.Visible = true;
             }
             // Rebuilt at the new size so the rounded corners follow the window.
-            Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hrgn = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            Region = Region.FromHrgn(hrgn);
+            DeleteObject(hrgn);
         }
 
         private void pictureBoxClose_Click(object sender, EventArgs e)
@@ -548,8 +553,8 @@ namespace ClientWindowsApplication
                             sentSMS.outcomeSequenceNumber = ClientForm.OutGowingSequenceNumber.ToString();
                             ClientForm.OutGowingMessages.Add(sentSMS);
                             ClientForm.OutGowingSequenceNumber++;
-                            // The wait cursor is only turned off at the end of a PrintBill run
-                            // that succeeds.
+                            // The wait cursor is turned off when a PrintBill run ends, whether
+                            // or not it succeeds.
                             UseWaitCursor = true;
                         }
                         catch
@@ -659,7 +664,7 @@ namespace ClientWindowsApplication
                     PrintBillTable.Rows[0]["LimitValue"] = sellLimit;
                 }
                 // A zero discount blanks both the label and the value. A discount that does not
-                // parse as a number makes the whole print fail silently.
+                // parse as a number makes the whole print fail, and the error is logged.
                 if (double.Parse(PrintBillTable.Rows[0]["Discount"].ToString().Trim()) == 0)
                 {
                     PrintBillTable.Rows[0]["DiscountText"] = "";
@@ -673,8 +678,10 @@ namespace ClientWindowsApplication
                 form.Show();
                 UseWaitCursor = false;
             }
-            catch
+            catch (Exception error)
             {
+                UseWaitCursor = false;
+                clientForm.WriteToLogFile("AccountSheet:PrintBill", error.ToString());
             }
         }
 
