@@ -33,7 +33,9 @@ namespace ClientWindowsApplication
         public String[] Receive()
         {
             // 2017Jul13 - For fixing half-messages
-            string Messages = textReader.ReadToEnd();
+            char[] buffer = new char[4096];
+            int count = textReader.Read(buffer, 0, buffer.Length);
+            string Messages = new string(buffer, 0, count);
 
             string[] individual_messages = Messages.Split(new char[] { '\x02' });
 
@@ -42,7 +44,9 @@ namespace ClientWindowsApplication
             individual_messages[0] = RecentMessage + individual_messages[0];
             RecentMessage = individual_messages[individual_messages.Length - 1];
 
-            return individual_messages;
+            string[] complete_messages = new string[individual_messages.Length - 1];
+            Array.Copy(individual_messages, complete_messages, complete_messages.Length);
+            return complete_messages;
 
 
         }
