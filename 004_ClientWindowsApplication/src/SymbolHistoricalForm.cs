@@ -24,6 +24,8 @@ namespace ClientWindowsApplication
           int nWidthEllipse,
           int nHeightEllipse
         );
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         public SymbolHistoricalForm(ClientForm clientForm)
         {
             TopMost = false;
@@ -576,7 +578,9 @@ namespace ClientWindowsApplication
 
         private void panelUp_Resize(object sender, EventArgs e)
         {
-            this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20)); 
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            this.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
         }
 
         private void pictureBoxClose_Click(object sender, EventArgs e)
@@ -770,7 +774,9 @@ namespace ClientWindowsApplication
 
         private void SymbolHistoricalForm_Resize(object sender, EventArgs e)
         {
-            this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            this.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
 
         }
     }
