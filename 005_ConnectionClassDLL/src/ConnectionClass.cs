@@ -235,7 +235,14 @@ namespace ConnectionClassDLL
                     buffer = new byte[65536];
                     try
                     {
-                        sendingSocket.Receive(buffer);
+                        int bytesRead = sendingSocket.Receive(buffer);
+                        if (bytesRead == 0)
+                        {
+                            connected = false;
+                            SetNewLog("CONSTAT|LOST", new string[] { "" });
+                            SetConnectionStatusEvent(ZALNEBEXConnectionStatus.Disconnected);
+                            break;
+                        }
                         receivedMessage = Encoding.UTF8.GetString(buffer);
                         #region Message handling
                         //Remove the empty characters coming from the buffer
@@ -254,6 +261,10 @@ namespace ConnectionClassDLL
                             SetNewLog("CONSTAT|LOST", tmpStr);
                             SetConnectionStatusEvent(ZALNEBEXConnectionStatus.Disconnected);
                         }
+                    }
+                    catch (Exception ex)
+                    {
+                        SetNewLog("S_ERROR|" + ex.Message, new string[] { "" });
                     }
                 }
             }
@@ -327,6 +338,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -367,6 +379,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -407,6 +420,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -446,6 +460,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -488,6 +503,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -541,6 +557,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -584,6 +601,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -638,6 +656,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -675,6 +694,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -713,6 +733,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -750,6 +771,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -788,6 +810,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -826,6 +849,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -1132,6 +1156,7 @@ namespace ConnectionClassDLL
             }
             catch (System.Exception ex)
             {
+                stts = SendToServerStatus.FaieldToSend;
             }
             return stts;
         }
@@ -1188,6 +1213,10 @@ namespace ConnectionClassDLL
             else if (_L)
             {
                 dataPacket.Append(message);
+            }
+            else
+            {
+                return SendToServerStatus.FaieldToSend;
             }
             dataPacket.Append((char)2);
 
@@ -1304,7 +1333,7 @@ namespace ConnectionClassDLL
                                     _H = false;
                                     _M = false;//LOW
                                     _L = true;
-                                    message2 = message.Split((char)1);
+                                    message2 = splitBegin[k].Split((char)1);
                                     break;
                                 #endregion
                                 #region Default
