@@ -541,9 +541,9 @@ namespace ConnectionDLL
             }
             catch
             {
-                // On any failure it falls back to the file-1 settings, not file 2. If
-                // connectionStringOnFailer1 is still empty, conSplitt[1] throws.
-                string[] conSplitt = connectionStringOnFailer1.Split('|');
+                // On any failure it falls back to this instance's file-2 settings. If
+                // connectionStringOnFailer2 is still empty, conSplitt[1] throws.
+                string[] conSplitt = connectionStringOnFailer2.Split('|');
                 string conString = "";
                 if (conSplitt[1].ToString().Contains("*"))
                 {
