@@ -80,6 +80,9 @@ namespace Tests
             string words = new GetNumberInChar.GetNumber().GetNumberInChar("5296.25", "ريال", "هللة");
             Assert.Equal("خمسة أللآف و مئتين و ستة و تسعون ريال و خمسة و عشرون هللة",
                 string.Join(" ", words.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)));
+            // A total written with one fraction digit, as 994.3 is, means 30 sub-units.
+            Assert.Equal(new GetNumberInChar.GetNumber().GetNumberInChar("994.30", "ريال", "هللة"),
+                new GetNumberInChar.GetNumber().GetNumberInChar("994.3", "ريال", "هللة"));
         }
 
         [Fact]

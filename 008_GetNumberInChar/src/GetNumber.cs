@@ -70,9 +70,9 @@ namespace GetNumberInChar
                 {
                     NeedConvert = false;
                     Before = Int32.Parse(Number.Split('.')[0]);
-                    // The fraction digits are read as a whole number. For example, "5296.25" gives
+                    // The fraction digits, padded to two, are read as a whole number. For example, "5296.25" gives
                     // After = 25.
-                    After = Int32.Parse(Number.Split('.')[1]);
+                    After = Int32.Parse(Number.Split('.')[1].PadRight(2, '0'));
                 }
             }
             if (NeedConvert)
