@@ -49,6 +49,8 @@ namespace Tests
 
             string[] plain = new BlowfishRSAEncr.BlowfishAndRsa().Decrypt(wire[0], wire[1]);
             Assert.Equal(message, plain[1]);
+            // The "RSA" step alone (the second channel's MEDIUM mode) keeps the Arabic letters too.
+            Assert.Equal(message, new BlowfishRSAEncr.BlowfishAndRsa().Decrypt_RSA(sender.Encrypt_RSA(message)));
         }
 
         [Fact]

@@ -12,19 +12,22 @@ namespace Encryption
         {
             int i;  // proměná pro cykly
 
-            byte[] charWord = new byte[1];
+            byte[] charWord = new byte[2];
 
             // převádění textu na pole bytů
-            byte[] charFrom = Encoding.ASCII.GetBytes(message);
+            // Each character gives one number, its UTF-16 code (two big-endian bytes), so a
+            // character outside ASCII keeps its code instead of becoming '?'.
+            byte[] charFrom = Encoding.BigEndianUnicode.GetBytes(message);
 
             // zašifrovaná zpráva (pole čísel)
             string arrByte = "";
 
             // pole pro zprávu určenou k zašifrování
-            BigInteger[] bigFrom = new BigInteger[charFrom.Length];
+            BigInteger[] bigFrom = new BigInteger[message.Length];
             for (i = 0; i < bigFrom.Length; ++i)
             {
-                charWord[0] = charFrom[i]; // vkládání jednotlivých prvků pole
+                charWord[0] = charFrom[2 * i]; // vkládání jednotlivých prvků pole
+                charWord[1] = charFrom[2 * i + 1];
                 // do bitu
                 bigFrom[i] = new BigInteger(charWord);
             }
