@@ -1287,8 +1287,8 @@ namespace Client
                 for (int i = 0; i < MessageTags.Count; i++)
                 {
                     msgForOne = (MessageTag)MessageTags[i];
-                    // Values are placed inside single quotes exactly as given.
-                    messageTag.Append(msgForOne.Tag + "='" + msgForOne.Value + "' ");
+                    // Values are escaped for XML and placed inside single quotes.
+                    messageTag.Append(msgForOne.Tag + "='" + System.Security.SecurityElement.Escape(msgForOne.Value) + "' ");
                 }
                 messageTag.Append("></" + RowTagName + ">");
                 messageTag.Append("</" + TableName + ">");
@@ -1311,7 +1311,7 @@ namespace Client
                     XmlDocument xmldoc = new XmlDocument();
                     // With a null resolver, Load does not fetch external DTDs or entities.
                     xmldoc.XmlResolver = null;
-                    xmldoc.Load(ostrm);
+                    try { xmldoc.Load(ostrm); } finally { ostrm.Close(); }
                     // The read stream is closed before the file is reopened for writing, since
                     // both cannot hold the file at once.
                     ostrm.Close();
@@ -1330,10 +1330,8 @@ namespace Client
                     {
                         foreach (XmlElement xel in xns)
                         {
-                            // An element without the key attribute makes Attributes[...] null, and
-                            // .Value throws. That exception lands in the catch below, which
-                            // rewrites the whole file with only this record.
-                            if (xel.Attributes[msgForOne.Tag].Value == msgForOne.Value)
+                            // An element without the key attribute is skipped and never matches.
+                            if (xel.Attributes[msgForOne.Tag] != null && xel.Attributes[msgForOne.Tag].Value == msgForOne.Value)
                             {
                                 for (int i = 0; i < MessageTags.Count; i++)
                                 {
@@ -1380,7 +1378,7 @@ namespace Client
                     for (int i = 0; i < MessageTags.Count; i++)
                     {
                         msgForOne = (MessageTag)MessageTags[i];
-                        messageTag.Append(msgForOne.Tag + "='" + msgForOne.Value + "' ");
+                        messageTag.Append(msgForOne.Tag + "='" + System.Security.SecurityElement.Escape(msgForOne.Value) + "' ");
                     }
                     messageTag.Append("></" + RowTagName + ">");
                     messageTag.Append("</" + TableName + ">");
@@ -3997,8 +3995,9 @@ namespace Client
                 temp = dataToProcess[i].Split('=');
                 string tag = temp[0];
                 // Column 0 falls back to a 1-based line number from the current row count. It is
-                // reassigned before each field.
-                infoData[0] = (OrderDetailsTable.Rows.Count + 1).ToString();
+                // set once, before the first field, so tag 265 replaces it.
+                if (infoData[0] == null)
+                    infoData[0] = (OrderDetailsTable.Rows.Count + 1).ToString();
                 switch (tag)
                 {
                     case "265":

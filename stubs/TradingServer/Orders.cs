@@ -259,18 +259,15 @@ namespace TradingServer
         }
 
         /// <summary>
-        /// ODR: one reply per execution of order 117 (120 quantity, 121 price, 135 time, 266 net value,
-        /// 265 id). The client's parser keeps the id only from a record's last field, so 265 goes last.
+        /// ODR: one reply per execution of order 117 (120 quantity, 121 price, 135 time, 265 id, 266 net
+        /// value).
         /// </summary>
         public static void Details(Session s, Dictionary<string, string> tags)
         {
             XmlElement o = s.Market.All("Order", s.Account).Find(e => A(e, "id") == Handlers.Tag(tags, "117"));
             if (o != null)
                 foreach (XmlElement x in s.Market.All("Execution", o))
-                {
-                    string id = "265=" + A(x, "id") + (char)1;
-                    s.Send("ODR", s.Market.Builder.MarketWatch_OrderDetailsMessage(new[] { A(x, "quantity"), A(x, "price"), A(x, "time"), A(x, "id"), A(x, "net") }).Replace(id, "") + id);
-                }
+                    s.Send("ODR", s.Market.Builder.MarketWatch_OrderDetailsMessage(new[] { A(x, "quantity"), A(x, "price"), A(x, "time"), A(x, "id"), A(x, "net") }));
         }
     }
 }
