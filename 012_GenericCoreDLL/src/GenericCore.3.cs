@@ -367,6 +367,8 @@ namespace GenericCoreDLL
                             LogFile.Log logFile = new LogFile.Log(this.serverPath + "\\");
                             logFile.WriteToLogFileChangePassword(customerMarketID, NewPassword);
                         }
+                        CloseConnection();
+                        return false;
                     }
                     CloseConnection();
                     return true;
@@ -378,7 +380,11 @@ namespace GenericCoreDLL
                 }
             }
             else
+            {
+                SqlDataReader.Close();
+                CloseConnection();
                 return false;
+            }
         }        
 
          /// <summary>
