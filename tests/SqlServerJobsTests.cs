@@ -53,6 +53,8 @@ namespace Tests
             settings.maxShares = maxShares;
             Assert.True(core.SetCustomerTradingSettings(settings));
             Assert.Equal(maxShares, core.GetCustomerTradingSettings("C100").maxShares);
+            // The seed does not let C100 buy in debt, and reading then saving the settings keeps that.
+            Assert.False(core.GetCustomerTradingSettings("C100").allowBuyInDebt);
             Assert.Equal("Ahmad Samir", core.GetCustomerName("C100", "English"));
             Assert.Equal("Sami Broker", core.GetBrokerName("B1"));
         }

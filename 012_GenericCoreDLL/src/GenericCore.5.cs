@@ -19,10 +19,9 @@ namespace GenericCoreDLL
             // Only the last row is kept when several customers share the same market ID.
             while (reader.Read())
             {
-                // allowBuyInDebt is always set to true here; the Allow_Minus_Balance column is
-                // selected but never read. If no row matches, the struct keeps its default values
-                // and customerIDMarket stays null.
-                customerStructForSettings.allowBuyInDebt = true;
+                // allowBuyInDebt is read from the Allow_Minus_Balance column. If no row matches,
+                // the struct keeps its default values and customerIDMarket stays null.
+                customerStructForSettings.allowBuyInDebt = (bool)reader["Allow_Minus_Balance"];
                 customerStructForSettings.branchID = reader["BranchID"].ToString();
                 // double.Parse uses the current culture, and it throws on a NULL CreditLimit
                 // because a DBNull converts to an empty string.
