@@ -209,8 +209,8 @@ namespace GenericCoreDLL
         /// </summary>
         public String xmlGenerator(ArrayList dataRowArrayList)
         {
-            // Values are put into attributes exactly as they are, with no escaping, so a quote or
-            // an angle bracket in the data would produce malformed XML.
+            // Values are escaped before they are put into attributes, so a quote or an angle
+            // bracket in the data still produces well-formed XML.
             String xml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>";
             String rootName = "Selects";
             xml += "\n";
@@ -229,7 +229,7 @@ namespace GenericCoreDLL
 
                     for (int j = 0; j < localDR.dr[i].ItemArray.Length; j++)
                     {
-                        xml = xml + " " + localDR.dr[i].Table.Columns[j].ColumnName + "='" + localDR.dr[i][j].ToString() + "'";
+                        xml = xml + " " + localDR.dr[i].Table.Columns[j].ColumnName + "='" + System.Security.SecurityElement.Escape(localDR.dr[i][j].ToString()) + "'";
 
                     }
                     xml = xml + "></" + localDR.Type + ">";
@@ -260,7 +260,7 @@ namespace GenericCoreDLL
                 xml = xml + "<" + "row";
                 for (int j = 0; j < dr[i].ItemArray.Length; j++)
                 {
-                    xml = xml + " " + dr[i].Table.Columns[j].ColumnName + "='" + dr[i][j].ToString() + "'";
+                    xml = xml + " " + dr[i].Table.Columns[j].ColumnName + "='" + System.Security.SecurityElement.Escape(dr[i][j].ToString()) + "'";
 
                 }
                 xml = xml + "></row>";
