@@ -54,24 +54,24 @@ namespace GenericCoreDLL
 
                         if (tempTime.Length == 2)
                         {
-                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                         }
-                        if (tempTime.Length == 3)
+                        else if (tempTime.Length == 3)
                         {
-                            if (tempTime[1].Split(':')[2] == "PM")
+                            if (tempTime[2] == "PM")
                             {
-                                if (int.Parse(tempTime[1].Split(':')[2]) == 12)
+                                if (int.Parse(tempTime[1].Split(':')[0]) == 12)
                                 {
-                                    newTime = new TimeSpan(0, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                                    newTime = new TimeSpan(12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                                 }
                                 else
                                 {
-                                    newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]) + 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                                    newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) + 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                                 }
                             }
                             else
                             {
-                                newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                                newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) % 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                             }
 
                         }
@@ -139,7 +139,7 @@ namespace GenericCoreDLL
                 {
                     string News_ID = dr[1].ToString();
 
-                    // Each entry is "body|id". Only the part after the first '|' is parsed later,
+                    // Each entry is "body|id". Only the part after the last '|' is parsed later,
                     // so the ID must not contain '|'. A body containing '|' does not affect the
                     // ID, which is the last field.
                     unreadNews.Add(dr.GetString(0) + "|" + News_ID);
@@ -164,7 +164,7 @@ namespace GenericCoreDLL
 
                         if (tempTime.Length == 2)
                         {
-                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                         }
                         else
                         {
@@ -218,7 +218,7 @@ namespace GenericCoreDLL
 
 
                     string news = s.Split('|')[0];
-                    int newsID = int.Parse(s.Split('|')[1]);
+                    int newsID = int.Parse(s.Substring(s.LastIndexOf('|') + 1));
 
                     // The values are positional, so they depend on CustNews column order: ID,
                     // customer, news ID, then a 'False' flag.
@@ -278,24 +278,24 @@ namespace GenericCoreDLL
 
                         if (tempTime.Length == 2)
                         {
-                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                         }
-                        if (tempTime.Length == 3)
+                        else if (tempTime.Length == 3)
                         {
-                            if (tempTime[1].Split(':')[2] == "PM")
+                            if (tempTime[2] == "PM")
                             {
-                                if (int.Parse(tempTime[1].Split(':')[2]) == 12)
+                                if (int.Parse(tempTime[1].Split(':')[0]) == 12)
                                 {
-                                    newTime = new TimeSpan(0, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                                    newTime = new TimeSpan(12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                                 }
                                 else
                                 {
-                                    newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]) + 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                                    newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) + 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                                 }
                             }
                             else
                             {
-                                newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                                newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) % 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                             }
 
                         }
@@ -372,7 +372,7 @@ namespace GenericCoreDLL
 
                         if (tempTime.Length == 2)
                         {
-                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                         }
                         else
                         {
@@ -418,7 +418,7 @@ namespace GenericCoreDLL
 
                     string news = s.Split('|')[0];
 
-                    int newsID = int.Parse(s.Split('|')[1]);
+                    int newsID = int.Parse(s.Substring(s.LastIndexOf('|') + 1));
 
                     // The positional insert depends on BrokerNews column order: ID, broker, news
                     // ID, flag.
@@ -506,7 +506,7 @@ namespace GenericCoreDLL
 
                         if (tempTime.Length == 2)
                         {
-                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                         }
                         else
                         {
@@ -553,7 +553,7 @@ namespace GenericCoreDLL
 
 
                     string news = s.Split('|')[0];
-                    int newsID = int.Parse(s.Split('|')[1]);
+                    int newsID = int.Parse(s.Substring(s.LastIndexOf('|') + 1));
 
                     cmd = new SqlCommand("insert into CustNews values(" + (customerNewsID + 1).ToString() + ",@CustomerIDMarket," + newsID.ToString() + ",'False')", connection);
                     cmd.Parameters.AddWithValue("@CustomerIDMarket", customerIDMarket ?? "");
@@ -636,7 +636,7 @@ namespace GenericCoreDLL
 
                         if (tempTime.Length == 2)
                         {
-                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                         }
                         else
                         {
@@ -682,7 +682,7 @@ namespace GenericCoreDLL
 
                     string news = s.Split('|')[0];
 
-                    int newsID = int.Parse(s.Split('|')[1]);
+                    int newsID = int.Parse(s.Substring(s.LastIndexOf('|') + 1));
 
                     cmd = new SqlCommand("insert into BrokerNews values(" + (brokerNewsID + 1).ToString() + ",@BrokerID," + newsID.ToString() + ",'False')", connection);
                     cmd.Parameters.AddWithValue("@BrokerID", brokerID ?? "");
@@ -759,24 +759,24 @@ namespace GenericCoreDLL
 
                         if (tempTime.Length == 2)
                         {
-                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                            newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                         }
-                        if (tempTime.Length == 3)
+                        else if (tempTime.Length == 3)
                         {
-                            if (tempTime[1].Split(':')[2] == "PM")
+                            if (tempTime[2] == "PM")
                             {
-                                if (int.Parse(tempTime[1].Split(':')[2]) == 12)
+                                if (int.Parse(tempTime[1].Split(':')[0]) == 12)
                                 {
-                                    newTime = new TimeSpan(0, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                                    newTime = new TimeSpan(12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                                 }
                                 else
                                 {
-                                    newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]) + 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                                    newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) + 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                                 }
                             }
                             else
                             {
-                                newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[2]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[0]));
+                                newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) % 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                             }
 
                         }
@@ -867,7 +867,7 @@ namespace GenericCoreDLL
 
             if (searchType == NewsSearchType.Both)
             {
-                query.Append(" where News.NewsTitle " + wildcard + " or News.News " + wildcard + " ");
+                query.Append(" where (News.NewsTitle " + wildcard + " or News.News " + wildcard + ") ");
             }
             else if (searchType == NewsSearchType.ByText)
             {
@@ -904,15 +904,15 @@ namespace GenericCoreDLL
             // still within the window. Each also admits items with Expiry_Date 0.
             if (specialFilter == NewsSpecialFilter.Expired)
             {
-                query.Append(@" and ( GetDate() >   News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '2') or News.Expiry_Date = 0");
+                query.Append(@" and (( GetDate() >   News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '2') or News.Expiry_Date = 0)");
             }
             else if (specialFilter == NewsSpecialFilter.Suspended)
             {
-                query.Append(@" and ( GetDate() <=  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '1') or News.Expiry_Date = 0");
+                query.Append(@" and (( GetDate() <=  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '1') or News.Expiry_Date = 0)");
             }
             else if (specialFilter == NewsSpecialFilter.None)
             {
-                query.Append(@" and ( GetDate() <=  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '2') or News.Expiry_Date = 0");
+                query.Append(@" and (( GetDate() <=  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '2') or News.Expiry_Date = 0)");
             }
 
             if (IsRotatorNews == NewsRotatorFilter.NonRotatorUse)
