@@ -42,6 +42,12 @@ namespace Tests
             Assert.Equal(LoginValidationResult.Valid, core.CheckLogIn("B1", "broker1", "secret2", LoggedinUserType.BROKER));
             Assert.Equal(2, core.CheckCustomerLogIn("C100", "wrong"));
             Assert.Equal(3, core.CheckCustomerLogIn("NOBODY", "secret1"));
+            // Unlocking one customer leaves another's lock.
+            core.BlockCustomerAccount("C100");
+            core.UnlockCustomer("NOBODY");
+            Assert.NotEqual(0, Convert.ToInt32(Query("OMS", "select Login_Attempts from Customers where Customer_ID_Market = @p", "C100")));
+            core.UnlockCustomer("C100");
+            Assert.Equal(0, Convert.ToInt32(Query("OMS", "select Login_Attempts from Customers where Customer_ID_Market = @p", "C100")));
         }
 
         [Fact]

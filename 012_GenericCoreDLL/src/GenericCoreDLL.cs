@@ -111,7 +111,8 @@ namespace GenericCoreDLL
         public void UnlockCustomer(string customerIDMarket)
         {
             OpenConnection();
-            SqlCommand cmd = new SqlCommand("update customers set Login_Attempts=0", connection);
+            SqlCommand cmd = new SqlCommand("update customers set Login_Attempts=0 where customer_ID_Market=@customerIDMarket", connection);
+            cmd.Parameters.AddWithValue("@customerIDMarket", customerIDMarket ?? "");
             cmd.ExecuteNonQuery();
             CloseConnection();
         }
@@ -642,7 +643,7 @@ namespace GenericCoreDLL
             while (reader.Read())
             {
                 sb.Append("<row ");
-                sb.Append("notification='" + reader.GetString(0) + "' ");
+                sb.Append("notification='" + System.Security.SecurityElement.Escape(reader.GetString(0)) + "' ");
                 sb.Append("></row>");
             }
             reader.Close();
@@ -667,7 +668,7 @@ namespace GenericCoreDLL
                 string newss = reader[1].ToString();
                 CustNewsArray.Add(reader.GetString(0) + "|" + newss);
                 sb.Append("<row ");
-                sb.Append("news='" + reader.GetString(0) + "' ");
+                sb.Append("news='" + System.Security.SecurityElement.Escape(reader.GetString(0)) + "' ");
                 sb.Append("></row>");
             }
 
@@ -688,7 +689,7 @@ namespace GenericCoreDLL
                     catch { }
                 }
                 reader2.Close();
-                int myNewsID = int.Parse(myString.Split('|')[1]);
+                int myNewsID = int.Parse(myString.Substring(myString.LastIndexOf('|') + 1));
                 cmd = new SqlCommand("insert into CustNews values(" + (custNewsID + 1).ToString() + ",@customerIDMarket," + myNewsID.ToString() + ",'False')", connection);
                 cmd.Parameters.AddWithValue("@customerIDMarket", customerIDMarket ?? "");
                 cmd.ExecuteNonQuery();
@@ -724,7 +725,7 @@ namespace GenericCoreDLL
                 string newss = reader[1].ToString();
                 CustNewsArray.Add(reader.GetString(0) + "|" + newss);
                 sb.Append("<row ");
-                sb.Append("news='" + reader.GetString(0) + "' ");
+                sb.Append("news='" + System.Security.SecurityElement.Escape(reader.GetString(0)) + "' ");
                 sb.Append("></row>");
             }
 
@@ -745,7 +746,7 @@ namespace GenericCoreDLL
                     catch { }
                 }
                 reader2.Close();
-                int myNewsID = int.Parse(myString.Split('|')[1]);
+                int myNewsID = int.Parse(myString.Substring(myString.LastIndexOf('|') + 1));
                 cmd = new SqlCommand("insert into CustNews values(" + (custNewsID + 1).ToString() + ",@customerIDMarket," + myNewsID.ToString() + ",'False')", connection);
                 cmd.Parameters.AddWithValue("@customerIDMarket", customerIDMarket ?? "");
                 cmd.ExecuteNonQuery();
@@ -820,29 +821,29 @@ namespace GenericCoreDLL
                     TimeSpan ts;
                     if (splittedDateTime.Length == 2)//0:00:00
                     {
-                        ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[2]),
-                        int.Parse(splittedDateTime[1].Split(':')[1]), int.Parse(splittedDateTime[1].Split(':')[0]));
+                        ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[0]),
+                        int.Parse(splittedDateTime[1].Split(':')[1]), int.Parse(splittedDateTime[1].Split(':')[2]));
                     }
-                    if (splittedDateTime.Length == 3)//12:00:00 AM| 12:00:00 PM
+                    else if (splittedDateTime.Length == 3)//12:00:00 AM| 12:00:00 PM
                     {
-                        if (splittedDateTime[1].Split(':')[2] == "PM")
+                        if (splittedDateTime[2] == "PM")
                         {
-                            if (int.Parse(splittedDateTime[1].Split(':')[2]) == 12)
+                            if (int.Parse(splittedDateTime[1].Split(':')[0]) == 12)
                             {
-                                ts = new TimeSpan(0, int.Parse(splittedDateTime[1].Split(':')[1]),
-                        int.Parse(splittedDateTime[1].Split(':')[0]));
+                                ts = new TimeSpan(12, int.Parse(splittedDateTime[1].Split(':')[1]),
+                        int.Parse(splittedDateTime[1].Split(':')[2]));
                             }
                             else
                             {
-                                ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[2]) + 12, int.Parse(splittedDateTime[1].Split(':')[1]),
-                        int.Parse(splittedDateTime[1].Split(':')[0]));
+                                ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[0]) + 12, int.Parse(splittedDateTime[1].Split(':')[1]),
+                        int.Parse(splittedDateTime[1].Split(':')[2]));
                             }
 
                         }
                         else//am
                         {
-                            ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[2]),
-                        int.Parse(splittedDateTime[1].Split(':')[1]), int.Parse(splittedDateTime[1].Split(':')[0]));
+                            ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[0]) % 12,
+                        int.Parse(splittedDateTime[1].Split(':')[1]), int.Parse(splittedDateTime[1].Split(':')[2]));
 
                         }
                     }
@@ -876,7 +877,7 @@ namespace GenericCoreDLL
                     catch { }
                 }
                 reader2.Close();
-                int myNewsID = int.Parse(myString.Split('|')[1]);
+                int myNewsID = int.Parse(myString.Substring(myString.LastIndexOf('|') + 1));
                 cmd = new SqlCommand("insert into CustNews values(" + (custNewsID + 1).ToString() + ",@customerIDMarket," + myNewsID.ToString() + ",'False')", connection);
                 cmd.Parameters.AddWithValue("@customerIDMarket", customerIDMarket ?? "");
                 cmd.ExecuteNonQuery();
@@ -924,29 +925,29 @@ namespace GenericCoreDLL
                     TimeSpan ts;
                     if (splittedDateTime.Length == 2)//0:00:00
                     {
-                        ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[2]),
-                        int.Parse(splittedDateTime[1].Split(':')[1]), int.Parse(splittedDateTime[1].Split(':')[0]));
+                        ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[0]),
+                        int.Parse(splittedDateTime[1].Split(':')[1]), int.Parse(splittedDateTime[1].Split(':')[2]));
                     }
-                    if (splittedDateTime.Length == 3)//12:00:00 AM| 12:00:00 PM
+                    else if (splittedDateTime.Length == 3)//12:00:00 AM| 12:00:00 PM
                     {
-                        if (splittedDateTime[1].Split(':')[2] == "PM")
+                        if (splittedDateTime[2] == "PM")
                         {
-                            if (int.Parse(splittedDateTime[1].Split(':')[2]) == 12)
+                            if (int.Parse(splittedDateTime[1].Split(':')[0]) == 12)
                             {
-                                ts = new TimeSpan(0, int.Parse(splittedDateTime[1].Split(':')[1]),
-                        int.Parse(splittedDateTime[1].Split(':')[0]));
+                                ts = new TimeSpan(12, int.Parse(splittedDateTime[1].Split(':')[1]),
+                        int.Parse(splittedDateTime[1].Split(':')[2]));
                             }
                             else
                             {
-                                ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[2]) + 12, int.Parse(splittedDateTime[1].Split(':')[1]),
-                        int.Parse(splittedDateTime[1].Split(':')[0]));
+                                ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[0]) + 12, int.Parse(splittedDateTime[1].Split(':')[1]),
+                        int.Parse(splittedDateTime[1].Split(':')[2]));
                             }
 
                         }
                         else//am
                         {
-                            ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[2]),
-                        int.Parse(splittedDateTime[1].Split(':')[1]), int.Parse(splittedDateTime[1].Split(':')[0]));
+                            ts = new TimeSpan(int.Parse(splittedDateTime[1].Split(':')[0]) % 12,
+                        int.Parse(splittedDateTime[1].Split(':')[1]), int.Parse(splittedDateTime[1].Split(':')[2]));
 
                         }
                     }
@@ -980,7 +981,7 @@ namespace GenericCoreDLL
                     catch { }
                 }
                 reader2.Close();
-                int myNewsID = int.Parse(myString.Split('|')[1]);
+                int myNewsID = int.Parse(myString.Substring(myString.LastIndexOf('|') + 1));
                 cmd = new SqlCommand("insert into BrokerNews values(" + (BrokerNewsID + 1).ToString() + ",@brokerID," + myNewsID.ToString() + ",'False')", connection);
                 cmd.Parameters.AddWithValue("@brokerID", brokerID ?? "");
                 cmd.ExecuteNonQuery();
