@@ -12,21 +12,21 @@ namespace rotator2
 	{
 
 		/// <summary>
-		/// Static, so every instance shares this list, and each new instance replaces it in its
-		/// constructor. items holds the panels, itemsGhost the matching RotatorItems at the same
+		/// Each instance has its own list, created in its constructor. items holds the panels,
+		/// itemsGhost the matching RotatorItems at the same
 		/// index.
 		/// </summary>
-		static ArrayList items;
+		ArrayList items;
 
 
-		static ArrayList itemsGhost;
+		ArrayList itemsGhost;
 
 		RotationSpeed speed;
 
 		/// <summary>
 		/// Goes up in AddItem and down in DeleteRotatorItem, so it follows items.Count.
 		/// </summary>
-		static int itemsIndex;
+		int itemsIndex;
 
 		int itemTodelete;
 
@@ -44,7 +44,7 @@ namespace rotator2
 		/// <summary>
 		/// Items flagged for removal that timer1_Tick has not yet removed.
 		/// </summary>
-		static int itemsToDeleteCounter;
+		int itemsToDeleteCounter;
 
 		bool isRigthToLeft;
 
@@ -171,8 +171,8 @@ namespace rotator2
 		/// </summary>
 		public void Rotator_IncreaseSpeed()
 		{
-			// Steps run 2, 4, 10 px per tick. Any other value, such as 3 from
-			// Rotator_SetToNormalSpeed, jumps straight to 10.
+			// Steps run 2, 4, 10 px per tick. Any other value, such as one set through
+			// RotatoeSpeed, jumps straight to 10.
 			if(this.rotationSpeed==2)
 			{
 				speed = RotationSpeed.Normal;
@@ -296,9 +296,9 @@ namespace rotator2
 		/// </summary>
 		public void Rotator_SetToNormalSpeed()
 		{
-			// 3 is not one of the steps and speed is left unchanged; Rotator_GetWebRotatorSpeed
-			// reports 1 for it.
-			rotationSpeed=3;
+			// 4 is the normal step; Rotator_GetWebRotatorSpeed reports 150 for it.
+			rotationSpeed=4;
+			speed = RotationSpeed.Normal;
 
 		}
 
@@ -394,6 +394,7 @@ namespace rotator2
 					// last X 300 and new width 150 give 300 - 150 - 90 = 60.
 					RotatorCurrentPositionReversed = RotatorCurrentPositionReversed + (-itemFullWidth-90);
 					Rotator_item.Location=new System.Drawing.Point(RotatorCurrentPositionReversed,10);
+					this.rotatorCurrentPositionReversed = RotatorCurrentPositionReversed;
 				
 				}
 				else
@@ -401,10 +402,11 @@ namespace rotator2
 
 					RotatorCurrentPosition = this.rotatorCurrentPosition;
 					// The new item starts 90 px after the previous item's right edge. Before the
-					// first tick the anchor is still the constructor value. Example: 527 + 120 +
+					// first tick the first placement uses the constructor value. Example: 527 + 120 +
 					// 90 = 737.
 					RotatorCurrentPosition = RotatorCurrentPosition + PreviousRotator_item.Width + 90;
 					Rotator_item.Location=new System.Drawing.Point(RotatorCurrentPosition,10);
+					this.rotatorCurrentPosition = RotatorCurrentPosition;
 						
 				}
 			}
@@ -569,6 +571,7 @@ namespace rotator2
 					RotatorCurrentPosition = this.rotatorCurrentPosition;
 					RotatorCurrentPosition = RotatorCurrentPosition + PreviousRotator_item.Width + 90;
 					Rotator_item.Location=new System.Drawing.Point(RotatorCurrentPosition,10);
+					this.rotatorCurrentPosition = RotatorCurrentPosition;
 						
 				}
 			}
@@ -689,7 +692,7 @@ namespace rotator2
 		/// <param name="rotatorPanel">Panell with the item's details that was just added.</param>
 		/// <param name="rotatorItem">New item's details.</param>
 		/// <param name="itemsLocationsItem">New item's reRotation Location</param>
-		private static void AddItem(System.Windows.Forms.Panel rotatorPanel, RotatorItems rotatorItem , int itemsLocationsItem)
+		private void AddItem(System.Windows.Forms.Panel rotatorPanel, RotatorItems rotatorItem , int itemsLocationsItem)
 		{
 		
 			int itemCounterInside=0;
