@@ -14,23 +14,23 @@ namespace Rotator
         /// items holds the panels and itemsGhost the matching RotatorItems at the same index. Every
         /// add and remove must touch both lists at that index.
         /// </summary>
-        private static ArrayList items;
-        private static ArrayList itemsGhost;
+        private ArrayList items;
+        private ArrayList itemsGhost;
         /// <summary>
         /// Items wait here until timerAdd_Tick places them.
         /// </summary>
-        private static ArrayList tempItems;
+        private ArrayList tempItems;
         private Panel speedManipulatorsPanel_LR;
         private PictureBox pictureBox1;
         private PictureBox pictureBox2;
         private RotationSpeed speed;
         public delegate void PanelClick(RotatorItemData itemData);
-        private static int itemsIndex;
+        private int itemsIndex;
         private int itemTodelete;
         private int rotatorCurrentPosition;
         private int rotatorCurrentPositionReversed;
         private int rotationSpeed;
-        private static int itemsToDeleteCounter;
+        private int itemsToDeleteCounter;
         private bool isRigthToLeft;
         private Timer timerAdd;
         public event EventHandler IncreaseSpeedClick;
@@ -61,15 +61,15 @@ namespace Rotator
         public Rotator()
         {
             this.InitializeComponent();
-            Rotator.items = new ArrayList();
-            Rotator.itemsGhost = new ArrayList();
-            Rotator.tempItems = new ArrayList();
-            Rotator.itemsIndex = 0;
+            this.items = new ArrayList();
+            this.itemsGhost = new ArrayList();
+            this.tempItems = new ArrayList();
+            this.itemsIndex = 0;
             this.rotatorCurrentPosition = (this.Width - 300);
             this.rotatorCurrentPositionReversed = 300;
             this.rotationSpeed = 4;
             this.isRigthToLeft = false;
-            Rotator.itemsToDeleteCounter = 0;
+            this.itemsToDeleteCounter = 0;
             this.speed = RotationSpeed.Normal;
             this.speedManipulationIncrement = new SpeedManipulator(this.Rotator_IncreaseSpeed);
             this.speedManipulationDecrement = new SpeedManipulator(this.Rotator_DecreaseSpeed);
@@ -279,9 +279,9 @@ namespace Rotator
             rotatorItem.Value = value;
             label.Cursor = Cursors.Hand;
             // Incremented first, so IDs start at 1.
-            Rotator.itemsIndex++;
-            rotatorItem.ID = Rotator.itemsIndex.ToString();
-            label.Tag = Rotator.itemsIndex+ "\u0001" + value;
+            this.itemsIndex++;
+            rotatorItem.ID = this.itemsIndex.ToString();
+            label.Tag = this.itemsIndex+ "\u0001" + value;
             label.Size = new Size(label.PreferredWidth, label.PreferredHeight);
             num = label.Size.Width;
             label.MouseEnter += this.UserControl1_MouseEnter;
@@ -302,9 +302,9 @@ namespace Rotator
             }
             int num2 = this.rotatorCurrentPosition;
             int num3 = this.rotatorCurrentPositionReversed;
-            if (Rotator.items.Count > 0)
+            if (this.items.Count > 0)
             {
-                Panel panel2 = (Panel)Rotator.items[Rotator.items.Count - 1];
+                Panel panel2 = (Panel)this.items[this.items.Count - 1];
                 if (this.isRigthToLeft)
                 {
                     num3 = num3 + -num - 90;
@@ -330,13 +330,13 @@ namespace Rotator
         /// </summary>
         public void Rotator_ClearItems()
         {
-            for (int i = 0; i < Rotator.itemsGhost.Count; i++)
+            for (int i = 0; i < this.itemsGhost.Count; i++)
             {
                 // RotatorItems is a value type boxed in the ArrayList, so a modified copy must be
                 // written back, or the change is lost.
-                RotatorItems rotatorItem = (RotatorItems)Rotator.itemsGhost[i];
+                RotatorItems rotatorItem = (RotatorItems)this.itemsGhost[i];
                 rotatorItem.deleteItem = true;
-                Rotator.itemsGhost[i] = rotatorItem;
+                this.itemsGhost[i] = rotatorItem;
             }
         }
 
@@ -361,10 +361,10 @@ namespace Rotator
         /// </summary>
         private int DeleteRotatorItem(int index)
         {
-            Panel panel = (Panel)Rotator.items[index];
+            Panel panel = (Panel)this.items[index];
             int width = panel.Width;
-            Rotator.items.RemoveAt(index);
-            Rotator.itemsGhost.RemoveAt(index);
+            this.items.RemoveAt(index);
+            this.itemsGhost.RemoveAt(index);
             return width;
         }
 
@@ -377,48 +377,48 @@ namespace Rotator
         {
             for (int i = 0; i < this.itemTodelete; i++)
             {
-                RotatorItems rotatorItem = (RotatorItems)Rotator.itemsGhost[i];
+                RotatorItems rotatorItem = (RotatorItems)this.itemsGhost[i];
                 rotatorItem.reRotateLocation += itemWidth;
                 rotatorItem.reveresedReRotateLocation += -itemWidth;
                 rotatorItem.positionNeedFix = true;
                 rotatorItem.widthToFix += itemWidth;
-                Rotator.itemsGhost[i] = rotatorItem;
+                this.itemsGhost[i] = rotatorItem;
             }
         }
 
         private void AddItem(Panel rotatorPanel, RotatorItems rotatorItem, int itemsLocationsItem)
         {
             int num = 0;
-            for (int i = Rotator.items.Count - 1; i >= 0; i--)
+            for (int i = this.items.Count - 1; i >= 0; i--)
             {
-                RotatorItems rotatorItems = (RotatorItems)Rotator.itemsGhost[i];
+                RotatorItems rotatorItems = (RotatorItems)this.itemsGhost[i];
                 if (rotatorItems.ID == rotatorItem.ID)
                 {
                     rotatorItems.deleteItem = true;
-                    Rotator.itemsToDeleteCounter++;
-                    Rotator.itemsGhost[i] = rotatorItems;
+                    this.itemsToDeleteCounter++;
+                    this.itemsGhost[i] = rotatorItems;
                 }
             }
             num = 0;
-            for (int j = Rotator.items.Count - 1; j >= 0; j--)
+            for (int j = this.items.Count - 1; j >= 0; j--)
             {
-                RotatorItems rotatorItems = (RotatorItems)Rotator.itemsGhost[j];
-                Panel panel = (Panel)Rotator.items[j];
+                RotatorItems rotatorItems = (RotatorItems)this.itemsGhost[j];
+                Panel panel = (Panel)this.items[j];
                 if (num == 0)
                 {
                     rotatorItems.reRotateLocation = -panel.Width - this.itemsSpacing_H;
                 }
                 else
                 {
-                    RotatorItems rotatorItems2 = (RotatorItems)Rotator.itemsGhost[j + 1];
+                    RotatorItems rotatorItems2 = (RotatorItems)this.itemsGhost[j + 1];
                     rotatorItems.reRotateLocation = rotatorItems2.reRotateLocation - panel.Width - this.itemsSpacing_H;
                 }
                 rotatorItems.reveresedReRotateLocation = rotatorItems.reveresedReRotateLocation + (rotatorPanel.Width + this.itemsSpacing_H);
-                Rotator.itemsGhost[j] = rotatorItems;
+                this.itemsGhost[j] = rotatorItems;
                 num++;
             }
-            Rotator.items.Add(rotatorPanel);
-            Rotator.itemsGhost.Add(rotatorItem);
+            this.items.Add(rotatorPanel);
+            this.itemsGhost.Add(rotatorItem);
         }
 
         /// <summary>
@@ -427,7 +427,7 @@ namespace Rotator
         /// </summary>
         private void AddItem(Panel rotatorPanel, RotatorItems rotatorItem)
         {
-            Rotator.tempItems.Add(new TempItem(rotatorItem, rotatorPanel));
+            this.tempItems.Add(new TempItem(rotatorItem, rotatorPanel));
             this.timerAdd.Start();
         }
 
@@ -457,17 +457,17 @@ namespace Rotator
         /// </summary>
         private void rotationTimer_Tick(object sender, EventArgs e)
         {
-            for (int i = 0; i < Rotator.items.Count; i++)
+            for (int i = 0; i < this.items.Count; i++)
             {
-                Panel panel = (Panel)Rotator.items[i];
-                RotatorItems rotatorItem = (RotatorItems)Rotator.itemsGhost[i];
+                Panel panel = (Panel)this.items[i];
+                RotatorItems rotatorItem = (RotatorItems)this.itemsGhost[i];
                 if (rotatorItem.deleteItem)
                 {
                     this.itemTodelete = i;
                     panel.Dispose();
                     int itemWidth = this.DeleteRotatorItem(this.itemTodelete);
                     this.FixRotatorPositions(this.itemTodelete, itemWidth);
-                    Rotator.itemsToDeleteCounter--;
+                    this.itemsToDeleteCounter--;
                     this.itemTodelete = -1;
                     continue;
                 }
@@ -480,7 +480,7 @@ namespace Rotator
                     {
                         panel.Location = new Point(rotatorItem.currentPosition, this.itemsSpacing_V);
                     }
-                    if (i == Rotator.items.Count - 1)
+                    if (i == this.items.Count - 1)
                     {
                         this.rotatorCurrentPositionReversed = rotatorItem.currentPosition;
                     }
@@ -489,18 +489,18 @@ namespace Rotator
                     // right.
                     if (panel.Location.X <= -panel.Width && i == 0)
                     {
-                        for (int j = 0; j < Rotator.items.Count; j++)
+                        for (int j = 0; j < this.items.Count; j++)
                         {
-                            Panel panel2 = (Panel)Rotator.items[j];
-                            RotatorItems rotatorItems = (RotatorItems)Rotator.itemsGhost[j];
+                            Panel panel2 = (Panel)this.items[j];
+                            RotatorItems rotatorItems = (RotatorItems)this.itemsGhost[j];
                             rotatorItems.currentPosition = rotatorItems.reveresedReRotateLocation + 400;
                             panel2.Location = new Point(rotatorItems.currentPosition, this.itemsSpacing_V);
-                            Rotator.itemsGhost[j] = rotatorItems;
-                            Rotator.items[j] = panel2;
+                            this.itemsGhost[j] = rotatorItems;
+                            this.items[j] = panel2;
                         }
                         continue;
                     }
-                    RotatorItems rotatorItems2 = (RotatorItems)Rotator.itemsGhost[i];
+                    RotatorItems rotatorItems2 = (RotatorItems)this.itemsGhost[i];
                     // A removal elsewhere left a gap. It is closed in one jump of widthToFix on
                     // top of the normal step, and the flag is then cleared so the jump happens
                     // only once.
@@ -558,7 +558,7 @@ namespace Rotator
                             }
                         }
                     }
-                    Rotator.itemsGhost[i] = rotatorItems2;
+                    this.itemsGhost[i] = rotatorItems2;
                 }
                 else
                 {
@@ -566,7 +566,7 @@ namespace Rotator
                     {
                         panel.Location = new Point(rotatorItem.currentPosition, this.itemsSpacing_V);
                     }
-                    if (i == Rotator.items.Count - 1)
+                    if (i == this.items.Count - 1)
                     {
                         this.rotatorCurrentPosition = rotatorItem.currentPosition;
                     }
@@ -575,18 +575,18 @@ namespace Rotator
                     // it restarts at -520.
                     if (panel.Location.X >= panel.Parent.Width && i == 0)
                     {
-                        for (int k = 0; k < Rotator.items.Count; k++)
+                        for (int k = 0; k < this.items.Count; k++)
                         {
-                            Panel panel3 = (Panel)Rotator.items[k];
-                            RotatorItems rotatorItems3 = (RotatorItems)Rotator.itemsGhost[k];
+                            Panel panel3 = (Panel)this.items[k];
+                            RotatorItems rotatorItems3 = (RotatorItems)this.itemsGhost[k];
                             rotatorItems3.currentPosition = rotatorItems3.reRotateLocation - 400;
                             panel3.Location = new Point(rotatorItems3.currentPosition, this.itemsSpacing_V);
-                            Rotator.itemsGhost[k] = rotatorItems3;
-                            Rotator.items[k] = panel3;
+                            this.itemsGhost[k] = rotatorItems3;
+                            this.items[k] = panel3;
                         }
                         continue;
                     }
-                    RotatorItems rotatorItems4 = (RotatorItems)Rotator.itemsGhost[i];
+                    RotatorItems rotatorItems4 = (RotatorItems)this.itemsGhost[i];
                     if (rotatorItems4.positionNeedFix)
                     {
                         rotatorItems4.currentPosition = rotatorItems4.currentPosition + this.rotationSpeed + rotatorItems4.widthToFix;
@@ -641,7 +641,7 @@ namespace Rotator
                             }
                         }
                     }
-                    Rotator.itemsGhost[i] = rotatorItems4;
+                    this.itemsGhost[i] = rotatorItems4;
                 }
             }
         }
@@ -656,24 +656,24 @@ namespace Rotator
         /// </summary>
         private void timerAdd_Tick(object sender, EventArgs e)
         {
-            if (Rotator.tempItems.Count != 0)
+            if (this.tempItems.Count != 0)
             {
                 this.timerAdd.Stop();
                 int num = 0;
                 int num2 = base.Width;
-                if (Rotator.items.Count > 0)
+                if (this.items.Count > 0)
                 {
                     // num is the last item's left edge minus spacing, and num2 its right edge plus
                     // spacing. The spacing is applied once here and once more below, so neighbours
                     // end up twice itemsSpacing_H apart. Example: last item at x=200, width 100,
                     // spacing 20, new item width 80 gives num=180-80=100, and the item is placed
                     // at 80, 40 px before 200.
-                    num = ((Panel)Rotator.items[Rotator.items.Count - 1]).Location.X - this.itemsSpacing_H;
-                    num2 = ((Panel)Rotator.items[Rotator.items.Count - 1]).Location.X + ((Panel)Rotator.items[Rotator.items.Count - 1]).Width + this.itemsSpacing_H;
+                    num = ((Panel)this.items[this.items.Count - 1]).Location.X - this.itemsSpacing_H;
+                    num2 = ((Panel)this.items[this.items.Count - 1]).Location.X + ((Panel)this.items[this.items.Count - 1]).Width + this.itemsSpacing_H;
                 }
-                while (Rotator.tempItems.Count != 0)
+                while (this.tempItems.Count != 0)
                 {
-                    TempItem tempItem = (TempItem)Rotator.tempItems[0];
+                    TempItem tempItem = (TempItem)this.tempItems[0];
                     num -= tempItem.panelItem.Width;
                     int num3 = num - this.itemsSpacing_H;
                     int num4 = num2 + this.itemsSpacing_H;
@@ -696,33 +696,33 @@ namespace Rotator
                     // 100 gets -120, and the one before it, width 50, gets -190. This runs before
                     // the new item is appended, so the new item keeps the reRotateLocation it came
                     // with until the next add.
-                    for (int i = Rotator.items.Count - 1; i >= 0; i--)
+                    for (int i = this.items.Count - 1; i >= 0; i--)
                     {
-                        RotatorItems rotatorItems = (RotatorItems)Rotator.itemsGhost[i];
-                        Panel panel = (Panel)Rotator.items[i];
+                        RotatorItems rotatorItems = (RotatorItems)this.itemsGhost[i];
+                        Panel panel = (Panel)this.items[i];
                         if (num5 == 0)
                         {
                             rotatorItems.reRotateLocation = -panel.Width - this.itemsSpacing_H;
                         }
                         else
                         {
-                            RotatorItems rotatorItems2 = (RotatorItems)Rotator.itemsGhost[i + 1];
+                            RotatorItems rotatorItems2 = (RotatorItems)this.itemsGhost[i + 1];
                             rotatorItems.reRotateLocation = rotatorItems2.reRotateLocation - panel.Width - this.itemsSpacing_H;
                         }
                         // Each existing item's right-to-left wrap target moves right by the new
                         // item's width plus spacing. Example: Width 827 and a 100 px item give
                         // 947.
                         rotatorItems.reveresedReRotateLocation = rotatorItems.reveresedReRotateLocation + (tempItem.panelItem.Width + this.itemsSpacing_H);
-                        Rotator.itemsGhost[i] = rotatorItems;
+                        this.itemsGhost[i] = rotatorItems;
                         num5++;
                     }
-                    Rotator.items.Add(tempItem.panelItem);
-                    Rotator.itemsGhost.Add(tempItem.rotatorItem);
-                    Rotator.tempItems.RemoveAt(0);
+                    this.items.Add(tempItem.panelItem);
+                    this.itemsGhost.Add(tempItem.rotatorItem);
+                    this.tempItems.RemoveAt(0);
                     // Re-anchor on the item just appended so the next queued item lines up after
                     // it.
-                    num = ((Panel)Rotator.items[Rotator.items.Count - 1]).Location.X - this.itemsSpacing_H;
-                    num2 = ((Panel)Rotator.items[Rotator.items.Count - 1]).Location.X + ((Panel)Rotator.items[Rotator.items.Count - 1]).Width + this.itemsSpacing_H;
+                    num = ((Panel)this.items[this.items.Count - 1]).Location.X - this.itemsSpacing_H;
+                    num2 = ((Panel)this.items[this.items.Count - 1]).Location.X + ((Panel)this.items[this.items.Count - 1]).Width + this.itemsSpacing_H;
                 }
                 this.timerAdd.Start();
                 this.Rotator_Start();
