@@ -368,7 +368,7 @@ namespace Telerik.Reporting.Data
 
                 // DataRow items take the columns of their own table, including read-only and
                 // expression settings.
-                if (dataItem != null && dataItemType.IsAssignableFrom(typeof(DataRow)))
+                if (dataItem != null && typeof(DataRow).IsAssignableFrom(dataItemType))
                 {
                     DataRow dataRow = dataItem as DataRow;
                     foreach (DataColumn oldDataColumn in dataRow.Table.Columns)
@@ -376,6 +376,7 @@ namespace Telerik.Reporting.Data
                         CreateColumn(oldDataColumn);
                     }
 
+                    hasData = true;
                     return;
                 }
 
