@@ -6,9 +6,11 @@ namespace Telerik.Reporting.Data
     {
         protected override Object OnEvaluate(Object srcValue, Object destValue, int rowCount)
         {
-            // A DBNull on either side yields DBNull, which then stays for every later row.
-            if (srcValue is DBNull || destValue is DBNull)
-                return DBNull.Value;
+            // A DBNull on either side is skipped and the other value is kept.
+            if (srcValue is DBNull)
+                return destValue;
+            if (destValue is DBNull)
+                return srcValue;
 
             if (-1 == ((IComparable)srcValue).CompareTo(destValue))
                 return srcValue;
