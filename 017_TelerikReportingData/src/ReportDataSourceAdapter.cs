@@ -45,10 +45,16 @@ namespace Telerik.Reporting.Data
             if (filters != null && filters.Count > 0)
             {
                 IEnumerator<FilterExpression> e = filters.GetEnumerator();
-                // Only the first filter is used; any further filter expressions are ignored.
+                // All filter expressions are combined with AND.
                 e.MoveNext();
 
-                return e.Current.Expression;
+                string expression = e.Current.Expression;
+                while (e.MoveNext())
+                {
+                    expression = "(" + expression + ") AND (" + e.Current.Expression + ")";
+                }
+
+                return expression;
             }
 
             return string.Empty;
