@@ -17,9 +17,8 @@ namespace Telerik.Reporting.Data
             if (destValue is DBNull)
                 return srcValue;
 
-            // Unboxing to decimal requires both values to be boxed decimals; any other numeric
-            // type throws InvalidCastException.
-            return (decimal)srcValue + (decimal)destValue;
+            // Both values are converted to decimal, so any boxed numeric type can be summed.
+            return Convert.ToDecimal(srcValue) + Convert.ToDecimal(destValue);
         }
         #endregion
     }
