@@ -15,6 +15,8 @@ namespace Tests
                 session.Until(form => form.MarketWatchGridTable.Rows.Count == 4 && form.FinancialBalanceTable.Rows.Count == 2);
                 string[] symbols = session.Read(form => form.MarketWatchGridTable.Rows.Cast<DataRow>().Select(row => row["Symbol"].ToString()).OrderBy(s => s).ToArray());
                 Assert.Equal(new[] { "ABC", "EUB", "RLE", "TEL" }, symbols);
+                // TEL closed at 25.40 and last traded at 25.10.
+                Assert.Equal("-0.30", session.Read(form => form.MarketWatchGridTable.Rows.Find("TEL")["NetChange"].ToString()));
                 double usd = session.Read(form => double.Parse(form.FinancialBalanceTable.Select("CurrencySymbol='USD'")[0]["FinancialBalance"].ToString()));
                 Assert.Equal(50000.0, usd);
                 Assert.Equal("100200", ClientWindowsApplication.ClientForm.AccountNumber);

@@ -218,8 +218,8 @@ namespace windowsGenericDLL
         public ArrayList ProcessResendRequest(string[] dataToProcess, ArrayList outgoingMessages)
         {
             ArrayList preparedMessageToResend = new ArrayList();
-            // Both bounds stay "-1" when the request lacks tag 9 or 201. int.Parse still accepts
-            // "-1" as an end, giving a negative bound and no messages.
+            // Both bounds stay "-1" when the request lacks tag 9 or 201. An end of "-1" matches
+            // no stored message, giving a negative bound and no messages.
             string incomingBeginSeqNum = "-1";
             string incomingEndSeqNum = "-1"; //if esqno = 0, then it means infinity
             int i = 0;
@@ -263,10 +263,17 @@ namespace windowsGenericDLL
             }
             else
             {
-                // Tag 201 is taken as a list index, not matched against stored sequence numbers,
-                // so the upper bound only agrees with the requested end when list positions equal
-                // sequence numbers.
-                numberOfMessagesToResend = (int.Parse(incomingEndSeqNum));
+                // Tag 201 is matched against stored sequence numbers, and the bound is the list
+                // index of that message. No match gives a negative bound and no messages.
+                numberOfMessagesToResend = -1;
+                for (int j = 0; j < outgoingMessages.Count; j++)
+                {
+                    if (((messagesStructure)outgoingMessages[j]).outcomeSequenceNumber == incomingEndSeqNum)
+                    {
+                        numberOfMessagesToResend = j;
+                        break;
+                    }
+                }
             }
 
             //never go past the last stored outgoing message
@@ -752,9 +759,9 @@ namespace windowsGenericDLL
 
             // sign
             string strSigned = "";
-            // A "-0.50" input parses its integer part as 0, so the sign is lost here and the
-            // result is "0.50".
-            if (numAmount < 0)
+            // A "-0.50" input parses its integer part as 0, so the sign is also taken from the
+            // text.
+            if (numAmount < 0 || split[0].StartsWith("-"))
                 strSigned = "-";
 
 
