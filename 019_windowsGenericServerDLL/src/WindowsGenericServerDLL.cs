@@ -1161,9 +1161,9 @@ namespace windowsGenericServerDLL
                 }
 
                 // The loop emits a day only when the next day begins, so the final day is added
-                // here after the loop. In single-day mode this repeats the last row already
-                // emitted inside the loop.
-                if (lastDate != "")
+                // here after the loop. In single-day mode every row is already emitted inside the
+                // loop, so nothing is added here.
+                if (lastDate != "" && com != 2)
                 {
                     int com1 = CompareDates(lastDate, fromDate);
                     int com2 = CompareDates(toDate, lastDate);
@@ -1206,13 +1206,15 @@ namespace windowsGenericServerDLL
             {
                 if (connectionOMS.State != ConnectionState.Open)
                     connectionOMS.Open();
+                // Closing the connection without a commit rolls this transaction back.
+                SqlTransaction transaction = connectionOMS.BeginTransaction();
                 // Customer account plus target currency is used as the prefix when a new
                 // Balance_ID has to be generated for the target currency.
                 String accountNumber = clientAccountNumber + toCurrency;
                 double financeBalance = 0;
                 double pendingBalance = 0;
                 double filledBalance = 0;
-                SqlCommand cmd = new SqlCommand("select Financial_Balance, Pending_Orders_Balance_Buy, Filled_Orders_Balance_Sell, Balance_ID from Balances where Customer_ID_Market = @CustomerID and Currency_ID = @CurrencyID", connectionOMS);
+                SqlCommand cmd = new SqlCommand("select Financial_Balance, Pending_Orders_Balance_Buy, Filled_Orders_Balance_Sell, Balance_ID from Balances with (UPDLOCK) where Customer_ID_Market = @CustomerID and Currency_ID = @CurrencyID", connectionOMS, transaction);
                 cmd.Parameters.AddWithValue("@CustomerID", clientAccountNumber ?? "");
                 cmd.Parameters.AddWithValue("@CurrencyID", fromCurrency ?? "");
                 SqlDataReader reader = cmd.ExecuteReader();
@@ -1240,12 +1242,12 @@ namespace windowsGenericServerDLL
                     // Only Financial_Balance is reduced. The pending and filled columns are left
                     // as they are.
                     double newFromBalance = financeBalance - fromAmount;
-                    cmd = new SqlCommand("update Balances set Financial_Balance = @Balance where Balance_ID = @BalanceID", connectionOMS);
+                    cmd = new SqlCommand("update Balances set Financial_Balance = @Balance where Balance_ID = @BalanceID", connectionOMS, transaction);
                     cmd.Parameters.AddWithValue("@Balance", newFromBalance);
                     cmd.Parameters.AddWithValue("@BalanceID", balance_id);
                     cmd.ExecuteNonQuery();
 
-                    cmd = new SqlCommand("select Financial_Balance,Balance_ID from Balances where Customer_ID_Market = @CustomerID and Currency_ID = @CurrencyID", connectionOMS);
+                    cmd = new SqlCommand("select Financial_Balance,Balance_ID from Balances where Customer_ID_Market = @CustomerID and Currency_ID = @CurrencyID", connectionOMS, transaction);
                     cmd.Parameters.AddWithValue("@CustomerID", clientAccountNumber ?? "");
                     cmd.Parameters.AddWithValue("@CurrencyID", toCurrency ?? "");
                     reader = cmd.ExecuteReader();
@@ -1255,7 +1257,7 @@ namespace windowsGenericServerDLL
                         balance_id = reader[1].ToString();
                         reader.Close();
                         double newToBalance = financeBalance + toAmount;
-                        cmd = new SqlCommand("update Balances set Financial_Balance = @Balance where Balance_ID = @BalanceID", connectionOMS);
+                        cmd = new SqlCommand("update Balances set Financial_Balance = @Balance where Balance_ID = @BalanceID", connectionOMS, transaction);
                         cmd.Parameters.AddWithValue("@Balance", newToBalance);
                         cmd.Parameters.AddWithValue("@BalanceID", balance_id);
                         cmd.ExecuteNonQuery();
@@ -1266,7 +1268,7 @@ namespace windowsGenericServerDLL
                         // No balance row exists for the target currency, so one is created holding
                         // toAmount. The two trailing zeros fill the remaining balance columns in
                         // table column order.
-                        cmd = new SqlCommand("insert into Balances values (@BalanceID, @CustomerID, @CurrencyID, @Amount, 0, 0)", connectionOMS);
+                        cmd = new SqlCommand("insert into Balances values (@BalanceID, @CustomerID, @CurrencyID, @Amount, 0, 0)", connectionOMS, transaction);
                         cmd.Parameters.AddWithValue("@BalanceID", GeneratePrimaryKey(accountNumber, connStringOMS, "Balance_ID", "Balances"));
                         cmd.Parameters.AddWithValue("@CustomerID", clientAccountNumber ?? "");
                         cmd.Parameters.AddWithValue("@CurrencyID", toCurrency ?? "");
@@ -1287,7 +1289,7 @@ namespace windowsGenericServerDLL
                     // The final 'False' fills the last column of Currency_Exchange. Values are
                     // matched to columns by table order, so changing the table's columns breaks
                     // this insert.
-                    cmd = new SqlCommand("insert into Currency_Exchange values (@ExchangeID, @CustomerID, @ExchangeDate, @FromCurrency, @ToCurrency, @FromRate, @ToRate, @FromAmount, @ToAmount, 'False')", connectionOMS);
+                    cmd = new SqlCommand("insert into Currency_Exchange values (@ExchangeID, @CustomerID, @ExchangeDate, @FromCurrency, @ToCurrency, @FromRate, @ToRate, @FromAmount, @ToAmount, 'False')", connectionOMS, transaction);
                     cmd.Parameters.AddWithValue("@ExchangeID", GeneratePrimaryKey(clientAccountNumber, connStringOMS, "Exchange_ID", "Currency_Exchange"));
                     cmd.Parameters.AddWithValue("@CustomerID", clientAccountNumber ?? "");
                     cmd.Parameters.AddWithValue("@ExchangeDate", month + "/" + day + "/" + System.DateTime.Now.Year.ToString());
@@ -1298,6 +1300,7 @@ namespace windowsGenericServerDLL
                     cmd.Parameters.AddWithValue("@FromAmount", fromAmount);
                     cmd.Parameters.AddWithValue("@ToAmount", toAmount);
                     cmd.ExecuteNonQuery();
+                    transaction.Commit();
                     connectionOMS.Close();
                     return 0;
                 }
@@ -1348,7 +1351,7 @@ namespace windowsGenericServerDLL
         /// <summary>
         /// Returns trades for a symbol, or for all symbols when symbolID is "ALL" or blank. The
         /// source depends on the date range. If fromDate is today or later, only the ETM2 table is
-        /// read. If toDate is today or later, the historical table is read up to one day before now
+        /// read. If toDate is today or later, the historical table is read up to the start of today
         /// and then the ETM2 table is read. Otherwise only the historical table is read, for the
         /// requested range.
         /// </summary>
@@ -1403,17 +1406,17 @@ namespace windowsGenericServerDLL
                     if (tempDate >= System.DateTime.Today)
                     {
 
-                        // Historical rows are cut off one day before the current time. The
+                        // Historical rows are cut off at the start of today. The
                         // remaining rows come from the ETM2 query below.
-                        DateTime tempToDate = System.DateTime.Now.AddDays(-1);
+                        DateTime tempToDate = System.DateTime.Today;
 
                         if (symbolID.Trim().ToUpper() != "ALL" && symbolID.Trim() != "")
                         {
-                            query = "select * from TRADE_STATISTICS where SymbolID = @SymbolID  and SymbolLastTradeDate<= @EndDate and SymbolLastTradeDate>= @BeginDate order by SymbolLastTradeDate asc ";
+                            query = "select * from TRADE_STATISTICS where SymbolID = @SymbolID  and SymbolLastTradeDate< @EndDate and SymbolLastTradeDate>= @BeginDate order by SymbolLastTradeDate asc ";
                         }
                         else
                         {
-                            query = "select * from TRADE_STATISTICS where SymbolLastTradeDate<= @EndDate and SymbolLastTradeDate>= @BeginDate order by SymbolLastTradeDate asc ";
+                            query = "select * from TRADE_STATISTICS where SymbolLastTradeDate< @EndDate and SymbolLastTradeDate>= @BeginDate order by SymbolLastTradeDate asc ";
 
                         }
                         SqlCommand cmd = new SqlCommand(query, connectionHistoricalEngine);
