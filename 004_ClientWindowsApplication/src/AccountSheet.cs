@@ -21,6 +21,8 @@ namespace ClientWindowsApplication
     {
         [DllImport("Gdi32.dll")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         public const int WM_NCLBUTTONDOWN = 0xA1;
         public const int HT_CAPTION = 0x2;
@@ -369,7 +371,9 @@ namespace ClientWindowsApplication
                 FormBorderStyle = FormBorderStyle.None;
                 pictureBoxMaximize.Visible = pictureBoxClose.Visible = pictureBoxMinimize.Visible = labelTitle.Visible = true;
             }
-            Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
         }
 
         private void pictureBoxClose_Click(object sender, EventArgs e)

@@ -16,6 +16,8 @@ namespace ClientWindowsApplication
 	{
 		[DllImport("Gdi32.dll")]
 		private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
+		[DllImport("Gdi32.dll")]
+		private static extern bool DeleteObject(IntPtr hObject);
 
     [DllImport("user32.dll")]
     public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
@@ -260,7 +262,9 @@ namespace ClientWindowsApplication
 
 		private void UpdateOrder_Resize(object sender, EventArgs e)
     {
-      Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, base.Width, base.Height, 20, 20));
+      IntPtr hRgn = CreateRoundRectRgn(0, 0, base.Width, base.Height, 20, 20);
+      Region = Region.FromHrgn(hRgn);
+      DeleteObject(hRgn);
 		}
 
 		private void pictureBoxClose_Click(object sender, EventArgs e)

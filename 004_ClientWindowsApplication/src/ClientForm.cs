@@ -689,8 +689,8 @@ namespace ClientWindowsApplication {
         #region Form Border
         /// <summary>
         /// Returns a GDI region handle, or IntPtr.Zero on failure. The caller owns the handle. If
-        /// it is not handed to the window, for example through Region.FromHrgn or SetWindowRgn, it
-        /// leaks unless it is released. The ellipse width and height set how much each corner is
+        /// it is not handed to the window through SetWindowRgn, it leaks unless it is released;
+        /// Region.FromHrgn only copies it. The ellipse width and height set how much each corner is
         /// rounded.
         /// </summary>
         [DllImport("Gdi32.dll")]

@@ -21,6 +21,8 @@ namespace ClientWindowsApplication
             int nWidthEllipse,
             int nHeightEllipse
         );
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         public const int WM_NCLBUTTONDOWN = 0xA1;
         public const int HT_CAPTION = 0x2;
@@ -534,7 +536,9 @@ namespace ClientWindowsApplication
         {
             // Without rebuilding on resize, the old region would clip or leave square corners at
             // the new size.
-            this.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            this.Region = System.Drawing.Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
         }
 
         private void panel1_Paint(object sender, PaintEventArgs e)

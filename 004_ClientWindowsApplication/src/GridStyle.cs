@@ -24,6 +24,8 @@ namespace ClientWindowsApplication
             int nWidthEllipse,
             int nHeightEllipse
         );
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         ClientForm clientForm;
         string ProperityName;
@@ -109,7 +111,9 @@ namespace ClientWindowsApplication
         {
             // A window region is fixed to the size it was built for, so it is rebuilt from the
             // current Width and Height. The last two arguments give a 20 by 20 corner ellipse.
-            this.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            this.Region = System.Drawing.Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
         }
         private void ChangePasswordForm_Load(object sender, EventArgs e)
         {

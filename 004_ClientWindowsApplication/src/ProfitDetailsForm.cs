@@ -31,6 +31,8 @@ namespace ClientWindowsApplication
             int nWidthEllipse,
             int nHeightEllipse
         );
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         #endregion
         #region Mouse Down in the form
         /// <summary>
@@ -475,7 +477,9 @@ namespace ClientWindowsApplication
                 this.pictureBoxClose.Visible = true;
                 this.pictureBoxMinimize.Visible = true;
             }
-            Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            Region = System.Drawing.Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
         }
 
         private void pictureBoxClose_Click(object sender, EventArgs e)

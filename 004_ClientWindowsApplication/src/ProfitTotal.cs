@@ -80,6 +80,8 @@ namespace ClientWindowsApplication
               int nWidthEllipse,
               int nHeightEllipse
         );
+        [System.Runtime.InteropServices.DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         public const int WM_NCLBUTTONDOWN = 0xA1;
         public const int HT_CAPTION = 0x2;
@@ -516,7 +518,9 @@ namespace ClientWindowsApplication
                 this.pictureBoxClose.Visible = true;
                 this.pictureBoxMinimize.Visible = true;
             }
-            this.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, this.Width, this.Height, 20, 20));
+            IntPtr hRgn = CreateRoundRectRgn(0, 0, this.Width, this.Height, 20, 20);
+            this.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
         }
 
         private void pictureBoxClose_Click(object sender, EventArgs e)
