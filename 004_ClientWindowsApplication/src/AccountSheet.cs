@@ -153,7 +153,7 @@ namespace ClientWindowsApplication
             try
             {
                 UltraGridRow row = AccountSheetGrid.Rows[index];
-                if (clientForm.MinusNotation)
+                if (clientForm.MinusNotation && e.Action == DataRowAction.Add)
                     row.Cells["Balance"].Value = double.Parse(row.Cells["Balance"].Value.ToString()) * -1;
                 // Voucher rows that are not total rows get the arrow that opens their bill.
                 string voucher = row.Cells["OtherVoucher"].Value.ToString();
