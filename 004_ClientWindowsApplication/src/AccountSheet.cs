@@ -514,8 +514,10 @@ namespace ClientWindowsApplication
                 form.Show();
                 UseWaitCursor = false;
             }
-            catch
+            catch (Exception ex)
             {
+                UseWaitCursor = false;
+                clientForm.WriteToLogFile("AccountSheet:PrintBill", ex.ToString());
             }
         }
 

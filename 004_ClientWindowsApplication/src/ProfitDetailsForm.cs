@@ -531,8 +531,8 @@ namespace ClientWindowsApplication
                             parsedMsg.outcomeSequenceNumber = ClientForm.OutGowingSequenceNumber.ToString();
                             ClientForm.OutGowingMessages.Add(parsedMsg);
                             ClientForm.OutGowingSequenceNumber++;
-                            // The wait cursor stays on until PrintBill finishes showing the
-                            // report.
+                            // PrintBill turns the wait cursor off when it ends, whether or not
+                            // it shows the report.
                             this.UseWaitCursor = true;
                         }
                         catch
@@ -549,8 +549,7 @@ namespace ClientWindowsApplication
             try
             {
                 // Uses only the first bill row and expects matching rows in SymbolInfoTable and
-                // CurrenciesInfoTable. Any exception skips the report and leaves the wait cursor
-                // on.
+                // CurrenciesInfoTable. Any exception skips the report and is logged.
                 DataTable dtBill = clientForm.OneBillTable.Copy();
                 dtBill.Columns.Add("LimitText");
                 dtBill.Columns.Add("LimitValue");
@@ -641,8 +640,10 @@ namespace ClientWindowsApplication
                 rv.Show();
                 this.UseWaitCursor = false;
             }
-            catch
+            catch (Exception ex)
             {
+                this.UseWaitCursor = false;
+                clientForm.WriteToLogFile("ProfitDetails:PrintBill", ex.ToString());
             }
         }
         

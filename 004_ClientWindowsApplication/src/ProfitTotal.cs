@@ -571,7 +571,7 @@ namespace ClientWindowsApplication
                             MS.outcomeSequenceNumber = ClientForm.OutGowingSequenceNumber.ToString();
                             ClientForm.OutGowingMessages.Add(MS);
                             ClientForm.OutGowingSequenceNumber++;
-                            // The wait cursor stays on until PrintBill turns it off.
+                            // PrintBill turns the wait cursor off when it ends.
                             this.UseWaitCursor = true;
                         }
                         catch
@@ -703,10 +703,10 @@ namespace ClientWindowsApplication
                 this.UseWaitCursor = false;
                 
             }
-            catch 
+            catch (Exception ex)
             {
-                
-               
+                this.UseWaitCursor = false;
+                clientForm.WriteToLogFile("ProfitTotal:PrintBill", ex.ToString());
             }
            
         }
