@@ -55,7 +55,9 @@ namespace ClientWindowsApplication
             {
                 ShowActiveForm();
             }
-            this.Region = System.Drawing.Region.FromHrgn(ClientForm.CreateRoundRectRgn(0, 0, this.Width, this.Height, 20, 20));
+            IntPtr hRgn = ClientForm.CreateRoundRectRgn(0, 0, this.Width, this.Height, 20, 20);
+            this.Region = System.Drawing.Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
 
         }
         public void SetCustomization(string nameOfCustomization)

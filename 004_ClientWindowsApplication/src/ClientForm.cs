@@ -699,6 +699,8 @@ namespace ClientWindowsApplication {
                int nLeftRect, int nTopRect, int nRightRect,
                int nBottomRect, int nWidthEllipse, int nHeightEllipse
            );
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         /// <summary>
         /// Synchronous. It blocks until the target window's thread has processed the message, so it
         /// must not target a window whose thread is waiting on this one.
