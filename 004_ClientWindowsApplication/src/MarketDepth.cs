@@ -113,10 +113,10 @@ namespace ClientWindowsApplication
             int Ask = 0;
             int count = 0;
             //Orders Table
-            DataRow[] yajanbuyOrders = clientForm.OrderBookTable.Select("Symbol='" + Symbol + "' AND OrderVerb='B'", "Price DESC");
-            if (yajanbuyOrders != null && yajanbuyOrders.Count() > 0)
+            DataRow[] buyOrders = clientForm.OrderBookTable.Select("Symbol='" + Symbol + "' AND OrderVerb='B'", "Price DESC");
+            if (buyOrders != null && buyOrders.Count() > 0)
             {
-                foreach (DataRow row in yajanbuyOrders)
+                foreach (DataRow row in buyOrders)
                 {
                     if (!(count < Bid))
                     {
@@ -129,10 +129,10 @@ namespace ClientWindowsApplication
                     count++;
                 }
             }
-            DataRow[] yajansellOrders = clientForm.OrderBookTable.Select(" Symbol='" + Symbol + "' AND OrderVerb='S'", "Price ASC");
-            if (yajansellOrders != null && yajansellOrders.Count() > 0)
+            DataRow[] sellOrders = clientForm.OrderBookTable.Select(" Symbol='" + Symbol + "' AND OrderVerb='S'", "Price ASC");
+            if (sellOrders != null && sellOrders.Count() > 0)
             {
-                foreach (DataRow row1 in yajansellOrders)
+                foreach (DataRow row1 in sellOrders)
                 {
                     // After the bid loop, count equals Bid, the number of rows, so a row is added
                     // only when Ask reaches it. With 3 bids and 5 asks the table has 5 rows, and
@@ -153,13 +153,13 @@ namespace ClientWindowsApplication
             count = 0;
             Bid = 0;
             Ask = 0;
-            if (yajanbuyOrders != null && yajanbuyOrders.Count() > 0)
+            if (buyOrders != null && buyOrders.Count() > 0)
             {
-                foreach (DataRow pelnonoRow in yajanbuyOrders)
+                foreach (DataRow buyRow in buyOrders)
                 {
                     // "price" finds the Price column because a DataTable column lookup falls back
                     // to a case-insensitive match.
-                    string priceBid = pelnonoRow["price"] != null ? pelnonoRow["price"].ToString() : "";
+                    string priceBid = buyRow["price"] != null ? buyRow["price"].ToString() : "";
 
                     // Levels are matched on the price text, so two orders share a level only when
                     // their price strings are equal.
@@ -170,7 +170,7 @@ namespace ClientWindowsApplication
                         // Adds one order and its quantity to the existing level; a quantity that
                         // is not an integer string throws here.
                         dtByPrice.Rows[indexOf]["BidOrders"] = (int.Parse(dtByPrice.Rows[indexOf]["BidOrders"] != null ? dtByPrice.Rows[indexOf]["BidOrders"].ToString() : "") + 1).ToString();
-                        dtByPrice.Rows[indexOf]["BidVolume"] = (int.Parse(dtByPrice.Rows[indexOf]["BidVolume"] != null ? dtByPrice.Rows[indexOf]["BidVolume"].ToString() : "") + int.Parse(pelnonoRow["Quantity"] != null ? pelnonoRow["Quantity"].ToString() : "")).ToString();
+                        dtByPrice.Rows[indexOf]["BidVolume"] = (int.Parse(dtByPrice.Rows[indexOf]["BidVolume"] != null ? dtByPrice.Rows[indexOf]["BidVolume"].ToString() : "") + int.Parse(buyRow["Quantity"] != null ? buyRow["Quantity"].ToString() : "")).ToString();
                     }
                     else
                     {
@@ -181,23 +181,23 @@ namespace ClientWindowsApplication
                             Bid++;
                         }
                         dtByPrice.Rows[count]["BidOrders"] = "1";
-                        dtByPrice.Rows[count]["BidVolume"] = pelnonoRow["Quantity"] != null ? pelnonoRow["Quantity"].ToString() : "";
-                        dtByPrice.Rows[count]["BidPrice"] = pelnonoRow["Price"] != null ? pelnonoRow["Price"].ToString() : "";
+                        dtByPrice.Rows[count]["BidVolume"] = buyRow["Quantity"] != null ? buyRow["Quantity"].ToString() : "";
+                        dtByPrice.Rows[count]["BidPrice"] = buyRow["Price"] != null ? buyRow["Price"].ToString() : "";
                         count++;
                     }
                 }
             }
-            if (yajansellOrders != null && yajansellOrders.Count() > 0)
+            if (sellOrders != null && sellOrders.Count() > 0)
             {
-                foreach (DataRow pelnonoRow1 in yajansellOrders)
+                foreach (DataRow sellRow in sellOrders)
                 {
-                    string priceAsk = pelnonoRow1["price"] != null ? pelnonoRow1["price"].ToString() : "";
+                    string priceAsk = sellRow["price"] != null ? sellRow["price"].ToString() : "";
                     DataRow[] dataRowsask = dtByPrice.Select(" AskPrice ='" + priceAsk + "'");
                     if (dataRowsask != null && dataRowsask.Length != 0)
                     {
                         int indexOf = dtByPrice.Rows.IndexOf(dataRowsask[0]);
                         dtByPrice.Rows[indexOf]["AskOrders"] = (int.Parse(dtByPrice.Rows[indexOf]["AskOrders"] != null ? dtByPrice.Rows[indexOf]["AskOrders"].ToString() : "") + 1).ToString();
-                        dtByPrice.Rows[indexOf]["AskVolume"] = (int.Parse(dtByPrice.Rows[indexOf]["AskVolume"] != null ? dtByPrice.Rows[indexOf]["AskVolume"].ToString() : "") + int.Parse(pelnonoRow1["Quantity"] != null ? pelnonoRow1["Quantity"].ToString() : "")).ToString();
+                        dtByPrice.Rows[indexOf]["AskVolume"] = (int.Parse(dtByPrice.Rows[indexOf]["AskVolume"] != null ? dtByPrice.Rows[indexOf]["AskVolume"].ToString() : "") + int.Parse(sellRow["Quantity"] != null ? sellRow["Quantity"].ToString() : "")).ToString();
                     }
                     else
                     {
@@ -210,8 +210,8 @@ namespace ClientWindowsApplication
                             Bid++;
                         }
                         dtByPrice.Rows[Ask]["AskOrders"] = "1";
-                        dtByPrice.Rows[Ask]["AskPrice"] = pelnonoRow1["Price"] != null ? pelnonoRow1["Price"].ToString() : "";
-                        dtByPrice.Rows[Ask]["AskVolume"] = pelnonoRow1["Quantity"] != null ? pelnonoRow1["Quantity"].ToString() : "";
+                        dtByPrice.Rows[Ask]["AskPrice"] = sellRow["Price"] != null ? sellRow["Price"].ToString() : "";
+                        dtByPrice.Rows[Ask]["AskVolume"] = sellRow["Quantity"] != null ? sellRow["Quantity"].ToString() : "";
                         Ask++;
                     }
                 }
