@@ -277,7 +277,7 @@ namespace ClientWindowsApplication
                 // hit-test value 2 lets the borderless form be dragged by its custom title panel.
                 // The capture has to be released first or the window never starts the move loop.
                 ReleaseCapture();
-                SendMessage(this.Handle, WM_NCLBUTTONDOWN, 2, 0);            
+                SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);            
             }
         }
 

@@ -507,10 +507,10 @@ namespace ClientWindowsApplication
             if (e.Button == MouseButtons.Left)
             {
                 ReleaseCapture();
-                // 0xa1 and 2 are WM_NCLBUTTONDOWN and HT_CAPTION, so Windows treats the press as a
-                // title-bar press and drags the borderless window. Capture is released first so
-                // the pressed control does not keep the mouse.
-                SendMessage(base.Handle, 0xa1, 2, 0);
+                // WM_NCLBUTTONDOWN with HT_CAPTION makes Windows treat the press as a title-bar
+                // press and drag the borderless window. Capture is released first so the pressed
+                // control does not keep the mouse.
+                SendMessage(base.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 
