@@ -1311,10 +1311,9 @@ namespace Client
                     XmlDocument xmldoc = new XmlDocument();
                     // With a null resolver, Load does not fetch external DTDs or entities.
                     xmldoc.XmlResolver = null;
+                    // The read stream is closed, even when Load fails, before the file is reopened
+                    // for writing, since both cannot hold the file at once.
                     try { xmldoc.Load(ostrm); } finally { ostrm.Close(); }
-                    // The read stream is closed before the file is reopened for writing, since
-                    // both cannot hold the file at once.
-                    ostrm.Close();
 
                     // Create truncates the file here, before it is known whether a match exists.
                     // Both branches below must therefore Save, or the file is left empty.
