@@ -123,15 +123,15 @@ namespace ChartDisplayer
                 yAxisCurveData.Clear();
             }
  
-                int num;
+                int pointCount;
                 // xAxisCurveData[i], yAxisCurveData[i] and Series[i] stay in step as the same
                 // curve; every add and remove has to touch all three at the same index.
                 xAxisCurveData.Add(xAxisData);
                 yAxisCurveData.Add(yAxisData);
                 // The point count comes from xAxisData alone; yAxisData must have at least as many
                 // entries, or the loop below throws.
-                num = xAxisData.Length;
-                ChartSeriesItem[] items = new ChartSeriesItem[num];
+                pointCount = xAxisData.Length;
+                ChartSeriesItem[] items = new ChartSeriesItem[pointCount];
                 ChartSeries series = new ChartSeries("Default", seriesViewType);
                 series.Appearance.LabelAppearance.Visible = false;
                 // The X axis labels belong to the whole chart, so each call replaces them and the
@@ -147,7 +147,7 @@ namespace ChartDisplayer
                     this.radChart1.PlotArea.XAxis.Items.Add(item);
                 }            
         
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < pointCount; i++)
                 {
                     items[i] = new ChartSeriesItem(xAxisData[i], yAxisData[i]);
                     
@@ -183,11 +183,11 @@ namespace ChartDisplayer
                 yAxisCurveData.Clear();
             }
  
-                int num;
+                int pointCount;
                 xAxisCurveData.Add(xAxisData);
                 yAxisCurveData.Add(yAxisData);
-                num = xAxisData.Length;
-                ChartSeriesItem[] items = new ChartSeriesItem[num];
+                pointCount = xAxisData.Length;
+                ChartSeriesItem[] items = new ChartSeriesItem[pointCount];
                 ChartSeries series = new ChartSeries("Default", ChartSeriesType.Line);
                 series.Appearance.LabelAppearance.Visible = false;
                 this.radChart1.PlotArea.XAxis.Items.Clear();
@@ -200,7 +200,7 @@ namespace ChartDisplayer
                     this.radChart1.PlotArea.XAxis.Items.Add(item);
                 }            
         
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < pointCount; i++)
                 {
                     items[i] = new ChartSeriesItem(xAxisData[i], yAxisData[i]);
                     

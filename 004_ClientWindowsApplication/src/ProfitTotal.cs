@@ -614,7 +614,7 @@ namespace ClientWindowsApplication
                 BillDataTable.Rows[0]["TotalSpoken"] = TotalSpoken;
                 BillDataTable.Rows[0]["CurrencySymbol"] = CH[0]["ArabicName"].ToString();
                 //end
-                bool flag = true;  // for buy
+                bool isBuy = true;  // for buy
                 // Type "Buy" (AcceptBills' name for side 1) is a buy. Any other value is treated as a sell.
                 if (BillDataTable.Rows[0]["TransactionType"].ToString() == "Buy")
                 {
@@ -626,7 +626,7 @@ namespace ClientWindowsApplication
                 {
                     BillDataTable.Rows[0]["TransactionType"] = "بيع";
                     BillDataTable.Rows[0]["LimitText"] = "بحد أدنى";
-                    flag = false;
+                    isBuy = false;
                 }
                 DataTable cloneDataTable = clientForm.BillTicketsTable.Clone();
                 DataRow[] dr2 = clientForm.BillTicketsTable.Select("OtherVoucher='" + otherVoucher + "'");
@@ -660,7 +660,7 @@ namespace ClientWindowsApplication
                         // For a buy this keeps the highest price seen, starting from -1. For a
                         // sell it keeps the lowest price below 999. Prices 10 and 12 give 12 for a
                         // buy and 10 for a sell.
-                        if ((flag) && (double.Parse(o[1].ToString()) > cheapestPrice))
+                        if ((isBuy) && (double.Parse(o[1].ToString()) > cheapestPrice))
                         {
                             cheapestPrice = double.Parse(o[1].ToString());
                             
@@ -677,7 +677,7 @@ namespace ClientWindowsApplication
                         cloneDataTable.Rows[cloneDataTable.Rows.Count - 1]["SymbolName"] = symbolName;
                     }
                 }
-                if (flag)//buy
+                if (isBuy)//buy
                 {
                     BillDataTable.Rows[0]["LimitValue"] = cheapestPrice;
                 }

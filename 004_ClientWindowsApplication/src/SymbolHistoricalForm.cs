@@ -234,36 +234,36 @@ namespace ClientWindowsApplication
             int month = DateTime.Now.Month;
             int year = DateTime.Now.Year;
             string d =DateTime.Now.DayOfWeek.ToString();
-            int num=0;
+            int daysFromSunday=0;
             switch (d)
             {
                 case "Sunday":
-                    num = 0;
+                    daysFromSunday = 0;
                     break;
                 case "Monday":
-                    num = 1;
+                    daysFromSunday = 1;
                     break;
                 case "Tuesday":
-                    num = 2;
+                    daysFromSunday = 2;
                     break;
                 case "Wednesday":
-                    num = 3;
+                    daysFromSunday = 3;
                     break;
                 case "Thursday":
-                    num = 4;
+                    daysFromSunday = 4;
                     break;
                 case "Friday":
-                    num = 5;
+                    daysFromSunday = 5;
                     break;
                 case "Saturday":
-                    num = 6;
+                    daysFromSunday = 6;
                     break;
                 default:
                     break;
             }
-            // num counts days back to Sunday. A day of 0 or less means the week began in the
-            // previous month. Example: Wednesday the 2nd gives num 3 and day -1.
-            day -= num;
+            // daysFromSunday counts days back to Sunday. A day of 0 or less means the week began
+            // in the previous month. Example: Wednesday the 2nd gives daysFromSunday 3 and day -1.
+            day -= daysFromSunday;
             if(day>0)
             {
                 FromDate = day.ToString()+"/"+month.ToString()+"/"+year.ToString();

@@ -12,8 +12,9 @@ namespace Client
 {
     /// <summary>
     /// Builds tagged request messages for the server and loads the server's tag=value replies into
-    /// caller-owned DataTables. An instance keeps counters between calls (serial, flag, flag2), so
-    /// one instance should handle one stream of replies at a time.
+    /// caller-owned DataTables. An instance keeps counters between calls (serial,
+    /// portfolioSummaryLine, profitDetailsSummaryLine), so one instance should handle one stream
+    /// of replies at a time.
     /// </summary>
     public class Client
     {
@@ -29,12 +30,12 @@ namespace Client
         /// Position in the three-row P / CA / T cycle that AcceptPortfolio applies to rows with an
         /// empty symbol; it carries over between calls.
         /// </summary>
-        int flag = 0;
+        int portfolioSummaryLine = 0;
         /// <summary>
-        /// Same cycle as flag, kept separate so portfolio and profit-detail replies can interleave
-        /// without moving each other's position.
+        /// Same cycle as portfolioSummaryLine, kept separate so portfolio and profit-detail replies
+        /// can interleave without moving each other's position.
         /// </summary>
-        int flag2 = 0;
+        int profitDetailsSummaryLine = 0;
 
         #endregion
 
@@ -2427,8 +2428,8 @@ namespace Client
 
         /// <summary>
         /// Loads one portfolio line keyed on column 0. Lines with an empty symbol are labeled P, CA
-        /// and T in turn, using the instance-wide flag, so the three summary lines must arrive in
-        /// that order.
+        /// and T in turn, using the instance-wide portfolioSummaryLine, so the three summary lines
+        /// must arrive in that order.
         /// </summary>
         public void AcceptPortfolio(string[] DataToProcess, DataTable data, DataTable SymbolInfoTable , string language)
         {
@@ -2460,23 +2461,23 @@ namespace Client
                             // The cycle has no end marker of its own. A reply that skips a summary
                             // line shifts the labels of every later line until the next T resets
                             // it.
-                            if (flag == 0)
+                            if (portfolioSummaryLine == 0)
                             {
                                 recordData[0] = "P";
                                 recordData[2] = "Portfolio";
-                                flag++;
+                                portfolioSummaryLine++;
                             }
-                            else if (flag == 1)
+                            else if (portfolioSummaryLine == 1)
                             {
                                 recordData[0] = "CA";
                                 recordData[2] = "Cash Available";
-                                flag++;
+                                portfolioSummaryLine++;
                             }
-                            else if (flag == 2)
+                            else if (portfolioSummaryLine == 2)
                             {
                                 recordData[0] = "T";
                                 recordData[2] = "Total";
-                                flag = 0;
+                                portfolioSummaryLine = 0;
                             }
                         }
                         break;
@@ -4927,7 +4928,8 @@ namespace Client
         }
 
         /// <summary>
-        /// Same layout and P / CA / T cycle as AcceptPortfolio, driven by flag2 instead of flag.
+        /// Same layout and P / CA / T cycle as AcceptPortfolio, driven by profitDetailsSummaryLine
+        /// instead of portfolioSummaryLine.
         /// </summary>
         public void AcceptProfitDetails(string[] DataToProcess, DataTable data, DataTable SymbolInfoTable, string language)
         {
@@ -4954,23 +4956,23 @@ namespace Client
                         }
                         else
                         {
-                            if (flag2 == 0)
+                            if (profitDetailsSummaryLine == 0)
                             {
                                 recordData[0] = "P";
                                 recordData[2] = "Portfolio";
-                                flag2++;
+                                profitDetailsSummaryLine++;
                             }
-                            else if (flag2 == 1)
+                            else if (profitDetailsSummaryLine == 1)
                             {
                                 recordData[0] = "CA";
                                 recordData[2] = "Cash Available";
-                                flag2++;
+                                profitDetailsSummaryLine++;
                             }
-                            else if (flag2 == 2)
+                            else if (profitDetailsSummaryLine == 2)
                             {
                                 recordData[0] = "T";
                                 recordData[2] = "Total";
-                                flag2 = 0;
+                                profitDetailsSummaryLine = 0;
                             }
                         }
                         break;

@@ -261,7 +261,7 @@ namespace Rotator
         /// </summary>
         public void Rotator_AddNewItem(string text, string value, string imagePath, int imageWidth, int imageHeight, ImageLayout imageLayout, FontFamily fontName, Color fontColor, FontStyle fontStyle, float fontSize)
         {
-            int num = 0;
+            int itemFullWidth = 0;
             RotatorItems rotatorItem = default(RotatorItems);
             rotatorItem.deleteItem = false;
             rotatorItem.Text = text;
@@ -283,7 +283,7 @@ namespace Rotator
             rotatorItem.ID = this.itemsIndex.ToString();
             label.Tag = this.itemsIndex+ "\u0001" + value;
             label.Size = new Size(label.PreferredWidth, label.PreferredHeight);
-            num = label.Size.Width;
+            itemFullWidth = label.Size.Width;
             label.MouseEnter += this.UserControl1_MouseEnter;
             label.MouseLeave += this.UserControl1_MouseLeave;
             label.Click += this.rotatorPanel_Click;
@@ -298,26 +298,26 @@ namespace Rotator
                 pictureBox.Location = new Point(label.Location.X + label.Width, -5);
                 pictureBox.MouseEnter += this.UserControl1_MouseEnter;
                 pictureBox.MouseLeave += this.UserControl1_MouseLeave;
-                num += pictureBox.Width;
+                itemFullWidth += pictureBox.Width;
             }
-            int num2 = this.rotatorCurrentPosition;
-            int num3 = this.rotatorCurrentPositionReversed;
+            int position = this.rotatorCurrentPosition;
+            int positionReversed = this.rotatorCurrentPositionReversed;
             if (this.items.Count > 0)
             {
-                Panel panel2 = (Panel)this.items[this.items.Count - 1];
+                Panel previousPanel = (Panel)this.items[this.items.Count - 1];
                 if (this.isRigthToLeft)
                 {
-                    num3 = num3 + -num - 90;
-                    panel.Location = new Point(num3, this.itemsSpacing_H);
+                    positionReversed = positionReversed + -itemFullWidth - 90;
+                    panel.Location = new Point(positionReversed, this.itemsSpacing_H);
                 }
                 else
                 {
-                    num2 = num2 + panel2.Width + 90;
-                    panel.Location = new Point(num2, this.itemsSpacing_H);
+                    position = position + previousPanel.Width + 90;
+                    panel.Location = new Point(position, this.itemsSpacing_H);
                 }
             }
             rotatorItem.currentPosition = panel.Location.X;
-            panel.Size = new Size(num, 30);
+            panel.Size = new Size(itemFullWidth, 30);
             rotatorItem.reRotateLocation = 50;
             rotatorItem.reveresedReRotateLocation = this.Width;
             this.AddItem(panel, rotatorItem);
@@ -388,7 +388,7 @@ namespace Rotator
 
         private void AddItem(Panel rotatorPanel, RotatorItems rotatorItem, int itemsLocationsItem)
         {
-            int num = 0;
+            int itemsFixed = 0;
             for (int i = this.items.Count - 1; i >= 0; i--)
             {
                 RotatorItems rotatorItems = (RotatorItems)this.itemsGhost[i];
@@ -399,12 +399,12 @@ namespace Rotator
                     this.itemsGhost[i] = rotatorItems;
                 }
             }
-            num = 0;
+            itemsFixed = 0;
             for (int j = this.items.Count - 1; j >= 0; j--)
             {
                 RotatorItems rotatorItems = (RotatorItems)this.itemsGhost[j];
                 Panel panel = (Panel)this.items[j];
-                if (num == 0)
+                if (itemsFixed == 0)
                 {
                     rotatorItems.reRotateLocation = -panel.Width - this.itemsSpacing_H;
                 }
@@ -415,7 +415,7 @@ namespace Rotator
                 }
                 rotatorItems.reveresedReRotateLocation = rotatorItems.reveresedReRotateLocation + (rotatorPanel.Width + this.itemsSpacing_H);
                 this.itemsGhost[j] = rotatorItems;
-                num++;
+                itemsFixed++;
             }
             this.items.Add(rotatorPanel);
             this.itemsGhost.Add(rotatorItem);
@@ -659,26 +659,26 @@ namespace Rotator
             if (this.tempItems.Count != 0)
             {
                 this.timerAdd.Stop();
-                int num = 0;
-                int num2 = base.Width;
+                int leftEdge = 0;
+                int rightEdge = base.Width;
                 if (this.items.Count > 0)
                 {
-                    // num is the last item's left edge minus spacing, and num2 its right edge plus
-                    // spacing. The spacing is applied once here and once more below, so neighbours
-                    // end up twice itemsSpacing_H apart. Example: last item at x=200, width 100,
-                    // spacing 20, new item width 80 gives num=180-80=100, and the item is placed
-                    // at 80, 40 px before 200.
-                    num = ((Panel)this.items[this.items.Count - 1]).Location.X - this.itemsSpacing_H;
-                    num2 = ((Panel)this.items[this.items.Count - 1]).Location.X + ((Panel)this.items[this.items.Count - 1]).Width + this.itemsSpacing_H;
+                    // leftEdge is the last item's left edge minus spacing, and rightEdge its right
+                    // edge plus spacing. The spacing is applied once here and once more below, so
+                    // neighbours end up twice itemsSpacing_H apart. Example: last item at x=200,
+                    // width 100, spacing 20, new item width 80 gives leftEdge=180-80=100, and the
+                    // item is placed at 80, 40 px before 200.
+                    leftEdge = ((Panel)this.items[this.items.Count - 1]).Location.X - this.itemsSpacing_H;
+                    rightEdge = ((Panel)this.items[this.items.Count - 1]).Location.X + ((Panel)this.items[this.items.Count - 1]).Width + this.itemsSpacing_H;
                 }
                 while (this.tempItems.Count != 0)
                 {
                     TempItem tempItem = (TempItem)this.tempItems[0];
-                    num -= tempItem.panelItem.Width;
-                    int num3 = num - this.itemsSpacing_H;
-                    int num4 = num2 + this.itemsSpacing_H;
-                    this.rotatorCurrentPosition = num3;
-                    this.rotatorCurrentPositionReversed = num4;
+                    leftEdge -= tempItem.panelItem.Width;
+                    int position = leftEdge - this.itemsSpacing_H;
+                    int positionReversed = rightEdge + this.itemsSpacing_H;
+                    this.rotatorCurrentPosition = position;
+                    this.rotatorCurrentPositionReversed = positionReversed;
                     if (!this.isRigthToLeft)
                     {
                         tempItem.rotatorItem.currentPosition = this.rotatorCurrentPosition;
@@ -690,7 +690,7 @@ namespace Rotator
                         tempItem.panelItem.Location = new Point(this.rotatorCurrentPositionReversed, this.itemsSpacing_H);
                     }
                     tempItem.panelItem.Visible = true;
-                    int num5 = 0;
+                    int itemsFixed = 0;
                     // Rebuilds the left-to-right wrap targets from the last item backwards, so the
                     // items line up end to end left of x=0. Example, spacing 20: last item width
                     // 100 gets -120, and the one before it, width 50, gets -190. This runs before
@@ -700,7 +700,7 @@ namespace Rotator
                     {
                         RotatorItems rotatorItems = (RotatorItems)this.itemsGhost[i];
                         Panel panel = (Panel)this.items[i];
-                        if (num5 == 0)
+                        if (itemsFixed == 0)
                         {
                             rotatorItems.reRotateLocation = -panel.Width - this.itemsSpacing_H;
                         }
@@ -714,15 +714,15 @@ namespace Rotator
                         // 947.
                         rotatorItems.reveresedReRotateLocation = rotatorItems.reveresedReRotateLocation + (tempItem.panelItem.Width + this.itemsSpacing_H);
                         this.itemsGhost[i] = rotatorItems;
-                        num5++;
+                        itemsFixed++;
                     }
                     this.items.Add(tempItem.panelItem);
                     this.itemsGhost.Add(tempItem.rotatorItem);
                     this.tempItems.RemoveAt(0);
                     // Re-anchor on the item just appended so the next queued item lines up after
                     // it.
-                    num = ((Panel)this.items[this.items.Count - 1]).Location.X - this.itemsSpacing_H;
-                    num2 = ((Panel)this.items[this.items.Count - 1]).Location.X + ((Panel)this.items[this.items.Count - 1]).Width + this.itemsSpacing_H;
+                    leftEdge = ((Panel)this.items[this.items.Count - 1]).Location.X - this.itemsSpacing_H;
+                    rightEdge = ((Panel)this.items[this.items.Count - 1]).Location.X + ((Panel)this.items[this.items.Count - 1]).Width + this.itemsSpacing_H;
                 }
                 this.timerAdd.Start();
                 this.Rotator_Start();
