@@ -38,7 +38,7 @@ namespace Tests
             string connection = Path.Combine(Folder, "Connection.xml");
             File.WriteAllText(connection, "<Connection><Server ip=\"127.0.0.1\" port=\"" + port + "\" secondport=\"" + (port + 1) + "\" dns=\"\" /></Connection>");
             foreach (string name in new[] { "Settings.xml", "UpdateSettings.xml" })
-                File.Copy(Path.Combine(Root, "004_ClientWindowsApplication", "xml", name), Path.Combine(Folder, name));
+                File.Copy(Path.Combine(Root, "ClientWindowsApplication", "xml", name), Path.Combine(Folder, name));
 
             string exe = Path.Combine(Root, "stubs", "TradingServer", "bin", "Debug", "net48", "TradingServer.exe");
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + connection + "\"")

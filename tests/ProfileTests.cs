@@ -340,7 +340,7 @@ namespace Tests
         {
             string updates = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "updates-" + Guid.NewGuid().ToString("N"));
             string copy = System.IO.Path.Combine(updates, "client");
-            string bin = System.IO.Path.Combine(ClientSession.Root, "004_ClientWindowsApplication", "bin", "Debug", "net48");
+            string bin = System.IO.Path.Combine(ClientSession.Root, "ClientWindowsApplication", "bin", "Debug", "net48");
             foreach (string file in System.IO.Directory.GetFiles(bin, "*", System.IO.SearchOption.AllDirectories))
             {
                 string target = copy + file.Substring(bin.Length);

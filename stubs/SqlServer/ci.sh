@@ -17,10 +17,10 @@ SQL
 dotnet build stubs/SqlServer/SqlServer.csproj -nologo -v q
 dotnet build examples/GenericCoreDLL/GenericCoreExample.csproj -nologo -v q
 STANDIN="dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll"
-$STANDIN load OMS 012_GenericCoreDLL/sql/OMS.sql 019_windowsGenericServerDLL/sql/OMS.sql 012_GenericCoreDLL/sql/OMS.seed.sql 019_windowsGenericServerDLL/sql/OMS.seed.sql
-$STANDIN load ETM2 012_GenericCoreDLL/sql/ETM2.sql 019_windowsGenericServerDLL/sql/ETM2.sql 012_GenericCoreDLL/sql/ETM2.seed.sql 019_windowsGenericServerDLL/sql/ETM2.seed.sql
-$STANDIN load HistoricalEngine 019_windowsGenericServerDLL/sql/HistoricalEngine.sql 019_windowsGenericServerDLL/sql/HistoricalEngine.seed.sql
-$STANDIN load DEMO-ETRADE 005_ConnectionClassDLL/sql/DEMO-ETRADE.sql
+$STANDIN load OMS GenericCoreDLL/sql/OMS.sql windowsGenericServerDLL/sql/OMS.sql GenericCoreDLL/sql/OMS.seed.sql windowsGenericServerDLL/sql/OMS.seed.sql
+$STANDIN load ETM2 GenericCoreDLL/sql/ETM2.sql windowsGenericServerDLL/sql/ETM2.sql GenericCoreDLL/sql/ETM2.seed.sql windowsGenericServerDLL/sql/ETM2.seed.sql
+$STANDIN load HistoricalEngine windowsGenericServerDLL/sql/HistoricalEngine.sql windowsGenericServerDLL/sql/HistoricalEngine.seed.sql
+$STANDIN load DEMO-ETRADE ConnectionClassDLL/sql/DEMO-ETRADE.sql
 mkdir -p "$DIR/Bin"
 if [ -f "$DIR/stand-in.pid" ]; then kill "$(cat "$DIR/stand-in.pid")" 2>/dev/null || true; fi
 nohup $STANDIN serve --port $PORT --user $USER_NAME --password $PASSWORD >"$DIR/stand-in.log" 2>&1 &

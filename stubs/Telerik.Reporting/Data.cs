@@ -1,5 +1,5 @@
 // Stand-in for the Telerik Reporting vendor library: the grouping, sorting and filtering definitions
-// that the report data-source layer (017_TelerikReportingData) reads.
+// that the report data-source layer (TelerikReportingData) reads.
 using System.Collections.Generic;
 
 namespace Telerik.Reporting
