@@ -1,7 +1,8 @@
 // Stand-in for SQL Server: turns the T-SQL idioms the project's SQL uses into PostgreSQL (bracketed names,
-// N'' literals, T-SQL column types in the schema scripts, stored procedures kept as T-SQL text); GetDate(),
-// date plus days, + on strings, bit compared with numbers, and count/sum typed as SQL Server types them come
-// from the functions and operators that Setup puts in the schema "tsql", searched before pg_catalog.
+// N'' literals, T-SQL column types in the schema scripts, stored procedures kept as T-SQL text, table hints,
+// of which an update lock becomes FOR UPDATE); GetDate(), date plus days, + on strings, bit compared with
+// numbers, and count/sum typed as SQL Server types them come from the functions and operators that Setup puts
+// in the schema "tsql", searched before pg_catalog.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
