@@ -74,7 +74,7 @@ namespace GenericCoreDLL
             // with " and".
             if (searchType == NewsSearchType.Both)
             {
-                stringBuilder.Append(" where News.NewsTitle " + searchCommand + " or News.News " + searchCommand + " ");
+                stringBuilder.Append(" where (News.NewsTitle " + searchCommand + " or News.News " + searchCommand + ") ");
             }
             else if (searchType == NewsSearchType.ByText)
             {
@@ -95,15 +95,15 @@ namespace GenericCoreDLL
             {
                 // Status '2' is the status this class treats as published. The customer and
                 // rotator queries also select only Status '2'.
-                stringBuilder.Append(" and ( GetDate() >  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '2') or News.Expiry_Date = 0");
+                stringBuilder.Append(" and (( GetDate() >  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '2') or News.Expiry_Date = 0)");
             }
             else if (specialFilter == NewsSpecialFilter.Suspended)
             {
-                stringBuilder.Append(" and ( GetDate() <=  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '1') or News.Expiry_Date = 0");
+                stringBuilder.Append(" and (( GetDate() <=  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '1') or News.Expiry_Date = 0)");
             }
             else if (specialFilter == NewsSpecialFilter.None)
             {
-                stringBuilder.Append(" and ( GetDate() <=  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '2') or News.Expiry_Date = 0");
+                stringBuilder.Append(" and (( GetDate() <=  News.News_Date + COALESCE(News.Expiry_Date,(Select NewsExpiary from Application_settings)) and News.Status = '2') or News.Expiry_Date = 0)");
             }
 
             if (IsRotatorNews == NewsRotatorFilter.NonRotatorUse)
