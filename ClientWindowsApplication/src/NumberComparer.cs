@@ -12,8 +12,10 @@ namespace ClientWindowsApplication
             double Temp1; double Temp2;
             UltraGridCell ValY = (UltraGridCell)y;
             UltraGridCell ValX = (UltraGridCell)x;
+            bool YNumeric = double.TryParse(ValY.Value.ToString(), out Temp1);
+            bool XNumeric = double.TryParse(ValX.Value.ToString(), out Temp2);
  
-            if (double.TryParse(ValY.Value.ToString(), out Temp1) && double.TryParse(ValX.Value.ToString(), out Temp2))
+            if (YNumeric && XNumeric)
             {
                 double Num1 = double.Parse(ValY.Value.ToString());
                 double Num2 = double.Parse(ValX.Value.ToString());
@@ -32,8 +34,6 @@ namespace ClientWindowsApplication
             {
                 // Non-numeric cells are equal to each other and sort before numeric cells:
                 // 1 is returned when only y is non-numeric, -1 when only x is non-numeric.
-                bool YNumeric = double.TryParse(ValY.Value.ToString(), out Temp1);
-                bool XNumeric = double.TryParse(ValX.Value.ToString(), out Temp2);
                 if (YNumeric == XNumeric)
                 {
                     return 0;
