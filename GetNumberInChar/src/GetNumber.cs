@@ -70,8 +70,8 @@ namespace GetNumberInChar
                 {
                     NeedConvert = false;
                     Before = Int32.Parse(Number.Split('.')[0]);
-                    // The fraction digits, padded to two, are read as a whole number. For example, "5296.25" gives
-                    // After = 25.
+                    // The fraction digits, padded to two, are read as a whole number. For example,
+                    // "5296.25" gives After = 25, and "994.3" gives After = 30.
                     After = Int32.Parse(Number.Split('.')[1].PadRight(2, '0'));
                 }
             }

@@ -13,8 +13,7 @@ namespace rotator2
 
 		/// <summary>
 		/// Each instance has its own list, created in its constructor. items holds the panels,
-		/// itemsGhost the matching RotatorItems at the same
-		/// index.
+		/// itemsGhost the matching RotatorItems at the same index.
 		/// </summary>
 		ArrayList items;
 
@@ -171,8 +170,7 @@ namespace rotator2
 		/// </summary>
 		public void Rotator_IncreaseSpeed()
 		{
-			// Steps run 2, 4, 10 px per tick. Any other value, such as one set through
-			// RotatoeSpeed, jumps straight to 10.
+			// Steps run 2, 4, 10 px per tick; at 10 it stays there.
 			if(this.rotationSpeed==2)
 			{
 				speed = RotationSpeed.Normal;
