@@ -66,6 +66,17 @@ namespace Tests
         }
 
         [Fact]
+        public void BuyOrderIsAllowedOnlyWithinBothBrokerLimits()
+        {
+            // B1 takes up to 10000 shares and 35000 dinars an order.
+            GenericCore core = Core();
+            Assert.Equal(BrokerOrderLimitations.Allowed, core.Check_Buy_Order_Broker_Limitations("B1", "ARBK", 100, 5, "1"));
+            Assert.Equal(BrokerOrderLimitations.SharesQuantityOverFlow, core.Check_Buy_Order_Broker_Limitations("B1", "ARBK", 12000, 2, "1"));
+            Assert.Equal(BrokerOrderLimitations.PriceTotalOverFlow, core.Check_Buy_Order_Broker_Limitations("B1", "ARBK", 5000, 10, "1"));
+            Assert.Equal(BrokerOrderLimitations.NotAllowed, core.Check_Buy_Order_Broker_Limitations("B1", "ARBK", 20000, 5, "1"));
+        }
+
+        [Fact]
         public void NewsIsAddedAndListed()
         {
             GenericCore core = Core();

@@ -797,15 +797,15 @@ namespace GenericCoreDLL
             {
                 maxSharesPerOrder = Double.Parse(reader[0].ToString());
                 maxAmountPerOrder = Double.Parse(reader[1].ToString());
-                // Side "1" passes if either limit is met.
+                // Side "1" passes only within both limits.
                 if (orderSide.Trim() == "1")
                 {
                     maxSharesPerOrder = Double.Parse(reader[0].ToString());
                     maxAmountPerOrder = Double.Parse(reader[1].ToString());
                     double totalOrderPrice = orderQuantity * sharePrice;
                     // For example, with limits of 1000 shares and 5000: 1200 shares at 2 (total
-                    // 2400) is allowed because the amount is within its limit.
-                    if (orderQuantity <= maxSharesPerOrder || totalOrderPrice <= maxAmountPerOrder)
+                    // 2400) is SharesQuantityOverFlow, although the amount is within its limit.
+                    if (orderQuantity <= maxSharesPerOrder && totalOrderPrice <= maxAmountPerOrder)
                     {
                         res = BrokerOrderLimitations.Allowed;
                     }
@@ -817,11 +817,11 @@ namespace GenericCoreDLL
                         }
                         else if (orderQuantity > maxSharesPerOrder && totalOrderPrice <= maxAmountPerOrder)
                         {
-                            res = BrokerOrderLimitations.PriceTotalOverFlow;
+                            res = BrokerOrderLimitations.SharesQuantityOverFlow;
                         }
                         else
                         {
-                            res = BrokerOrderLimitations.SharesQuantityOverFlow;
+                            res = BrokerOrderLimitations.PriceTotalOverFlow;
                         }
                     }
                 }
