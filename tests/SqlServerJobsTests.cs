@@ -2,8 +2,11 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using GenericCoreDLL;
 using windowsGenericServerDLL;
 using Xunit;
@@ -94,8 +97,19 @@ namespace Tests
         {
             GenericCore core = Core();
             int maxTries = new Random().Next(3, 9);
-            core.UpdateApplicationSettings("10:00", "14:00", 1, 100, "JOD", 0.5f, maxTries, 30, 5, false, "127.0.0.1", "127.0.0.1", "1", new TimeSpan(9, 30, 0), "Sun,Mon,Tue,Wed,Thu", false, true, 5, false, true, false, false, "90", true, 0, false, 30);
+            // Saved on a machine whose culture writes a decimal comma.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                core.UpdateApplicationSettings("10:00", "14:00", 1, 100, "JOD", 0.5f, maxTries, 30, 5, false, "127.0.0.1", "127.0.0.1", "1", new TimeSpan(9, 30, 0), "Sun,Mon,Tue,Wed,Thu", false, true, 5, false, true, false, false, "90", true, 0, false, 30);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             ArrayList values = core.GetApplicationSettings();
+            Assert.Equal(0.5, double.Parse(values[5].ToString(), CultureInfo.InvariantCulture));
             Assert.Equal(maxTries.ToString(), values[6]);
             Assert.Equal("Active", core.GetStatus(maxTries - 1, "C100"));
             Assert.Equal("Blocked", core.GetStatus(maxTries, "C100"));
