@@ -90,6 +90,12 @@ namespace Tests
             Assert.Equal("Not Yet", found.Rows[0]["Expired"]);
             DataTable suspended = core.GetNews(key, NewsSearchType.ByText, SearchFilter.Contains, NewsSpecialFilter.Suspended, NewsRotatorFilter.NonRotatorUse);
             Assert.Contains(suspended.Select(), r => r[1].ToString().EndsWith(key));
+            // A new expiry date counts its days from the posting date: posted 10 days ago and
+            // expiring 5 days ahead gives 15.
+            string text = "Shares of ARBK are suspended " + key;
+            Query("OMS", "update News set News_Date = GetDate() - 10 where News = @p", text);
+            core.UpdateNews(Query("OMS", "select News_ID from News where News = @p", text).ToString(), text, "Suspension", DateTime.Today.AddDays(5), 2, false);
+            Assert.Equal(15, Convert.ToInt32(Query("OMS", "select Expiry_Date from News where News = @p", text)));
         }
 
         [Fact]

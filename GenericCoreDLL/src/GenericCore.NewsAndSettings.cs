@@ -737,16 +737,18 @@ namespace GenericCoreDLL
             CloseConnection();
         }
         /// <summary>
-        /// The day count is measured from today, but the queries add it to the original News_Date.
+        /// The day count is measured from the item's News_Date, to which the queries add it.
         /// For example, an item posted 10 days ago and given an expiry date 5 days ahead gets
-        /// Expiry_Date 5, so it is already past expiry.
+        /// Expiry_Date 15.
         /// </summary>
         public void UpdateNews(string NewsID, string newsText, string newsTitle, DateTime expiaryDate, int newsStatus, bool IsRotatorNews)
         {
             OpenConnection();
             SqlCommand cmd1;
             
-            int days = (int)(expiaryDate.ToOADate() - DateTime.Today.ToOADate());
+            cmd1 = new SqlCommand("select News_Date from News where News_ID=@NewsID", connection);
+            cmd1.Parameters.AddWithValue("@NewsID", NewsID ?? "");
+            int days = (int)(expiaryDate.ToOADate() - Convert.ToDateTime(cmd1.ExecuteScalar()).Date.ToOADate());
             cmd1 = new SqlCommand("Update News Set News=@News,NewsTitle=@NewsTitle,Expiry_Date='" + days.ToString() + "',Status='" + newsStatus.ToString() + "',Is_Rotator='" + IsRotatorNews.ToString() + "' where News_ID=@NewsID ", connection);
             cmd1.Parameters.AddWithValue("@News", newsText ?? "");
             cmd1.Parameters.AddWithValue("@NewsTitle", newsTitle ?? "");
