@@ -99,6 +99,19 @@ namespace Tests
         }
 
         [Fact]
+        public void NewsDatesAreReadMonthFirstWithTheirTime()
+        {
+            GenericCore core = Core();
+            string text = "Dividends of ARBK " + Unique();
+            core.AddNews(text, "Dividends", 0, 2, true);
+            Query("OMS", "update News set News_Date = '2024-03-05 14:07:09' where News = @p", text);
+            string id = Query("OMS", "select News_ID from News where News = @p", text).ToString();
+            string posted = new DateTime(2024, 3, 5, 14, 7, 9).ToString();
+            Assert.Equal(posted, core.GetRotatorNews().Cast<NewsStruct>().Single(n => n.NewsID == id).Date);
+            Assert.Equal(posted, core.GetNewsAsArrayList_Customers("C100").Cast<NewsAndNotificationsStruct>().Single(n => n.newsID == id).Date);
+        }
+
+        [Fact]
         public void SettingsAreUpdated()
         {
             GenericCore core = Core();

@@ -237,9 +237,10 @@ namespace GenericCoreDLL
                 try
                 {
                 
-                        // The date is parsed from its text form, assuming day/month/year separated
-                        // by '/', with an optional space-separated time. Any text that does not
-                        // fit throws, and the catch below substitutes the current time.
+                        // The date is parsed from its text form, assuming month/day/year separated
+                        // by '/', with an optional space-separated time, in 24-hour form or with
+                        // AM/PM. Any text that does not fit throws, and the catch below substitutes
+                        // the current time.
                         string content = reader["News_Date"].ToString();
 
                         string[] timeparts = content.Split(new char[] { '/' })[2].Split(new char[] { ' ' });
@@ -247,8 +248,13 @@ namespace GenericCoreDLL
                         TimeSpan time;
                         if (timeparts.Length == 2)
                         {
-                            time = new TimeSpan(int.Parse(timeparts[1].Split(new char[] { ':' })[2]), int.Parse(timeparts[1].Split(new char[] { ':' })[1]), int.Parse(timeparts[1].Split(new char[] { ':' })[0]));
+                            time = new TimeSpan(int.Parse(timeparts[1].Split(new char[] { ':' })[0]), int.Parse(timeparts[1].Split(new char[] { ':' })[1]), int.Parse(timeparts[1].Split(new char[] { ':' })[2]));
 
+                        }
+                        else if (timeparts.Length == 3)
+                        {
+                            // 12 AM is hour 0 and 12 PM is hour 12.
+                            time = new TimeSpan(int.Parse(timeparts[1].Split(new char[] { ':' })[0]) % 12 + (timeparts[2] == "PM" ? 12 : 0), int.Parse(timeparts[1].Split(new char[] { ':' })[1]), int.Parse(timeparts[1].Split(new char[] { ':' })[2]));
                         }
                         else
                         {
@@ -256,7 +262,7 @@ namespace GenericCoreDLL
                             time = new TimeSpan(0,0,0);
                         }
 
-                        DateTime date = new DateTime(int.Parse(content.Split(new char[] { '/' })[2].Split(new char[] { ' ' })[0]), int.Parse(content.Split(new char[] { '/' })[1]), int.Parse(content.Split(new char[] { '/' })[0]),time.Hours,time.Minutes,time.Seconds);
+                        DateTime date = new DateTime(int.Parse(content.Split(new char[] { '/' })[2].Split(new char[] { ' ' })[0]), int.Parse(content.Split(new char[] { '/' })[0]), int.Parse(content.Split(new char[] { '/' })[1]),time.Hours,time.Minutes,time.Seconds);
                         newNews.Date = date.ToString();
                 }
                 catch

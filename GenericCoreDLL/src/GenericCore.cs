@@ -166,15 +166,33 @@ namespace GenericCoreDLL
                         {
                             newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                         }
+                        else if (tempTime.Length == 3)
+                        {
+                            if (tempTime[2] == "PM")
+                            {
+                                if (int.Parse(tempTime[1].Split(':')[0]) == 12)
+                                {
+                                    newTime = new TimeSpan(12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                                }
+                                else
+                                {
+                                    newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) + 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                                }
+                            }
+                            else
+                            {
+                                newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) % 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                            }
+
+                        }
+
                         else
                         {
                             newTime = new TimeSpan(0, 0, 0);
                         }
 
-                        // Here the first '/' segment is used as the day and the second as the
-                        // month, the reverse of the notification branch above.
-                        nas.Date = new DateTime(int.Parse(letsCleanDatetime.Split('/')[2].Split(' ')[0]), int.Parse(letsCleanDatetime.Split('/')[1]),
-                                                int.Parse(letsCleanDatetime.Split('/')[0]), newTime.Hours, newTime.Minutes, newTime.Seconds).ToString();
+                        nas.Date = new DateTime(int.Parse(letsCleanDatetime.Split('/')[2].Split(' ')[0]), int.Parse(letsCleanDatetime.Split('/')[0]),
+                                                int.Parse(letsCleanDatetime.Split('/')[1]), newTime.Hours, newTime.Minutes, newTime.Seconds).ToString();
                     }
                     catch
                     {
@@ -374,13 +392,33 @@ namespace GenericCoreDLL
                         {
                             newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                         }
+                        else if (tempTime.Length == 3)
+                        {
+                            if (tempTime[2] == "PM")
+                            {
+                                if (int.Parse(tempTime[1].Split(':')[0]) == 12)
+                                {
+                                    newTime = new TimeSpan(12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                                }
+                                else
+                                {
+                                    newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) + 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                                }
+                            }
+                            else
+                            {
+                                newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) % 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                            }
+
+                        }
+
                         else
                         {
                             newTime = new TimeSpan(0, 0, 0);
                         }
 
-                        nas.Date = new DateTime(int.Parse(letsCleanDatetime.Split('/')[2].Split(' ')[0]), int.Parse(letsCleanDatetime.Split('/')[1]),
-                                                int.Parse(letsCleanDatetime.Split('/')[0]), newTime.Hours, newTime.Minutes, newTime.Seconds).ToString();
+                        nas.Date = new DateTime(int.Parse(letsCleanDatetime.Split('/')[2].Split(' ')[0]), int.Parse(letsCleanDatetime.Split('/')[0]),
+                                                int.Parse(letsCleanDatetime.Split('/')[1]), newTime.Hours, newTime.Minutes, newTime.Seconds).ToString();
                     }
                     catch
                     {
@@ -508,13 +546,33 @@ namespace GenericCoreDLL
                         {
                             newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                         }
+                        else if (tempTime.Length == 3)
+                        {
+                            if (tempTime[2] == "PM")
+                            {
+                                if (int.Parse(tempTime[1].Split(':')[0]) == 12)
+                                {
+                                    newTime = new TimeSpan(12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                                }
+                                else
+                                {
+                                    newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) + 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                                }
+                            }
+                            else
+                            {
+                                newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) % 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                            }
+
+                        }
+
                         else
                         {
                             newTime = new TimeSpan(0, 0, 0);
                         }
 
-                        nas.Date = new DateTime(int.Parse(letsCleanDatetime.Split('/')[2].Split(' ')[0]), int.Parse(letsCleanDatetime.Split('/')[1]),
-                                                int.Parse(letsCleanDatetime.Split('/')[0]), newTime.Hours, newTime.Minutes, newTime.Seconds).ToString();
+                        nas.Date = new DateTime(int.Parse(letsCleanDatetime.Split('/')[2].Split(' ')[0]), int.Parse(letsCleanDatetime.Split('/')[0]),
+                                                int.Parse(letsCleanDatetime.Split('/')[1]), newTime.Hours, newTime.Minutes, newTime.Seconds).ToString();
                     }
                     catch
                     {
@@ -638,13 +696,33 @@ namespace GenericCoreDLL
                         {
                             newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]), int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
                         }
+                        else if (tempTime.Length == 3)
+                        {
+                            if (tempTime[2] == "PM")
+                            {
+                                if (int.Parse(tempTime[1].Split(':')[0]) == 12)
+                                {
+                                    newTime = new TimeSpan(12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                                }
+                                else
+                                {
+                                    newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) + 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                                }
+                            }
+                            else
+                            {
+                                newTime = new TimeSpan(int.Parse(tempTime[1].Split(':')[0]) % 12, int.Parse(tempTime[1].Split(':')[1]), int.Parse(tempTime[1].Split(':')[2]));
+                            }
+
+                        }
+
                         else
                         {
                             newTime = new TimeSpan(0, 0, 0);
                         }
 
-                        nas.Date = new DateTime(int.Parse(letsCleanDatetime.Split('/')[2].Split(' ')[0]), int.Parse(letsCleanDatetime.Split('/')[1]),
-                                                int.Parse(letsCleanDatetime.Split('/')[0]), newTime.Hours, newTime.Minutes, newTime.Seconds).ToString();
+                        nas.Date = new DateTime(int.Parse(letsCleanDatetime.Split('/')[2].Split(' ')[0]), int.Parse(letsCleanDatetime.Split('/')[0]),
+                                                int.Parse(letsCleanDatetime.Split('/')[1]), newTime.Hours, newTime.Minutes, newTime.Seconds).ToString();
                     }
                     catch
                     {
