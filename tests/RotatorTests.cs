@@ -52,6 +52,10 @@ namespace Tests
                 typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(label, new object[] { EventArgs.Empty });
                 Assert.Equal("Headline two", clicked.Text);
                 Assert.Equal("22", clicked.Value);
+
+                news.Rotator_InitializeSpeed = 1;
+                news.Rotator_SetToNormalSpeed();
+                Assert.Equal(150, news.Rotator_GetWebRotatorSpeed);
             }
         }
 

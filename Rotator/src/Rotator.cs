@@ -248,11 +248,12 @@ namespace Rotator
             }
         }
         /// <summary>
-        /// Sets 3 px without changing speed, so the next step up or down jumps to 10 or 2.
+        /// Sets the normal step of 4 px, which the web speed reports as 150.
         /// </summary>
         public void Rotator_SetToNormalSpeed()
         {
-            this.rotationSpeed = 3;
+            this.rotationSpeed = 4;
+            this.speed = RotationSpeed.Normal;
         }
 
         /// <summary>
